@@ -18,14 +18,14 @@ namespace oblavia
         private TextBox txtPPEName;
         private Label lblPPEName;
         private Label lblTranslations;
-        protected AflMainControl m_MainControl;
+        protected ImcAfl m_MainControl;
         protected bool m_PPEChanged;
 
         #endregion
 
         #region Properties
 
-        public AflMainControl MainControl
+        public ImcAfl MainControl
         {
             get
             {

@@ -33,7 +33,7 @@ namespace oblavia
         protected internal ArcFlashLabel currentLabel;
         protected internal ArcFlashLabel printLabel;
         protected internal ArcFlashLabel newLabel;
-        protected internal AflMainControl MainController;
+        protected internal ImcAfl MainController;
 
         protected internal ArrayList editControls = new ArrayList();
         protected internal ArrayList dispControls = new ArrayList();
@@ -133,6 +133,14 @@ namespace oblavia
             {
                 return currentMode;
             }
+        }
+
+        /// <summary>
+        /// Size of the printed label area, in hundredths of an inch
+        /// </summary>
+        public virtual Size LabelSize
+        {
+            get { return pAfl.Size; }
         }
 
         /// <summary>

@@ -16,28 +16,6 @@ namespace oblavia
 {
     public partial class frmPickDataSource : Form
     {
-        #region fields...
-
-        // Used to prevent additional events after MonoTouch mono scroll event sequence
-        // change, after that mod the scroll event affect itself and other tab pages 
-        // by raise their scroll event.
-        bool m_Scroll;
-        protected cDataSource m_DataSource;
-        protected AflMainControl m_MainControl;
-        protected DataTable m_AflDatabaseConflicts;
-        protected DataTable m_InputDataConflicts;
-        protected DataTable m_AflDatabase;
-        protected DataTable m_NewRecords;
-        protected DataTable m_NewRecords_Equipment_PPE;
-        Thread m_LoadThread;
-        TabPage m_PrevTab;
-        int m_CommitRecordCount;
-        bool m_Selecting;
-        string[] m_DateFormat;
-        ManualResetEvent m_ImportConflict;
-        protected int m_ConflictCount;
-        CultureInfo m_DateCultureInfo;
-        #endregion
         #region methods...
         /// <summary>
         /// Each selected conflict is either renamed to a unique id and queued as a "rename" record,

@@ -28,7 +28,7 @@ namespace oblavia
         private bool m_Scroll = false;
         protected cDataSource m_DataSource = null;
 
-        protected AflMainControl m_MainControl = null;
+        protected ImcAfl m_MainControl = null;
 
         #region DataTable
         // This datatable will contain rows that have a conflict in dummy1, or dummy2.
@@ -210,7 +210,7 @@ namespace oblavia
             set { m_CurrentLanguage = value; setLanguageText(); }
         }
 
-        public AflMainControl MainControl
+        public ImcAfl MainControl
         {
             get { return m_MainControl; }
             set { m_MainControl = value; }

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using oblavia.Properties;
+using afl = oblavia.ArcFlashLabel;
 
 namespace oblavia
 {
@@ -154,6 +155,7 @@ namespace oblavia
 			try
 			{
 				this.setDbPath(file);
+				this.openConnection(file);
 				this.m_AflDataManager.CreateCategories();
 				m_Form.setMode(DisplayMode.Display);
 				m_Form.RefreshForm();
@@ -162,6 +164,7 @@ namespace oblavia
 			catch
 			{
 				this.setDbPath(oldDb);
+				this.openConnection(this.DatabaseFile);
 				return false;
 			}
             return true;
@@ -1122,9 +1125,9 @@ namespace oblavia
 						{
                             Hashtable record = m_AflDataManager.SingleRowQueryHT(
                                 m_AflDataManager.equipment,
-                                m_AflDataManager.equipmentid,
-                                "like",
-                                this.m_EquipmentIds.DefaultView[i][m_AflDataManager.equipment_id]);
+                                m_AflDataManager.equipment_id,
+                                "equals",
+                                this.m_EquipmentIds.DefaultView[0][m_AflDataManager.equipment_id]);
 							if (record != null)
 							{
 								fillLabelData(aflRec, record);
@@ -1269,20 +1272,17 @@ namespace oblavia
 		#region ISsLanguageControllable Members
 
 		/// <summary>
-		/// PPE item keys are translated through the current string table before the dialog shows
-		/// them. Saving returns -1 when refused or cancelled; the dialog is then reopened through
-		/// ChangeLanguage with the entered table and a blank name.
+		/// The dialog starts from the current string table, so each PPE box shows the item's
+		/// current translation while keyed by its PPE name. Saving returns -1 when refused or
+		/// cancelled; the dialog is then reopened through ChangeLanguage with the entered table
+		/// and a blank name.
 		/// </summary>
 		public string NewLanguage()
 		{
 			List<String> PPEOnly = this.GetPPEItems();
 
-			for (int i = 0; i < PPEOnly.Count; i++)
-			{
-				PPEOnly[i] = this.m_HTStringTable[PPEOnly[i]].ToString();
-			}
-
 			frmAflLanguage langDialog = new frmAflLanguage(PPEOnly);
+			langDialog.LangTable = (Hashtable)this.m_HTStringTable.Clone();
 			
 			if (langDialog.ShowDialog() == DialogResult.OK)
 			{

@@ -93,6 +93,27 @@ namespace oblavia.Properties {
             }
         }
         
+        public static byte[] Danger_white_Symbol {
+            get {
+                object obj = ResourceManager.GetObject("Danger_white_Symbol", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        public static byte[] Danger_white_svg {
+            get {
+                object obj = ResourceManager.GetObject("Danger_white_svg", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        public static byte[] Warning_black_svg {
+            get {
+                object obj = ResourceManager.GetObject("Warning_black_svg", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
         public static System.Drawing.Bitmap csv {
             get {
                 object obj = ResourceManager.GetObject("csv", resourceCulture);
