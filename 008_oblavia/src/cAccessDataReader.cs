@@ -14,10 +14,10 @@ namespace oblavia {
         }
 
         /// <summary>
-        /// Only the parameterless overload is overridden; loadData(bool) returns false for this
-        /// reader. Each table listed in the schema is read in full.
+        /// The import screens call loadData(bool); a database's tables have their own column
+        /// names, so the flag is not used. Each table listed in the schema is read in full.
         /// </summary>
-        public override bool loadData() {
+        public override bool loadData(bool columnHeaders) {
             try {
                 this.m_Data = new List<DataTable>();
                 cQueryBuilder qb = new cAccessQueryBuilder();
