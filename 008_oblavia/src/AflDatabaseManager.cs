@@ -14,14 +14,13 @@ namespace oblavia
 	/// </summary>
 	public class AflDatabaseManager : iAflDatabaseManager, IWriteAflLanguages
 	{
-		protected cDBManager m_DB;
+		protected cAflDBManager m_DB;
 		/// <summary>Category (1 to 4) → PPE names required from that category up; 0 → the rest.</summary>
 		protected Dictionary<int, List<string>> m_Categories = new Dictionary<int, List<string>>();
 
 		public AflDatabaseManager(string providerType, string conStr)
 		{
-			m_DB = new cDBManager(providerType, conStr);
-			m_DB.Connect();
+			m_DB = new cAflDBManager(providerType, conStr);
 		}
 
 		/// <summary>
@@ -36,7 +35,6 @@ namespace oblavia
 				sql = r.ReadToEnd();
 			}
 			cDBManager db = new cDBManager("Sqlite", oblavia.Properties.Settings.Default.sdfConStr.Replace("dbPath", path));
-			db.Connect();
 			try
 			{
 				db.NonQuery(sql);
@@ -80,16 +78,16 @@ namespace oblavia
 		public Hashtable SingleRowQueryHT(string table, string column, string op, object value)
 		{
 			string sql = string.Format("SELECT * FROM {0} WHERE {1} {2} @p0", table, column, op == "like" ? "LIKE" : "=");
-			List<Hashtable> rows = m_DB.ParameterizedQueryHT(sql, new string[] { "@p0" }, new object[] { value });
+			List<Hashtable> rows = m_DB.Query(sql, new string[] { "@p0" }, new object[] { value });
 			return rows.Count > 0 ? rows[0] : null;
 		}
 
+		/// <summary>
+		/// Runs a statement with "?" markers (cQueryBuilder.AddParameterizedInsert) on the values.
+		/// </summary>
 		public int ParameterizedQuery(string query, string[] columns, object[] values)
 		{
-			string[] names = new string[columns.Length];
-			for (int i = 0; i < columns.Length; i++)
-				names[i] = "@" + columns[i];
-			return m_DB.ParameterizedNonQuery(query, names, values);
+			return m_DB.ParameterizedQuery(query, columns, values);
 		}
 
 		/// <summary>
@@ -105,7 +103,7 @@ namespace oblavia
 			if (type == QueryType.Insert)
 			{
 				sql = string.Format("INSERT INTO equipment ({0}) VALUES ({1})", string.Join(", ", columns), string.Join(", ", names));
-				return m_DB.ParameterizedNonQuery(sql, names, values);
+				return m_DB.Execute(sql, names, values);
 			}
 			if (type == QueryType.Update)
 			{
@@ -117,9 +115,9 @@ namespace oblavia
 				allNames.Add("@key");
 				allValues.Add(key);
 				sql = string.Format("UPDATE equipment SET {0} WHERE equipmentid = @key", string.Join(", ", sets));
-				return m_DB.ParameterizedNonQuery(sql, allNames.ToArray(), allValues.ToArray());
+				return m_DB.Execute(sql, allNames.ToArray(), allValues.ToArray());
 			}
-			return m_DB.ParameterizedNonQuery("DELETE FROM equipment WHERE equipmentid = @key", new string[] { "@key" }, new object[] { key });
+			return m_DB.Execute("DELETE FROM equipment WHERE equipmentid = @key", new string[] { "@key" }, new object[] { key });
 		}
 
 		/// <summary>
@@ -198,13 +196,13 @@ namespace oblavia
 			if (!IsNull(record["language_id"]))
 			{
 				a.Language_ID = Convert.ToInt32(record["language_id"]);
-				object name = m_DB.ParameterizedScalarQuery("SELECT language_name FROM languages WHERE language_id = @id",
+				object name = m_DB.Scalar("SELECT language_name FROM languages WHERE language_id = @id",
 					new string[] { "@id" }, new object[] { a.Language_ID });
 				a.Language = Convert.ToString(name);
 			}
 			if (!IsNull(record["equipment_id"]))
 			{
-				List<Hashtable> ppe = m_DB.ParameterizedQueryHT(
+				List<Hashtable> ppe = m_DB.Query(
 					"SELECT p.ppe_name AS ppe_name FROM equipment_ppe ep JOIN ppe p ON p.ppe_id = ep.ppe_id WHERE ep.equipment_id = @id",
 					new string[] { "@id" }, new object[] { Convert.ToInt32(record["equipment_id"]) });
 				foreach (Hashtable h in ppe)
@@ -246,17 +244,17 @@ namespace oblavia
 		/// </summary>
 		public virtual void InsertPPE(ArcFlashLabel a)
 		{
-			object id = m_DB.ParameterizedScalarQuery("SELECT equipment_id FROM equipment WHERE equipmentid = @eqid",
+			object id = m_DB.Scalar("SELECT equipment_id FROM equipment WHERE equipmentid = @eqid",
 				new string[] { "@eqid" }, new object[] { a.EquipmentID });
 			if (IsNull(id))
 				return;
-			m_DB.ParameterizedNonQuery("DELETE FROM equipment_ppe WHERE equipment_id = @id", new string[] { "@id" }, new object[] { Convert.ToInt32(id) });
+			m_DB.Execute("DELETE FROM equipment_ppe WHERE equipment_id = @id", new string[] { "@id" }, new object[] { Convert.ToInt32(id) });
 			foreach (DictionaryEntry e in a.PPEItems)
 			{
 				PpeItem item = e.Value as PpeItem;
 				if (item == null || !item.Required)
 					continue;
-				m_DB.ParameterizedNonQuery(
+				m_DB.Execute(
 					"INSERT INTO equipment_ppe (equipment_id, ppe_id) SELECT @id, ppe_id FROM ppe WHERE ppe_name = @name",
 					new string[] { "@id", "@name" }, new object[] { Convert.ToInt32(id), (string)e.Key });
 			}
@@ -282,7 +280,7 @@ namespace oblavia
 
 		public int GetLanguageID(string languageName)
 		{
-			object id = m_DB.ParameterizedScalarQuery("SELECT language_id FROM languages WHERE language_name = @name",
+			object id = m_DB.Scalar("SELECT language_id FROM languages WHERE language_name = @name",
 				new string[] { "@name" }, new object[] { languageName ?? string.Empty });
 			return IsNull(id) ? -1 : Convert.ToInt32(id);
 		}
@@ -292,7 +290,7 @@ namespace oblavia
 		/// </summary>
 		public virtual void LoadLanguage(string languageName, Hashtable stringTable)
 		{
-			List<Hashtable> rows = m_DB.ParameterizedQueryHT(
+			List<Hashtable> rows = m_DB.Query(
 				"SELECT n.string_name AS string_name, s.language_text AS language_text FROM strings s " +
 				"JOIN string_names n ON n.string_id = s.string_id " +
 				"JOIN languages l ON l.language_id = s.language_id WHERE l.language_name = @name",
@@ -413,22 +411,22 @@ namespace oblavia
 			int langId = GetLanguageID(languageName);
 			if (langId == -1)
 			{
-				m_DB.ParameterizedNonQuery("INSERT INTO languages (language_name) VALUES (@name)", new string[] { "@name" }, new object[] { languageName });
+				m_DB.Execute("INSERT INTO languages (language_name) VALUES (@name)", new string[] { "@name" }, new object[] { languageName });
 				langId = GetLanguageID(languageName);
 			}
 			foreach (DictionaryEntry e in langTable)
 			{
 				string name = Convert.ToString(e.Key);
-				object id = m_DB.ParameterizedScalarQuery("SELECT string_id FROM string_names WHERE string_name = @name", new string[] { "@name" }, new object[] { name });
+				object id = m_DB.Scalar("SELECT string_id FROM string_names WHERE string_name = @name", new string[] { "@name" }, new object[] { name });
 				if (IsNull(id))
 				{
-					m_DB.ParameterizedNonQuery("INSERT INTO string_names (string_name) VALUES (@name)", new string[] { "@name" }, new object[] { name });
-					id = m_DB.ParameterizedScalarQuery("SELECT string_id FROM string_names WHERE string_name = @name", new string[] { "@name" }, new object[] { name });
+					m_DB.Execute("INSERT INTO string_names (string_name) VALUES (@name)", new string[] { "@name" }, new object[] { name });
+					id = m_DB.Scalar("SELECT string_id FROM string_names WHERE string_name = @name", new string[] { "@name" }, new object[] { name });
 				}
 				string[] names = new string[] { "@sid", "@lid", "@text" };
 				object[] values = new object[] { Convert.ToInt32(id), langId, Convert.ToString(e.Value) };
-				m_DB.ParameterizedNonQuery("DELETE FROM strings WHERE string_id = @sid AND language_id = @lid", names, values);
-				m_DB.ParameterizedNonQuery("INSERT INTO strings (string_id, language_id, language_text) VALUES (@sid, @lid, @text)", names, values);
+				m_DB.Execute("DELETE FROM strings WHERE string_id = @sid AND language_id = @lid", names, values);
+				m_DB.Execute("INSERT INTO strings (string_id, language_id, language_text) VALUES (@sid, @lid, @text)", names, values);
 			}
 			return langId;
 		}
@@ -438,8 +436,8 @@ namespace oblavia
 			int langId = GetLanguageID(languageName);
 			if (langId == -1)
 				return false;
-			m_DB.ParameterizedNonQuery("DELETE FROM strings WHERE language_id = @lid", new string[] { "@lid" }, new object[] { langId });
-			return m_DB.ParameterizedNonQuery("DELETE FROM languages WHERE language_id = @lid", new string[] { "@lid" }, new object[] { langId }) > 0;
+			m_DB.Execute("DELETE FROM strings WHERE language_id = @lid", new string[] { "@lid" }, new object[] { langId });
+			return m_DB.Execute("DELETE FROM languages WHERE language_id = @lid", new string[] { "@lid" }, new object[] { langId }) > 0;
 		}
 		#endregion
 
@@ -452,6 +450,83 @@ namespace oblavia
 		{
 			columns.Add(column);
 			values.Add(value);
+		}
+	}
+
+	/// <summary>
+	/// The DBManager connection with statements whose values are named in the text (@name):
+	/// each name is bound, in the order it appears, to the value given under it.
+	/// </summary>
+	public class cAflDBManager : cDBManager
+	{
+		public cAflDBManager(string type, string conStr)
+			: base(type, conStr)
+		{
+		}
+
+		public int Execute(string sql, string[] names, object[] values)
+		{
+			object[] bound;
+			string text = Bind(sql, names, values, out bound);
+			return ParameterizedQuery(text, null, bound);
+		}
+
+		public object Scalar(string sql, string[] names, object[] values)
+		{
+			using (DbCommand command = Command(sql, names, values))
+			{
+				object value = command.ExecuteScalar();
+				return value is DBNull ? null : value;
+			}
+		}
+
+		public List<Hashtable> Query(string sql, string[] names, object[] values)
+		{
+			List<Hashtable> rows = new List<Hashtable>();
+			using (DbCommand command = Command(sql, names, values))
+			using (DbDataReader reader = command.ExecuteReader())
+			{
+				while (reader.Read())
+				{
+					Hashtable row = new Hashtable();
+					for (int i = 0; i < reader.FieldCount; i++)
+						row[reader.GetName(i)] = reader.IsDBNull(i) ? null : reader.GetValue(i);
+					rows.Add(row);
+				}
+			}
+			return rows;
+		}
+
+		private DbCommand Command(string sql, string[] names, object[] values)
+		{
+			object[] bound;
+			string text = Bind(sql, names, values, out bound);
+			Connect();
+			DbCommand command = m_Connection.CreateCommand();
+			command.Transaction = m_Transaction;
+			command.CommandText = text;
+			foreach (object v in bound)
+			{
+				DbParameter parameter = command.CreateParameter();
+				parameter.Value = v ?? DBNull.Value;
+				command.Parameters.Add(parameter);
+			}
+			return command;
+		}
+
+		/// <summary>
+		/// The statement with "?" markers and its values in marker order.
+		/// </summary>
+		private static string Bind(string sql, string[] names, object[] values, out object[] bound)
+		{
+			List<object> ordered = new List<object>();
+			string text = System.Text.RegularExpressions.Regex.Replace(sql, @"@\w+", delegate(System.Text.RegularExpressions.Match m)
+			{
+				ordered.Add(values[Array.IndexOf(names, m.Value)]);
+				return "?";
+			});
+			bound = ordered.ToArray();
+			return text;
 		}
 	}
 

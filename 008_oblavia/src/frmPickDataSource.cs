@@ -1,3 +1,4 @@
+using oblavia.Odbc;
 #region Using directives
 
 using System;

@@ -1,3 +1,4 @@
+using oblavia.LabelData;
 using System;
 using System.Collections;
 

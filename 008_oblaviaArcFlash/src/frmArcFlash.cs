@@ -45,7 +45,7 @@ namespace oblavia.ArcFlash
 			e.HasMorePages = false;
 		}
 
-		protected internal override bool testData()
+		protected override bool testData()
 		{
 			return getLabel().EquipmentID != string.Empty;
 		}

@@ -37,23 +37,23 @@ namespace oblavia.ArcFlash
 			GoToFirstRecord();
 		}
 
-		protected internal override string getDbPath()
+		protected override string getDbPath()
 		{
 			return Settings.Default.DbPath;
 		}
 
-		protected internal override void setDbPath(string pth)
+		protected override void setDbPath(string pth)
 		{
 			Settings.Default.DbPath = pth;
 			Save();
 		}
 
-		protected internal override string getDefaultFont()
+		protected override string getDefaultFont()
 		{
 			return Settings.Default.DefaultFont;
 		}
 
-		protected internal override void setDefaultFont(string fnt)
+		protected override void setDefaultFont(string fnt)
 		{
 			Settings.Default.DefaultFont = fnt;
 			Save();
@@ -61,13 +61,13 @@ namespace oblavia.ArcFlash
 				m_Form.setFonts(fnt);
 		}
 
-		protected internal override DatabasePathCollection DatabaseHistoryInternal
+		protected override DatabasePathCollection DatabaseHistoryInternal
 		{
 			get { return Settings.Default.DatabaseHistory; }
 			set { Settings.Default.DatabaseHistory = value; }
 		}
 
-		protected internal override ApplicationSettingsBase ModuleSettings
+		protected override ApplicationSettingsBase ModuleSettings
 		{
 			get { return Settings.Default; }
 		}

@@ -1,0 +1,42 @@
+using System;
+using System.Windows.Forms;
+using oblavia.ArcFlash;
+using Xunit;
+
+namespace oblavia.Tests.ArcFlash
+{
+    [Collection("ArcFlash")]
+    public class ArcFlashModuleTests
+    {
+        [Fact]
+        public void OpensDatabaseAndShowsFirstRecord()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "MCC-2", "P1", 0 }, new object[] { "MCC-1", "P1", 1 }))
+            {
+                mcArcFlash mc = db.Open();
+                Assert.Contains("arc", mc.ModuleName.ToLower());
+                Assert.Equal(2, mc.RecordTotal);
+                Assert.Equal("MCC-1", mc.RecordName);
+                Assert.Equal(new[] { "English", "Spanish (Mexico)", "French (Canada)" }, mc.Languages);
+            }
+        }
+
+        [Fact]
+        public void BrowsesRecords()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "A", "P1", 0 }, new object[] { "B", "P1", 0 }, new object[] { "C", "P2", 0 }))
+            {
+                mcArcFlash mc = db.Open();
+                mc.GoToNextRecord();
+                Assert.Equal("B", mc.RecordName);
+                mc.GoToLastRecord();
+                Assert.Equal("C", mc.RecordName);
+                Assert.Equal(3, mc.RecordNumber);
+                mc.GoToPreviousRecord();
+                Assert.Equal("B", mc.RecordName);
+                mc.GoToFirstRecord();
+                Assert.Equal("A", mc.RecordName);
+            }
+        }
+    }
+}
