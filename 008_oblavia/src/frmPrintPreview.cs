@@ -351,8 +351,10 @@ namespace oblavia
 		private void frmPrintPreview_Shown(object sender, EventArgs e)
 		{
 			// Runs once the form is shown and the preview has its document. It replaces the
-			// designer maximum of 1000 with the real page count.
-			nudFirstPage.Maximum = NumberOfPages();
+			// designer maximum of 1000 with the real page count; a count of -1 or 0 becomes 1,
+			// the spinner's Minimum.
+			int pageCount = NumberOfPages();
+			nudFirstPage.Maximum = (pageCount > 0) ? pageCount : 1;
 		}
 
     protected override void Dispose(bool disposing)

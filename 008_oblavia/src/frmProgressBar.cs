@@ -545,7 +545,14 @@ namespace oblavia
 
 	public class RecordCollection : System.ComponentModel.BindingList<object>
 	{
-
+		/// <summary>
+		/// Sorts the records in place with the comparison, then tells bound lists to refresh.
+		/// </summary>
+		public void Sort(Comparison<object> comparison)
+		{
+			((List<object>)this.Items).Sort(comparison);
+			this.ResetBindings();
+		}
 	}
 	public class DataRecord
 	{
@@ -631,6 +638,14 @@ namespace oblavia
 		{
 			return m_Name;
 		}
+
+		/// <summary>
+		/// How many of this unit make an inch, e.g. 1" = 25.4mm.
+		/// </summary>
+		public string GetPointsPerInchText()
+		{
+			return string.Format(System.Globalization.CultureInfo.CurrentCulture, "1\" = {0}{1}", m_PointsPerInch, m_Abbreviation);
+		}
 	}
 	/// <summary>
 	/// Every getter returns a new instance, and MeasurementUnit does not override Equals. Two reads
@@ -712,24 +727,29 @@ namespace oblavia
 
 			if (text != null)
 			{
-				// The keys are the MeasurementUnits property names, not the Name values that
-				// ToString returns. Matching is case sensitive. "Millimeters" or any other unknown
-				// text yields Inch.
+				// The keys are the MeasurementUnits property names and the Name values that
+				// ToString, and so ConvertTo, writes. Matching is case sensitive. Any other text
+				// yields Inch.
 				switch (text)
 				{
 				case "HundredthInch":
+				case "1/100 Inch":
 					return MeasurementUnits.HundredthInch;
 
 				case "Millimeter":
+				case "Millimeters":
 					return MeasurementUnits.Millimeter;
 
 				case "Centimeter":
+				case "Centimeters":
 					return MeasurementUnits.Centimeter;
 
 				case "Pixel":
+				case "Pixels":
 					return MeasurementUnits.Pixel;
 
 				case "Point":
+				case "Points":
 					return MeasurementUnits.Point;
 
 				case "Document":
