@@ -137,11 +137,12 @@ namespace oblavia.DraleZo
                 IntPtr hPrinter = IntPtr.Zero;
 
                 WinSpool.PrinterDefaults defaults = new WinSpool.PrinterDefaults();
-                defaults.DesiredAccess = WinSpool.PrinterAccessFlags.PRINTER_ACCESS_USE;
+                defaults.DesiredAccess = WinSpool.PrinterAccessFlags.Use;
 
                 if (WinSpool.WinSpoolFunctions.OpenPrinter(printerName, out hPrinter, ref defaults))
                 {
                     IntPtr ptrPrinterInfo = GetHPrinterInfo(hPrinter, 2);  //PRINTER_INFO_2
+                    WinSpool.WinSpoolFunctions.ClosePrinter(hPrinter);
                     WinSpool.PrinterInfo2 printerinfo2 = (WinSpool.PrinterInfo2)Marshal.PtrToStructure(ptrPrinterInfo, typeof(WinSpool.PrinterInfo2));
                     // PtrToStructure copies the data, including its strings, into managed memory,
                     // so the buffer is freed only after that copy.
@@ -170,9 +171,16 @@ namespace oblavia.DraleZo
         {
             uint cbNeeded = 0;
             IntPtr ptrPrinterInfo = IntPtr.Zero;
-            if (Marshal.GetLastWin32Error() == ERROR_INSUFFICIENT_BUFFER)
+            // The first call, with no buffer, only asks for the size.
+            if (!WinSpool.WinSpoolFunctions.GetPrinter(hPrinter, level, IntPtr.Zero, 0, ref cbNeeded)
+                && Marshal.GetLastWin32Error() == ERROR_INSUFFICIENT_BUFFER)
             {
                 ptrPrinterInfo = Marshal.AllocHGlobal(unchecked((int)cbNeeded));
+                if (WinSpool.WinSpoolFunctions.GetPrinter(hPrinter, level, ptrPrinterInfo, cbNeeded, ref cbNeeded))
+                {
+                    return ptrPrinterInfo;
+                }
+                Marshal.FreeHGlobal(ptrPrinterInfo);
             }
             return IntPtr.Zero;
         }

@@ -61,12 +61,12 @@ namespace oblavia.DraleZo
             if (this.cbSplash.Checked != DraleZo.Properties.Settings.Default.showSplash)
             {
                 DraleZo.Properties.Settings.Default.showSplash = this.cbSplash.Checked;
-                DraleZo.Properties.Settings.Default.SaveXPlat();
+                DraleZo.Properties.Settings.Default.SaveMono();
             }
             if (this.rbColorLabels.Checked != oblavia.Properties.Settings.Default.PrintFullColor)
             {
                 oblavia.Properties.Settings.Default.PrintFullColor = this.rbColorLabels.Checked;
-                oblavia.Properties.Settings.Default.SaveXPlat();
+                oblavia.Properties.Settings.Default.SaveMono();
             }
             // A -1 index means no font was chosen, so the default font stays as it is.
             if (this.lbFonts.SelectedIndex != -1 && this.lbFonts.SelectedItem.ToString() != this.mc.DefaultFont)
@@ -76,7 +76,7 @@ namespace oblavia.DraleZo
             if (this.cbDefaultUnit.SelectedIndex != -1 && this.cbDefaultUnit.SelectedItem as MeasurementUnit != oblavia.Properties.Settings.Default.defaultUnit)
             {
                 oblavia.Properties.Settings.Default.defaultUnit = (MeasurementUnit)this.cbDefaultUnit.SelectedItem;
-                oblavia.Properties.Settings.Default.SaveXPlat();
+                oblavia.Properties.Settings.Default.SaveMono();
             }
             if (chkAnalytics.Checked != oblavia.Properties.Settings.Default.AnalyticsEnabled)
             {
@@ -87,7 +87,7 @@ namespace oblavia.DraleZo
                     AbstractHit.DefaultClientId = oblavia.Properties.Settings.Default.AnalyticsClientId = Guid.NewGuid();
                 }
                 AbstractHit.Enabled = oblavia.Properties.Settings.Default.AnalyticsEnabled = chkAnalytics.Checked;
-                oblavia.Properties.Settings.Default.SaveXPlat();
+                oblavia.Properties.Settings.Default.SaveMono();
             }
             if ((this.m_ModuleSettings != null) && (this.m_ModuleSettings is IAcceptSettings))
             {

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Net;
 using System.Reflection;
-using PrintLib;
-using PrintLib.PrinterServices;
 using System.Text.RegularExpressions;
 namespace oblavia.DraleZo
 {
@@ -44,7 +42,7 @@ namespace oblavia.DraleZo
 					string sVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 					m_DLClient.Proxy.Credentials = CredentialCache.DefaultCredentials;
 					m_DLClient.UseDefaultCredentials = true;
-					m_UpdateURL = m_DLClient.DownloadString("http://downloads.example/industrial-labeling-software/currentversion.txt");
+					m_UpdateURL = m_DLClient.DownloadString(Properties.Settings.Default.updateUrl);
 					m_UpdateName = m_UpdateURL.Substring(m_UpdateURL.LastIndexOf('/') + 1, m_UpdateURL.Length - (m_UpdateURL.LastIndexOf('/') + 1));
 					Regex NewVersionRegex = new Regex(@"\d*\.\d*\.\d*\.\d*");
 
@@ -88,7 +86,7 @@ namespace oblavia.DraleZo
 			string sVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 			m_DLClient.Proxy.Credentials = CredentialCache.DefaultCredentials;
 			m_DLClient.UseDefaultCredentials = true;
-			m_UpdateURL = m_DLClient.DownloadString("http://downloads.example/industrial-labeling-software/currentversion.txt");
+			m_UpdateURL = m_DLClient.DownloadString(Properties.Settings.Default.updateUrl);
 			m_UpdateName = m_UpdateURL.Substring(m_UpdateURL.LastIndexOf('/') + 1, m_UpdateURL.Length - (m_UpdateURL.LastIndexOf('/') + 1));
 			Regex NewVersionRegex = new Regex(@"\d*\.\d*\.\d*\.\d*");
 

@@ -45,5 +45,17 @@ namespace oblavia.DraleZo.Properties {
                 this["showSplash"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://downloads.example/industrial-labeling-software/currentversion.txt")]
+        public string updateUrl {
+            get {
+                return ((string)(this["updateUrl"]));
+            }
+            set {
+                this["updateUrl"] = value;
+            }
+        }
     }
 }
