@@ -1,3 +1,5 @@
+using oblavia.LabelData;
+
 namespace oblavia
 {
     /// <summary>
