@@ -402,6 +402,7 @@ namespace oblavia
 
                 // Set up comboboxes current for datasource
                 cmbCustomField.Items.Clear();
+                cmbSingleField.Items.Clear();
                 int maxFieldWidth = 0;
                 // The field choices come from the runtime type of the first record only.
                 foreach (PropertyInfo propertyInfo in m_RecordsCache[0].GetType().GetProperties())
