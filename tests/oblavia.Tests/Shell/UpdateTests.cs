@@ -1,0 +1,62 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using oblavia.DraleZo;
+using Xunit;
+
+namespace oblavia.Tests.Shell
+{
+    public class UpdateTests
+    {
+        /// <summary>
+        /// serves currentversion.txt naming the installer on 127.0.0.1 and asks frmUpdate
+        /// whether it is newer than the program (version 1.0.0.0)
+        /// </summary>
+        private static bool Check(string installer)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            string prefix = "http://127.0.0.1:" + port + "/";
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add(prefix);
+            server.Start();
+            Thread serve = new Thread(() =>
+            {
+                HttpListenerContext ctx = server.GetContext();
+                byte[] body = Encoding.ASCII.GetBytes(prefix + installer);
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            });
+            serve.IsBackground = true;
+            serve.Start();
+
+            string address = DraleZo.Properties.Settings.Default.updateUrl;
+            DraleZo.Properties.Settings.Default.updateUrl = prefix + "currentversion.txt";
+            try
+            {
+                using (frmUpdate update = new frmUpdate())
+                    return update.CheckNewUpdates();
+            }
+            finally
+            {
+                DraleZo.Properties.Settings.Default.updateUrl = address;
+                server.Close();
+            }
+        }
+
+        [Fact]
+        public void NewerPartOfTheVersionMeansAnUpdate()
+        {
+            Assert.True(Check("Setup-1.0.0.1.exe"));
+            Assert.True(Check("Setup-1.2.0.0.exe"));
+            Assert.False(Check("Setup-1.0.0.0.exe"));
+            // an older major version wins over a newer minor one
+            Assert.False(Check("Setup-0.9.9.9.exe"));
+        }
+    }
+}
