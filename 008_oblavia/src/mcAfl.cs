@@ -928,7 +928,7 @@ namespace oblavia
 				String searchString = srchStr.Replace("*", "").ToLower();
 				lock (this)
 				{
-					this.m_EquipmentIds.DefaultView.RowFilter = string.Format("{0} LIKE '%{1}%'", "project", MonoSupport.IsRunningOnMono ? MonoSupport.EscapeCharsForRowFilter(srchStr) : srchStr.Replace("'", "''"));
+					this.m_EquipmentIds.DefaultView.RowFilter = string.Format("{0} LIKE '%{1}%'", "project", MonoSupport.IsRunningOnMono ? MonoSupport.EscapeCharsForRowFilter(searchString) : searchString.Replace("'", "''"));
 				}
 			}
 			int i = this.m_EquipmentIds.DefaultView.Count;
@@ -984,7 +984,7 @@ namespace oblavia
 			else
 			{
 				String searchString = srchStr.Replace("*", "").ToLower();
-                this.m_Filter = string.Format("{0} LIKE '%{1}%'", m_AflDataManager.equipmentid, MonoSupport.IsRunningOnMono ? MonoSupport.EscapeCharsForRowFilter(srchStr) : srchStr.Replace("'", "''"));
+                this.m_Filter = string.Format("{0} LIKE '%{1}%'", m_AflDataManager.equipmentid, MonoSupport.IsRunningOnMono ? MonoSupport.EscapeCharsForRowFilter(searchString) : searchString.Replace("'", "''"));
 			}
             lock (this)
             {

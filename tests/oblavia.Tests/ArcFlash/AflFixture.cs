@@ -17,6 +17,10 @@ namespace oblavia.Tests.ArcFlash
         /// <summary>Each record: equipmentid, project, danger_level.</summary>
         public AflTestDb(params object[][] records)
         {
+            // The PPE dialog reads sqlSymbols.cfg from beside the program, here the test host.
+            string symbols = System.IO.Path.Combine(Application.StartupPath, "sqlSymbols.cfg");
+            if (!File.Exists(symbols))
+                File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sqlSymbols.cfg"), symbols);
             Dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "afltest-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
             Path = NewDb("afl.db", records);
