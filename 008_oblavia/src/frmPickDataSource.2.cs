@@ -164,7 +164,9 @@ namespace oblavia {
                             m_ImportConflict.Reset();
                             bgwConvertAfl.ReportProgress(reportI, duplicateEquipID);
                             m_ImportConflict.WaitOne();
-                            equipmentid = duplicateEquipID.EquipID;
+                            // A skipped duplicate leaves the ID empty, so the row is skipped
+                            // like a cancelled missing ID.
+                            equipmentid = duplicateEquipID.Exclude ? string.Empty : duplicateEquipID.EquipID;
                             exclusion = duplicateEquipID.ExcludeRemaining;
                         }
                         // If the user cancels a missing-ID prompt, the ID stays empty and the row

@@ -28,7 +28,7 @@ namespace oblavia
                 cAccessQueryBuilder qb = new cAccessQueryBuilder();
                 List<DataGridViewRow> conflictsToBeCleared = new List<DataGridViewRow>();
                 List<DataGridViewRow> conflictsNowResolved = new List<DataGridViewRow>();
-                foreach (DataGridViewRow r in dgvExisting.SelectedRows)
+                foreach (DataGridViewRow r in dgvImported.SelectedRows)
                 {
                     int id = 0;
                     string idString = string.Empty;

@@ -116,6 +116,16 @@ namespace oblavia.Tests.ArcFlash
             throw new MissingFieldException(field);
         }
 
+        public static void Set(object target, string field, object value)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(field, All);
+                if (f != null) { f.SetValue(target, value); return; }
+            }
+            throw new MissingFieldException(field);
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             for (Type t = target.GetType(); t != null; t = t.BaseType)

@@ -1,0 +1,133 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using oblavia.ArcFlash;
+using Xunit;
+
+namespace oblavia.Tests.ArcFlash
+{
+    /// <summary>The import wizard driven as a user would, on files the test writes.</summary>
+    [Collection("ArcFlash")]
+    public class ArcFlashImportTests
+    {
+        static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        static void Click(object form, string handler)
+        {
+            Priv.Call(form, handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>Opens the wizard on a data source whose file is set, loaded as the wizard loads it.</summary>
+        static frmPickDataSource OpenWizard(mcArcFlash mc, cDataSource source, string file)
+        {
+            frmPickDataSource wizard = new frmPickDataSource();
+            wizard.MainControl = mc;
+            wizard.CurrentLanguage = "English";
+            wizard.Show();
+            typeof(cDataSource).GetProperty("DataSource").SetValue(source, file);
+            Priv.Set(wizard, "m_DataSource", source);
+            Priv.Set(wizard, "m_LoadThreadColumnHeaders", true);
+            Priv.Call(wizard, "LoadData");
+            return wizard;
+        }
+
+        static void Map(frmPickDataSource wizard, string box, string column)
+        {
+            Control c = Priv.Get<Control>(wizard, box);
+            c.Text = "[" + column + "]";
+        }
+
+        [Fact]
+        public void ImportsCsvResolvingConflicts()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "A-1", "North", 0 }, new object[] { "B-1", "North", 0 }, new object[] { "B-2", "North", 0 }))
+            {
+                string csv = Path.Combine(db.Dir, "import.csv");
+                File.WriteAllLines(csv, new[]
+                {
+                    "Equipment,Project,Volts,Energy,Assessed,HardHat",
+                    "IMP-1,Plant,480,8,2024-01-15,x",
+                    ",Plant,208,4,2024-01-15,",
+                    "IMP-1,Plant,120,2,2024-01-15,",
+                    "A-1,Plant,600,12,2024-01-15,x",
+                    "B-1,Plant,240,3,2024-01-15,",
+                    "B-2,Plant,277,5,2024-01-15,",
+                });
+                mcArcFlash mc = db.Open();
+                frmPickDataSource wizard = OpenWizard(mc, new cCSVReader(), csv);
+                Assert.Equal(6, ((cDataSource)Priv.Get<cDataSource>(wizard, "m_DataSource")).Data.Rows.Count);
+
+                Map(wizard, "txtEquipmentid", "Equipment");
+                Map(wizard, "txtProject", "Project");
+                Map(wizard, "txtVac", "Volts");
+                Map(wizard, "txtRating", "Energy");
+                Map(wizard, "dtpDate", "Assessed");
+                Priv.Get<Panel>(wizard, "pPPE").Controls["txtHardHat"].Text = "[HardHat]";
+
+                // Review, then Conflicts: the conversion asks for the missing and the repeated ID.
+                Click(wizard, "btnNextTab_Click");
+                Dialogs.Answer(() =>
+                {
+                    Click(wizard, "btnNextTab_Click");
+                    Pump(() => !Priv.Get<BackgroundWorker>(wizard, "bgwConvertAfl").IsBusy);
+                    Application.DoEvents();
+                }, f =>
+                {
+                    if (!(f is frmImportConflict)) return DialogResult.OK;
+                    TextBox value = Priv.Get<TextBox>(f, "txtValue");
+                    if (value.Text == string.Empty) { value.Text = "IMP-3"; return DialogResult.OK; }
+                    return DialogResult.Cancel;
+                });
+
+                // A-1, B-1 and B-2 are in the database: overwrite, rename and ignore them.
+                DataGridView imported = Priv.Get<DataGridView>(wizard, "dgvImported");
+                Assert.Equal(3, imported.Rows.Count);
+                Func<string, DataGridViewRow> row = id =>
+                {
+                    foreach (DataGridViewRow r in imported.Rows)
+                        if ((string)r.Cells["equipmentid"].Value == id) return r;
+                    throw new InvalidOperationException(id);
+                };
+                imported.ClearSelection();
+                row("A-1").Selected = true;
+                Click(wizard, "btnOverwrite_Click");
+                imported.ClearSelection();
+                row("B-1").Selected = true;
+                Dialogs.Answer(() => Click(wizard, "btnRename_Click"), f =>
+                {
+                    Priv.Get<TextBox>(f, "txtValue").Text = "B-9";
+                    return DialogResult.OK;
+                });
+                imported.ClearSelection();
+                row("B-2").Selected = true;
+                Click(wizard, "btnIgnore_Click");
+                Assert.Equal(0, imported.Rows.Count);
+
+                Click(wizard, "btnFinish_Click");
+                Pump(() => wizard.DialogResult == DialogResult.OK);
+                Assert.Equal(4, wizard.CommitRecordCount);
+                wizard.Dispose();
+
+                Assert.Equal(6L, db.Scalar("SELECT COUNT(*) FROM equipment"));
+                Assert.Equal("480", db.Scalar("SELECT vac FROM equipment WHERE equipmentid = 'IMP-1'"));
+                Assert.Equal("208", db.Scalar("SELECT vac FROM equipment WHERE equipmentid = 'IMP-3'"));
+                Assert.Equal("600", db.Scalar("SELECT vac FROM equipment WHERE equipmentid = 'A-1'"));
+                Assert.Equal("240", db.Scalar("SELECT vac FROM equipment WHERE equipmentid = 'B-9'"));
+                Assert.Equal("North", db.Scalar("SELECT project FROM equipment WHERE equipmentid = 'B-2'"));
+                Assert.Equal(2L, db.Scalar("SELECT COUNT(*) FROM equipment_ppe ep JOIN ppe p ON p.ppe_id = ep.ppe_id WHERE p.ppe_name = 'HardHat'"));
+            }
+        }
+    }
+}
