@@ -35,7 +35,9 @@ namespace oblavia {
                         bool first = true;
                         while(reader.Read()) {
                             object[] rowValues = new object[reader.FieldCount];
-                            reader.GetValues(rowValues);
+                            for(int k = 0; k < rowValues.Length; k++) {
+                                rowValues[k] = reader.GetValue(k);
+                            }
                             if(first) {
                                 for(int k = 0; k < rowValues.Length; k++) {
                                     string colName = columnHeaders ? Convert.ToString(rowValues[k]) : cCSVReader.convertToAlphabet(k + 1);

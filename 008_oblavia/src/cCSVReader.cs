@@ -61,7 +61,7 @@ namespace oblavia {
                                 m_Data[0].Columns.Add(col + convertToAlphabet(i + 1), typeof(string));
                             }
                         }
-                        csv.ReadNext();
+                        flag = csv.ReadNext();
                     } else {
                         for(int i = 1; i <= resultCount; i++) {
                             m_Data[0].Columns.Add(convertToAlphabet(i), typeof(string));

@@ -39,7 +39,8 @@ namespace NExcel
                     while (reader.Read())
                     {
                         object[] row = new object[reader.FieldCount];
-                        reader.GetValues(row);
+                        for (int i = 0; i < row.Length; i++)
+                            row[i] = reader.GetValue(i);
                         rows.Add(row);
                         columns = Math.Max(columns, row.Length);
                     }

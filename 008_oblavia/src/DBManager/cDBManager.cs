@@ -177,6 +177,11 @@ namespace DBManager
             return odbc.ToString();
         }
 
+        // Mono's ODBC provider lacks the metadata its GetSchema reads, so there the tables are
+        // asked of the database itself.
+        private const string SQLITE_TABLES = "SELECT name AS TABLE_NAME FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite_%'";
+        private const string ANSI_TABLES = "SELECT table_name AS TABLE_NAME FROM information_schema.tables WHERE table_type = 'BASE TABLE' AND table_schema NOT IN ('information_schema', 'pg_catalog')";
+
         /// <summary>
         /// The user tables of the database (the provider's "Tables" schema, rows of type TABLE);
         /// each row names one in its TABLE_NAME column.
@@ -184,6 +189,8 @@ namespace DBManager
         public DataTable GetSchema()
         {
             Connect();
+            if (m_Connection is OdbcConnection && MonoSupport.IsRunningOnMono)
+                return MultiRowQueryDT(IsSqlite ? SQLITE_TABLES : ANSI_TABLES);
             DataTable tables = m_Connection.GetSchema("Tables");
             if (tables.Columns.Contains("TABLE_TYPE"))
             {
@@ -309,11 +316,20 @@ namespace DBManager
 
         public int GetLastIdentity()
         {
-            string query = "SELECT @@IDENTITY";
-            OdbcConnection odbc = m_Connection as OdbcConnection;
-            if (m_Connection is SqliteConnection || (odbc != null && odbc.Driver.IndexOf("sqlite", StringComparison.OrdinalIgnoreCase) >= 0))
-                query = "SELECT last_insert_rowid()";
-            return Convert.ToInt32(ScalarQuery(query));
+            Connect();
+            return Convert.ToInt32(ScalarQuery(IsSqlite ? "SELECT last_insert_rowid()" : "SELECT @@IDENTITY"));
+        }
+
+        /// <summary>
+        /// Whether the open connection reaches SQLite (directly or through its ODBC driver).
+        /// </summary>
+        private bool IsSqlite
+        {
+            get
+            {
+                OdbcConnection odbc = m_Connection as OdbcConnection;
+                return m_Connection is SqliteConnection || (odbc != null && odbc.Driver.IndexOf("sqlite", StringComparison.OrdinalIgnoreCase) >= 0);
+            }
         }
 
         /// <summary>
