@@ -8,6 +8,8 @@ using Xunit;
 
 namespace oblavia.Tests.Core
 {
+    // Windows Forms under Mono is not safe to drive from parallel threads: these run one at a time.
+    [Collection("Core")]
     public class ProgressBarTests
     {
         [Fact]

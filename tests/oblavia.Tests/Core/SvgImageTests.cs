@@ -6,6 +6,8 @@ using Xunit;
 
 namespace oblavia.Tests.Core
 {
+    // Windows Forms under Mono is not safe to drive from parallel threads: these run one at a time.
+    [Collection("Core")]
     public class SvgImageTests
     {
         // Left half black, right half white, 40 x 20.
