@@ -632,7 +632,7 @@ namespace oblavia
                 m_CurrentPrintCol++;
                 if (m_CurrentPrintCol < m_NumColumns)
                 {
-                    m_CurrentPrintCol = 0;
+                    m_CurrentPrintRow = 0;
 
                     if (((PrintDocument)sender).PrintController.IsPreview)
                     {
@@ -659,6 +659,8 @@ namespace oblavia
 
         private void PrintPagePerArrowPart(object sender, PrintPageEventArgs e)
         {
+            // Each column shows the next page width of the wrap.
+            e.Graphics.TranslateTransform(-(float)e.PageBounds.Width * m_CurrentPrintCol, 0f);
             PrintArrow(e);
         }
 
@@ -828,7 +830,7 @@ namespace oblavia
                     m_CurrentPrintCol++;
                     if (m_CurrentPrintCol < m_NumColumns)
                     {
-                        m_CurrentPrintCol = 0;
+                        m_CurrentPrintRow = 0;
                         if (((PrintDocument)sender).PrintController.IsPreview)
                         {
                             e.HasMorePages = true;
@@ -889,10 +891,11 @@ namespace oblavia
                 // Row 0 is shifted so that it shows the last page-height of the wrap, and each
                 // later row moves one page back toward the start, less the overlap. With wrap
                 // 5000, page 1734, overlap 100 and no rounding error, row 0 shows 3266..5000, row
-                // 1 shows 1632..3366 and row 2 shows -2..1732.
+                // 1 shows 1632..3366 and row 2 shows -2..1732. Each column moves one supply
+                // width across the wrap.
                 float shift = (float)((e.PageBounds.Height - (float)roundingError) * (curRow + 1));
                 float overlap = (float)m_PrintSignOverlap * curRow;
-                e.Graphics.TranslateTransform(0.0f, (-(float)m_WrapLength + shift) - overlap);
+                e.Graphics.TranslateTransform(-(float)(m_SupplyWidth * m_CurrentPrintCol), (-(float)m_WrapLength + shift) - overlap);
 
                 m_IsPreview = ((PrintDocument)sender).PrintController.IsPreview;
                 if (MonoSupport.IsRunningOnMono && !m_IsPreview)
