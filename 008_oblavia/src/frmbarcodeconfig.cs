@@ -309,7 +309,8 @@ namespace oblavia
                 Exception ex = new Exception();
 
                 // Draws into pbBarcode.Image, the bitmap created in the constructor. Callers
-                // request a redraw through pbBarcode.Invalidate.
+                // request a redraw through pbBarcode.Invalidate; the Paint handler, the only
+                // caller, shows the new image.
                 Graphics grphBarcode = Graphics.FromImage(pbBarcode.Image);
                 grphBarcode.Clear(Color.White);
 
@@ -350,7 +351,6 @@ namespace oblavia
                     else
                         grphBarcode.DrawString(ex.Message, new Font("Arial", 12, FontStyle.Bold), Brushes.Black, new PointF(150, 0));
                 }
-                pbBarcode.Invalidate();
             }
             catch (BarcodeException ex)
             {
@@ -361,8 +361,6 @@ namespace oblavia
                     Graphics.FromImage(pbBarcode.Image).DrawString(ex.Message, new Font("Arial", 12, FontStyle.Bold), Brushes.Black, new PointF(0, 150));
                 else
                     Graphics.FromImage(pbBarcode.Image).DrawString(ex.Message, new Font("Arial", 12, FontStyle.Bold), Brushes.Black, new PointF(150, 0));
-               
-                pbBarcode.Invalidate();
             }
             finally
             {
@@ -741,6 +739,10 @@ namespace oblavia
         private void pbBarcode_Paint(object sender, PaintEventArgs e)
         {
             DrawBarcode();
+            // The picture box drew its image before this handler renewed it, so the new image is
+            // drawn over it here (another Invalidate from this handler would repaint for ever).
+            e.Graphics.DrawImage(pbBarcode.Image, (pbBarcode.ClientSize.Width - pbBarcode.Image.Width) / 2,
+                (pbBarcode.ClientSize.Height - pbBarcode.Image.Height) / 2);
         }
 
         private void cbBarcodes_SelectedIndexChanged(object sender, EventArgs e)

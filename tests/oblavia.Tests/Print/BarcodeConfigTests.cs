@@ -77,5 +77,37 @@ namespace oblavia.Tests.Print
                 Assert.Equal("No data selected or input for the Barcode. Please enter or select valid data.", Priv.Get<Label>(form, "lblErrorDisplay").Text);
             }
         }
+            [Fact]
+        public void ThePreviewShowsTheChosenBarcodeAndThenRests()
+        {
+            using (frmBarcodeConfig form = new frmBarcodeConfig())
+            {
+                form.BarcodeData = new[] { "LOT-42" };
+                form.Show();
+                DataGridView dgv = Priv.Get<DataGridView>(form, "dgvBarcodeData");
+                dgv.CurrentCell = dgv.Rows[0].Cells[0];
+                Pick(form, "DataMatrix");
+                PictureBox pb = Priv.Get<PictureBox>(form, "pbBarcode");
+                int paints = 0, invalidated = 0;
+                pb.Paint += (s, e) => paints++;
+                pb.Invalidated += (s, e) => invalidated++;
+                pb.Refresh();
+                // One paint, and painting does not ask for the next one.
+                Assert.Equal(1, paints);
+                Assert.Equal(1, invalidated);
+
+                using (Bitmap shot = new Bitmap(pb.Width, pb.Height))
+                {
+                    pb.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                    BarcodeReader reader = new BarcodeReader();
+                    reader.Options.TryHarder = true;
+                    Result seen = reader.Decode(shot);
+                    Assert.NotNull(seen);
+                    Assert.Equal(BarcodeFormat.DATA_MATRIX, seen.BarcodeFormat);
+                    Assert.Equal("LOT-42", seen.Text);
+                }
+                form.Close();
+            }
+        }
     }
 }
