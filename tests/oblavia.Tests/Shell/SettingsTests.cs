@@ -47,8 +47,8 @@ namespace oblavia.Tests.Shell
             {
                 shell.showSplash = splash;
                 core.PrintFullColor = color;
-                shell.Save();
-                core.Save();
+                shell.SaveMono();
+                core.SaveMono();
             }
         }
 
