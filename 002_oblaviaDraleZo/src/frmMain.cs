@@ -210,7 +210,10 @@ namespace oblavia.DraleZo
             {
                 item.Enabled = functions != null && functions[item.Tag] is bool && (bool)functions[item.Tag];
             }
-            printDieCutSheetsToolStripMenuItem.Enabled &= m_MainControl is IPrintDieCutSheets;
+            // TODO(frmPrintSheet): frmPrintSheet (core-print) is not in the build yet, so the die-cut
+            // command stays disabled; when it lands this line becomes
+            // printDieCutSheetsToolStripMenuItem.Enabled &= m_MainControl is IPrintDieCutSheets;
+            printDieCutSheetsToolStripMenuItem.Enabled = false;
             settingsToolStripMenuItem.Enabled = m_MainControl != null;
 
             tscbSearchType.Items.Clear();
@@ -246,8 +249,12 @@ namespace oblavia.DraleZo
 
         private void printDieCutSheetsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // frmPrintSheet (core-print) joins here: new frmPrintSheet(dieSheets) { Module = m_MainControl }
-            // shown as a dialog. It is not in the build yet, so the command stays disabled.
+            // TODO(frmPrintSheet): frmPrintSheet (core-print) joins here once it is in the build:
+            //   using (frmPrintSheet ps = new frmPrintSheet(<the DieSheetCollection of die sheet layouts>))
+            //   {
+            //       ps.Module = m_MainControl;    // an IPrintDieCutSheets module
+            //       ps.ShowDialog(this);
+            //   }
         }
 
         private void printSettingsToolStripMenuItem_Click(object sender, EventArgs e)
