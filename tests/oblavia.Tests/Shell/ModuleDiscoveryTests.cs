@@ -54,7 +54,16 @@ namespace oblavia.Tests.Shell
         [Fact]
         public void ModuleFolderFillsThePickersTable()
         {
-            Hashtable modules = cModule.FindModules(BuildTinyModule());
+            string folder = BuildTinyModule();
+            Hashtable modules;
+            try
+            {
+                modules = cModule.FindModules(folder);
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(folder), true);
+            }
 
             Assert.Single(modules);
             cModule module = (cModule)modules["Tiny Test Module"];
