@@ -47,7 +47,7 @@ namespace oblavia.Tests.Shell
         public int RecordNumber { get { return 0; } }
         public int RecordTotal { get { return 0; } }
         public bool HasDB { get { return false; } }
-        public Hashtable GetFunctionalityList() { return new Hashtable(); }
+        public virtual Hashtable GetFunctionalityList() { return new Hashtable(); }
         public int XOffset { get; set; }
         public int YOffset { get; set; }
         public bool Delete() { return false; }

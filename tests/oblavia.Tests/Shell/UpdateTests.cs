@@ -8,6 +8,8 @@ using Xunit;
 
 namespace oblavia.Tests.Shell
 {
+    // The tests that save the program's settings run one at a time (the settings file is shared).
+    [Collection("Shell settings")]
     public class UpdateTests
     {
         /// <summary>
