@@ -210,10 +210,8 @@ namespace oblavia.DraleZo
             {
                 item.Enabled = functions != null && functions[item.Tag] is bool && (bool)functions[item.Tag];
             }
-            // TODO(frmPrintSheet): frmPrintSheet (core-print) is not in the build yet, so the die-cut
-            // command stays disabled; when it lands this line becomes
-            // printDieCutSheetsToolStripMenuItem.Enabled &= m_MainControl is IPrintDieCutSheets;
-            printDieCutSheetsToolStripMenuItem.Enabled = false;
+            // die-cut sheets print through frmPrintSheet, which needs the module's die
+            printDieCutSheetsToolStripMenuItem.Enabled &= m_MainControl is IPrintDieCutSheets;
             settingsToolStripMenuItem.Enabled = m_MainControl != null;
 
             tscbSearchType.Items.Clear();
@@ -249,12 +247,12 @@ namespace oblavia.DraleZo
 
         private void printDieCutSheetsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // TODO(frmPrintSheet): frmPrintSheet (core-print) joins here once it is in the build:
-            //   using (frmPrintSheet ps = new frmPrintSheet(<the DieSheetCollection of die sheet layouts>))
-            //   {
-            //       ps.Module = m_MainControl;    // an IPrintDieCutSheets module
-            //       ps.ShowDialog(this);
-            //   }
+            // the die sheet layouts shipped beside the program
+            using (frmPrintSheet ps = new frmPrintSheet(DieSheetCollection.Load()))
+            {
+                ps.Module = (IPrintDieCutSheets)m_MainControl;
+                ps.ShowDialog(this);
+            }
         }
 
         private void printSettingsToolStripMenuItem_Click(object sender, EventArgs e)
