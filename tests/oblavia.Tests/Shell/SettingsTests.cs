@@ -6,6 +6,8 @@ using Xunit;
 
 namespace oblavia.Tests.Shell
 {
+    // The tests that save the program's settings run one at a time (the settings file is shared).
+    [Collection("Shell settings")]
     public class SettingsTests
     {
         private class Module : FakeMainControl { }
@@ -47,8 +49,8 @@ namespace oblavia.Tests.Shell
             {
                 shell.showSplash = splash;
                 core.PrintFullColor = color;
-                shell.Save();
-                core.Save();
+                shell.SaveMono();
+                core.SaveMono();
             }
         }
 
