@@ -138,3 +138,15 @@ namespace oblavia.Tests.ArcFlash
         }
     }
 }
+
+namespace oblavia.Tests.ArcFlash
+{
+    /// <summary>
+    /// The Arc Flash tests share the module's one form (mcAfl.m_Form) and answer modal dialogs
+    /// found among the open forms, so they run one at a time and apart from other collections.
+    /// </summary>
+    [Xunit.CollectionDefinition("ArcFlash", DisableParallelization = true)]
+    public class ArcFlashCollection
+    {
+    }
+}

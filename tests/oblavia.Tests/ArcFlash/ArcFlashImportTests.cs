@@ -49,6 +49,54 @@ namespace oblavia.Tests.ArcFlash
             c.Text = "[" + column + "]";
         }
 
+        /// <summary>Maps the two columns, runs the conversion and commits; no conflicts expected.</summary>
+        static int ImportWithoutConflicts(frmPickDataSource wizard, string idColumn, string energyColumn)
+        {
+            Map(wizard, "txtEquipmentid", idColumn);
+            Map(wizard, "txtRating", energyColumn);
+            Click(wizard, "btnNextTab_Click");
+            Click(wizard, "btnNextTab_Click");
+            Pump(() => !Priv.Get<BackgroundWorker>(wizard, "bgwConvertAfl").IsBusy);
+            Application.DoEvents();
+            Assert.Equal(0, Priv.Get<DataGridView>(wizard, "dgvImported").Rows.Count);
+            Click(wizard, "btnFinish_Click");
+            Pump(() => wizard.DialogResult == DialogResult.OK);
+            int count = wizard.CommitRecordCount;
+            wizard.Dispose();
+            return count;
+        }
+
+        [Fact]
+        public void ImportsXlsWorkbook()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "A-1", "North", 0 }))
+            {
+                mcArcFlash mc = db.Open();
+                string xls = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ArcFlashImportTests).Assembly.CodeBase).LocalPath), "Data", "parts.xls");
+                frmPickDataSource wizard = OpenWizard(mc, new cXLSReader(), xls);
+                Assert.Equal(2, ImportWithoutConflicts(wizard, "equipmentid", "incident_energy"));
+                Assert.Equal("8.5", db.Scalar("SELECT incident_energy FROM equipment WHERE equipmentid = 'MCC-1'"));
+                Assert.Equal(1L, db.Scalar("SELECT COUNT(*) FROM equipment WHERE equipmentid = 'PNL-2'"));
+            }
+        }
+
+        [Fact]
+        public void ImportsOdbcSource()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "A-1", "North", 0 }))
+            {
+                string source = Path.Combine(db.Dir, "study.db");
+                DBManager.cDBManager study = new DBManager.cDBManager("Sqlite", "Data Source=" + source);
+                study.NonQuery("CREATE TABLE buses (bus TEXT, energy TEXT)");
+                study.ParameterizedQuery("INSERT INTO buses (bus, energy) VALUES (?, ?)", null, new object[] { "SWGR-1", "25" });
+                study.Disconnect();
+                mcArcFlash mc = db.Open();
+                frmPickDataSource wizard = OpenWizard(mc, new oblavia.Odbc.OdbcDataImporter(), "Driver=SQLite3;Database=" + source + ";");
+                Assert.Equal(1, ImportWithoutConflicts(wizard, "bus", "energy"));
+                Assert.Equal("25", db.Scalar("SELECT incident_energy FROM equipment WHERE equipmentid = 'SWGR-1'"));
+            }
+        }
+
         [Fact]
         public void ImportsCsvResolvingConflicts()
         {

@@ -21,6 +21,24 @@ namespace oblavia.Tests.ArcFlash
             }
         }
 
+        /// <summary>
+        /// With a search that matched nothing, a record asked for by its key is found in the
+        /// one-row view the key filter leaves.
+        /// </summary>
+        [Fact]
+        public void RecordByKeyAfterEmptySearch()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "A", "P1", 0 }, new object[] { "B", "P1", 0 }, new object[] { "C", "P2", 0 }))
+            {
+                mcArcFlash mc = db.Open();
+                Assert.Empty(mc.SearchDatabase("ZZZ", "Equipment ID"));
+                System.Reflection.MethodInfo getRecord = typeof(mcAfl).GetMethod("getRecord",
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(int) }, null);
+                Assert.True((bool)getRecord.Invoke(mc, new object[] { 2 }));
+                Assert.Equal("B", mc.RecordName);
+            }
+        }
+
         [Fact]
         public void BrowsesRecords()
         {
