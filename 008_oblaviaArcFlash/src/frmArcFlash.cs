@@ -22,6 +22,7 @@ namespace oblavia.ArcFlash
 		{
 			// The header fill comes first, then the signal word on it; level 3 has no header.
 			DrawCommonLabel(label, g);
+			printControl(g, lblHeading, lblHeading.Text);
 			if (MainController.AflDataManager.IsEasy || (label.DangerLevel >= 0 && label.DangerLevel <= 2))
 			{
 				DrawSignalWordAndSymbol(g, pAfl.Width - pbSymbol.Width - 80, label);
@@ -39,8 +40,16 @@ namespace oblavia.ArcFlash
 			pDoc.PrintPage += new PrintPageEventHandler(pDoc_PrintPage);
 		}
 
+		/// <summary>
+		/// A page left portrait (Mono sets no landscape) takes the label turned a quarter.
+		/// </summary>
 		private void pDoc_PrintPage(object sender, PrintPageEventArgs e)
 		{
+			if (e.PageBounds.Width < e.PageBounds.Height && LabelSize.Width > LabelSize.Height)
+			{
+				e.Graphics.TranslateTransform(e.PageBounds.Width, 0);
+				e.Graphics.RotateTransform(90);
+			}
 			DrawLabel(printLabel ?? currentLabel, e.Graphics);
 			e.HasMorePages = false;
 		}
