@@ -59,8 +59,10 @@ namespace oblavia.Tests.ArcFlash
             {
                 mcAfl.m_Form.Dispose();
             }
+            // The module saved its settings when the database was switched; put them back.
             oblavia.ArcFlash.Properties.Settings.Default.DbPath = string.Empty;
             oblavia.ArcFlash.Properties.Settings.Default.DatabaseHistory = null;
+            oblavia.ArcFlash.Properties.Settings.Default.Save();
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
     }

@@ -168,15 +168,25 @@ namespace oblavia.Tests.ArcFlash
             using (AflTestDb db = new AflTestDb(ThreeRecords))
             {
                 mcArcFlash mc = db.Open();
-                Assert.Equal(new Size(600, 400), mc.DieSize);
-                RecordCollection records = mc.Records;
-                Assert.Equal(new[] { "A-1", "B-1", "B-2" }, new[] { ((AflDataRecord)records[0]).EquipmentId, ((AflDataRecord)records[1]).EquipmentId, ((AflDataRecord)records[2]).EquipmentId });
-                using (Bitmap b = new Bitmap(600, 400))
-                using (Graphics g = Graphics.FromImage(b))
+                string sheets = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(new Uri(typeof(ArcFlashJobTests).Assembly.CodeBase).LocalPath), "DieSheets");
+                using (frmPrintSheet form = new frmPrintSheet(DieSheetCollection.Load(sheets)) { Module = mc })
                 {
-                    g.Clear(Color.White);
-                    mc.PrintDie((DataRecord)records[1], g);
-                    Assert.True(CountInk(b) > 0, "the die is blank");
+                    ComboBox models = Priv.Get<ComboBox>(form, "cmbModel");
+                    Assert.Equal("Letter, 2 labels 6\" x 4\"", ((DieSheet)models.SelectedItem).Model);
+                    Priv.Get<RadioButton>(form, "rbAll").Checked = true;
+                    Priv.Call(form, "ConfigureDieSheetPrintDocument");
+                    DieSheetPrintDocument document = Priv.Get<DieSheetPrintDocument>(form, "m_PrintDocument");
+                    PreviewPrintController preview = new PreviewPrintController();
+                    document.PrintController = preview;
+                    document.Print();
+                    PreviewPageInfo[] pages = preview.GetPreviewPageInfo();
+                    Assert.Equal(2, pages.Length);
+                    using (Bitmap page = new Bitmap(pages[1].Image))
+                    {
+                        // Page 2 holds B-2 in its first die; the second die stays empty.
+                        Assert.True(CountInk(page.Clone(new Rectangle(0, 0, page.Width, page.Height / 2), page.PixelFormat)) > 0, "the die is blank");
+                        Assert.Equal(0, CountInk(page.Clone(new Rectangle(0, page.Height * 6 / 11, page.Width, page.Height * 4 / 11), page.PixelFormat)));
+                    }
                 }
             }
         }
