@@ -18,8 +18,13 @@ namespace oblavia
 		/// <summary>Category (1 to 4) → PPE names required from that category up; 0 → the rest.</summary>
 		protected Dictionary<int, List<string>> m_Categories = new Dictionary<int, List<string>>();
 
+		protected string m_ProviderType;
+		protected string m_ConnectionString;
+
 		public AflDatabaseManager(string providerType, string conStr)
 		{
+			m_ProviderType = providerType;
+			m_ConnectionString = conStr;
 			m_DB = new cAflDBManager(providerType, conStr);
 		}
 
@@ -159,11 +164,21 @@ namespace oblavia
 		#region records
 		/// <summary>
 		/// Fills table with equipment_id, equipmentid and project of every record, sorted by
-		/// Equipment ID.
+		/// Equipment ID. It runs on the module's index thread, so it reads over a connection of
+		/// its own.
 		/// </summary>
 		public virtual void indexData(ref DataTable table)
 		{
-			DataTable t = m_DB.MultiRowQueryDT("SELECT equipment_id, equipmentid, project FROM equipment");
+			cDBManager db = new cDBManager(m_ProviderType, m_ConnectionString);
+			DataTable t;
+			try
+			{
+				t = db.MultiRowQueryDT("SELECT equipment_id, equipmentid, project FROM equipment");
+			}
+			finally
+			{
+				db.Disconnect();
+			}
 			t.DefaultView.Sort = "equipmentid ASC";
 			table = t;
 		}
