@@ -15,6 +15,9 @@ namespace oblavia.Tests.Core
             + "<rect x='0' y='0' width='20' height='20' fill='black'/>"
             + "<rect x='20' y='0' width='20' height='20' fill='#ffffff'/></svg>";
 
+        private const string BLOCK = "<svg xmlns='http://www.w3.org/2000/svg' width='40' height='20'>"
+            + "<rect x='0' y='0' width='40' height='20' fill='black'/></svg>";
+
         [Fact]
         public void SvgArtIsDrawnAtTheRectangleInTheMappedColours()
         {
@@ -41,6 +44,25 @@ namespace oblavia.Tests.Core
             Bitmap plain = (Bitmap)(Image)arrow;
             Assert.Equal(Color.Black.ToArgb(), plain.GetPixel(5, 10).ToArgb());
             Assert.Equal(Color.White.ToArgb(), plain.GetPixel(35, 10).ToArgb());
+        }
+
+        [Fact]
+        public void SvgArtLandsOnTheRectangleUnderAClip()
+        {
+            // A control paints with a clip and a moved origin (libgdiplus misplaced the art there).
+            using (Bitmap surface = new Bitmap(200, 200))
+            using (Graphics g = Graphics.FromImage(surface))
+            {
+                g.Clear(Color.White);
+                g.SetClip(new Rectangle(0, 0, 150, 150));
+                g.TranslateTransform(20, 20);
+                g.DrawImage(new SvgImage(BLOCK), new Rectangle(50, 50, 80, 40));
+
+                Assert.Equal(Color.Black.ToArgb(), surface.GetPixel(75, 85).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), surface.GetPixel(145, 105).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), surface.GetPixel(65, 65).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), surface.GetPixel(75, 115).ToArgb());
+            }
         }
 
         [Fact]
