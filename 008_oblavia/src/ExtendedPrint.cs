@@ -59,17 +59,23 @@ namespace oblavia
         /// How much shorter than pageDimension (hundredths of an inch) the printer really feeds:
         /// it prints whole dots at its resolution, so a page of 367 at 203 dpi is 745 dots,
         /// 366.995. Tiles advance by the fed length so that they join without a gap. 0 when the
-        /// printer's resolution is not known.
+        /// printer is not installed or its resolution is not known.
         /// </summary>
         public static double CalculateRoundingError(string printerName, int pageDimension)
         {
-            PrinterSettings settings = new PrinterSettings();
-            settings.PrinterName = printerName;
-            if (!settings.IsValid)
+            // Mono throws when PrinterName is set to a printer that is not installed.
+            bool installed = false;
+            foreach (string name in PrinterSettings.InstalledPrinters)
+            {
+                installed |= (name == printerName);
+            }
+            if (!installed)
             {
                 return 0;
             }
 
+            PrinterSettings settings = new PrinterSettings();
+            settings.PrinterName = printerName;
             int dpi = settings.DefaultPageSettings.PrinterResolution.Y;
             if (dpi <= 0)
             {

@@ -22,6 +22,9 @@ namespace oblavia.Tests.Core
             ExtendedPrint.ConfigureForExtendedPrint(settings);
             Assert.Equal(0, settings.DefaultPageSettings.Margins.Left);
             Assert.Equal(0, settings.DefaultPageSettings.Margins.Top);
+
+            // A printer that is not installed feeds no known dots: no correction.
+            Assert.Equal(0.0, ExtendedPrint.CalculateRoundingError("Not installed", 367));
         }
     }
 }
