@@ -169,9 +169,9 @@ namespace oblavia
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new System.Drawing.Point(494, 505);
+            this.btnCancel.Location = new System.Drawing.Point(494, 502);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 20);
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 10;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
@@ -1704,9 +1704,9 @@ namespace oblavia
             // btnNextTab
             // 
             this.btnNextTab.Enabled = false;
-            this.btnNextTab.Location = new System.Drawing.Point(655, 505);
+            this.btnNextTab.Location = new System.Drawing.Point(655, 502);
             this.btnNextTab.Name = "btnNextTab";
-            this.btnNextTab.Size = new System.Drawing.Size(75, 20);
+            this.btnNextTab.Size = new System.Drawing.Size(75, 23);
             this.btnNextTab.TabIndex = 12;
             this.btnNextTab.Text = "Next";
             this.btnNextTab.UseVisualStyleBackColor = true;
@@ -1714,9 +1714,9 @@ namespace oblavia
             // 
             // btnPrevTab
             // 
-            this.btnPrevTab.Location = new System.Drawing.Point(575, 505);
+            this.btnPrevTab.Location = new System.Drawing.Point(575, 502);
             this.btnPrevTab.Name = "btnPrevTab";
-            this.btnPrevTab.Size = new System.Drawing.Size(75, 20);
+            this.btnPrevTab.Size = new System.Drawing.Size(75, 23);
             this.btnPrevTab.TabIndex = 11;
             this.btnPrevTab.Text = "Previous";
             this.btnPrevTab.UseVisualStyleBackColor = true;
@@ -1725,9 +1725,9 @@ namespace oblavia
             // btnFinish
             // 
             this.btnFinish.Enabled = false;
-            this.btnFinish.Location = new System.Drawing.Point(736, 505);
+            this.btnFinish.Location = new System.Drawing.Point(736, 502);
             this.btnFinish.Name = "btnFinish";
-            this.btnFinish.Size = new System.Drawing.Size(75, 20);
+            this.btnFinish.Size = new System.Drawing.Size(75, 23);
             this.btnFinish.TabIndex = 13;
             this.btnFinish.Text = "Finish";
             this.btnFinish.UseVisualStyleBackColor = true;
