@@ -8,7 +8,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using oblavia.AmmoniaPipeMarking.Properties;
-using printlib;
+using oblavia.PipeMarking;
 
 namespace oblavia.AmmoniaPipeMarking
 {
@@ -72,6 +72,10 @@ namespace oblavia.AmmoniaPipeMarking
         private int m_CurrentPrintRow = 0;
         private int m_CurrentPrintCol = 0;
         private bool m_PrintSignHasMoreRows = false;
+        /// <summary>
+        /// The letters of a page-per-letter sign, set by SetupPrintLetter.
+        /// </summary>
+        private string m_SignText = String.Empty;
         private bool m_IsPrinting = false;
         private bool m_IsPreview = false;
 
@@ -791,6 +795,7 @@ namespace oblavia.AmmoniaPipeMarking
                 supplySizeForm.NewWidth = m_DocHeight;
                 supplySizeForm.DocHeight = m_DocHeight;
                 supplySizeForm.DocWidth = m_DocWidth;
+                supplySizeForm.SetupPrintLetter = SetupPrintLetter;
                 supplySizeForm.SetupPrintMaxLength = SetupPrintMaxLength;
                 if (ExtendedPrint.IsPrinterSupported(supplySizeForm.PrinterSettings.PrinterName))
                 {
@@ -811,7 +816,14 @@ namespace oblavia.AmmoniaPipeMarking
                             Settings.Default.Save();
                         }
                     }
-                    SetupPrintMaxLength(supplySizeForm.NewWidth, supplySizeForm.NewLength, supplySizeForm.NewOverlap, supplySizeForm.PrinterSettings);
+                    if (supplySizeForm.Method == frmSupplySize.SignPrintMethod.Letter)
+                    {
+                        SetupPrintLetter(supplySizeForm.NewWidth, supplySizeForm.NewLength, supplySizeForm.NewOverlap, supplySizeForm.PrinterSettings);
+                    }
+                    else
+                    {
+                        SetupPrintMaxLength(supplySizeForm.NewWidth, supplySizeForm.NewLength, supplySizeForm.NewOverlap, supplySizeForm.PrinterSettings);
+                    }
                     // Each call prints one row. The loop continues while rows remain and then
                     // repeats the whole set for each extra copy.
                     do
@@ -929,6 +941,147 @@ namespace oblavia.AmmoniaPipeMarking
             rows = m_NumRows;
             cols = m_NumColumns;
             return m_PrintDocument;
+        }
+
+        public PrintDocument SetupPrintLetter(
+            int width, int length, int overlap, PrinterSettings settings)
+        {
+            int rows, cols;
+            return SetupPrintLetter(width, length, overlap, settings, out rows, out cols);
+        }
+
+        /// <summary>
+        /// Sets up a sign printed one letter per page: the marker's text (the abbreviation and
+        /// "AMMONIA", or the component name) at the marker's font height, in black. Each page is
+        /// the supply width by the widest letter; a label taller than the supply width takes more
+        /// rows. Length and overlap are not used.
+        /// </summary>
+        public PrintDocument SetupPrintLetter(
+            int width, int length, int overlap, PrinterSettings settings, out int rows, out int cols)
+        {
+            if (m_PrintDocument != null)
+            {
+                m_PrintDocument.Dispose();
+                m_PrintDocument = null;
+            }
+            m_PrintDocument = new PrintDocument();
+            try
+            {
+                m_PrintDocument.PrinterSettings.PrinterName = settings.PrinterName;
+            }
+            catch (NullReferenceException)
+            {
+                ErrorLog.WriteToLog("Caught NullReferenceException while attempting to set printer name. This can occur on Linux when a printer matching the provided name does not exist.");
+            }
+            m_PrintDocument.PrinterSettings.PrintRange = settings.PrintRange;
+            m_SpecialCopies = settings.Copies;
+            m_PrintDocument.PrinterSettings.Copies = 1;
+            if (!m_PrintDocument.PrinterSettings.IsValid)
+            {
+                m_PrintDocument.PrinterSettings.PrinterName = new PrintDocument().PrinterSettings.PrinterName;
+            }
+            m_PrintDocument.PrintPage += PrintSignLetter;
+            m_PrintDocument.BeginPrint += m_PrintDocument_BeginPrint;
+            m_PrintDocument.EndPrint += m_PrintDocument_EndPrint;
+            m_PrintDocument.DocumentName = "DraleZo - " + Resources.modulename + " - Base Label";
+
+            m_SignText = String.Empty;
+            if (rbMarkerPipe.Checked && lbComponents.SelectedIndex != -1)
+            {
+                int tab = lbComponents.Text.IndexOf('\t');
+                m_SignText = ((tab >= 0 ? lbComponents.Text.Substring(0, tab) : lbComponents.Text) + " AMMONIA").Trim();
+            }
+            else if (rbMarkerComp.Checked && lbMarkers.SelectedIndex != -1)
+            {
+                m_SignText = lbMarkers.Text.ToUpper();
+            }
+
+            // Letters are measured in inches at the marker's font height; pages are in hundredths.
+            int letterLength = 0;
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bmp))
+            using (Font signFont = new Font(m_Font.FontFamily, (float)(m_FontSize / 100.0 * 72), m_Font.Style, GraphicsUnit.Point))
+            {
+                g.PageUnit = GraphicsUnit.Inch;
+                foreach (char c in m_SignText)
+                {
+                    letterLength = Math.Max(letterLength, (int)Math.Ceiling(g.MeasureString(c.ToString(), signFont, PointF.Empty, StringFormat.GenericTypographic).Width * 100));
+                }
+            }
+
+            m_SupplyWidth = width;
+            m_SupplyHeight = letterLength;
+            m_NumColumns = m_SignText.Length;
+            m_NumRows = (int)Math.Ceiling((double)m_DocHeight / m_SupplyWidth);
+
+            m_PrintDocument.DefaultPageSettings.PaperSize = new PaperSize("DS_SignPrint", width, letterLength);
+            m_PrintDocument.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
+            m_PrintDocument.PrinterSettings.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
+
+            m_CurrentPrintRow = 0;
+            m_CurrentPrintCol = 0;
+
+            rows = m_NumRows;
+            cols = m_NumColumns;
+            return m_PrintDocument;
+        }
+
+        /// <summary>
+        /// Prints the current letter, moved up by one supply width per row, and advances through
+        /// the letters, then the rows, as PrintSignMaxLength does with its tiles.
+        /// </summary>
+        private void PrintSignLetter(object sender, PrintPageEventArgs e)
+        {
+            m_IsPreview = ((PrintDocument)sender).PrintController.IsPreview;
+            GraphicsState origState = e.Graphics.Save();
+            if (m_Main != null)
+            {
+                e.Graphics.TranslateTransform(m_Main.XOffset, m_Main.YOffset);
+            }
+            e.Graphics.TranslateTransform(0, -m_SupplyWidth * m_CurrentPrintRow);
+
+            if (m_CurrentPrintCol < m_SignText.Length)
+            {
+                using (Font signFont = new Font(m_Font.FontFamily, (float)(m_FontSize / 100.0 * 72), m_Font.Style, GraphicsUnit.Point))
+                {
+                    string letter = m_SignText[m_CurrentPrintCol].ToString();
+                    SizeF size = e.Graphics.MeasureString(letter, signFont, PointF.Empty, StringFormat.GenericTypographic);
+                    e.Graphics.DrawString(letter, signFont, Brushes.Black,
+                        (m_SupplyHeight - size.Width) / 2, (m_DocHeight - size.Height) / 2, StringFormat.GenericTypographic);
+                }
+            }
+            e.Graphics.Restore(origState);
+
+            m_CurrentPrintCol++;
+            if (m_CurrentPrintCol < m_NumColumns)
+            {
+                e.HasMorePages = true;
+            }
+            else
+            {
+                m_CurrentPrintRow++;
+                if (m_CurrentPrintRow < m_NumRows)
+                {
+                    m_CurrentPrintCol = 0;
+                    if (m_IsPreview)
+                    {
+                        e.HasMorePages = true;
+                    }
+                    else
+                    {
+                        m_PrintSignHasMoreRows = true;
+                        e.HasMorePages = false;
+                    }
+                }
+                else
+                {
+                    m_PrintSignHasMoreRows = false;
+                    e.HasMorePages = false;
+                    m_CurrentPrintRow = 0;
+                    m_CurrentPrintCol = 0;
+                }
+            }
+            m_IsPreview = false;
         }
 
         private void PrintSignMaxLengthPageSettings(object sender, QueryPageSettingsEventArgs e)
@@ -2629,8 +2782,8 @@ namespace oblavia.AmmoniaPipeMarking
             this.rbBaseArrowsArrows = new System.Windows.Forms.RadioButton();
             this.rbBaseArrowsBlank = new System.Windows.Forms.RadioButton();
             this.gbFlow = new System.Windows.Forms.GroupBox();
-            this.pbFlowRightPH = new oblavia.AmmoniaPipeMarking.PictureBoxEx();
-            this.pbFlowLeftPH = new oblavia.AmmoniaPipeMarking.PictureBoxEx();
+            this.pbFlowRightPH = new oblavia.PictureBoxEx();
+            this.pbFlowLeftPH = new oblavia.PictureBoxEx();
             this.rbFlowRight = new System.Windows.Forms.RadioButton();
             this.rbFlowLeft = new System.Windows.Forms.RadioButton();
             this.gbArrows = new System.Windows.Forms.GroupBox();
@@ -2669,16 +2822,16 @@ namespace oblavia.AmmoniaPipeMarking
             this.rbTemplateVap = new System.Windows.Forms.RadioButton();
             this.rbTemplateLiquid = new System.Windows.Forms.RadioButton();
             this.pnlPressure = new System.Windows.Forms.Panel();
-            this.pbLow = new oblavia.AmmoniaPipeMarking.PictureBoxEx();
-            this.pbHigh = new oblavia.AmmoniaPipeMarking.PictureBoxEx();
+            this.pbLow = new oblavia.PictureBoxEx();
+            this.pbHigh = new oblavia.PictureBoxEx();
             this.lblTemplateDimensions = new System.Windows.Forms.Label();
             this.pnlStates = new System.Windows.Forms.Panel();
             this.pnlVapor = new System.Windows.Forms.Panel();
-            this.pbVapor = new oblavia.AmmoniaPipeMarking.PictureBoxEx();
+            this.pbVapor = new oblavia.PictureBoxEx();
             this.pnlLiquid = new System.Windows.Forms.Panel();
-            this.pbLiquid = new oblavia.AmmoniaPipeMarking.PictureBoxEx();
+            this.pbLiquid = new oblavia.PictureBoxEx();
             this.tabArrowWrapping = new System.Windows.Forms.TabPage();
-            this.arrowWrap = new oblavia.AmmoniaPipeMarking.ArrowWrap();
+            this.arrowWrap = new oblavia.ArrowWrap();
             this.pnlPreview = new System.Windows.Forms.Panel();
             this.bgwLoadSymbols = new System.ComponentModel.BackgroundWorker();
             this.bgwLoadArrows = new System.ComponentModel.BackgroundWorker();

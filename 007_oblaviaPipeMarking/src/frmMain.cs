@@ -762,7 +762,7 @@ namespace oblavia.PipeMarking
                         }
                     }
 
-                    if (ft.Method == frmSupplySize.PrintMethods.PrintSignLetter)
+                    if (ft.Method == frmSupplySize.SignPrintMethod.Letter)
                     {
                         if (this.SetupPrintLetter(ft.NewWidth, ft.NewLength, ft.NewOverlap, ft.PrinterSettings) == null)
                         {
@@ -1021,7 +1021,7 @@ namespace oblavia.PipeMarking
                 // neighbouring tiles repeat overlap units. Example: page width 367, overlap 50,
                 // column 2 moves by 2 * 367 - 100 = 634. The rounding error from ExtendedPrint is
                 // taken off each page width first.
-                e.Graphics.TranslateTransform(-((e.PageBounds.Width - (float)offset) * this.m_CurrentPrintCol - (this.m_PrintSignOverlap * this.m_CurrentPrintCol)), -(m_SupplyWidth * this.m_CurrentPrintRow * 2));
+                e.Graphics.TranslateTransform(-((e.PageBounds.Width - (float)offset) * this.m_CurrentPrintCol - (this.m_PrintSignOverlap * this.m_CurrentPrintCol)), -(m_SupplyWidth * this.m_CurrentPrintRow));
                 this.DrawLabelLandscape(e.Graphics, 1);
             }
             else
@@ -1844,9 +1844,6 @@ namespace oblavia.PipeMarking
                 {
                     center.X = 0;
                 }
-
-                center.Y += m_Main.YOffset;
-                center.X += m_Main.XOffset;
 
                 if (txtText.Text != string.Empty)
                 {
