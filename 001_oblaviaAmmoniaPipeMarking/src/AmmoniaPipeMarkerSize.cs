@@ -14,13 +14,8 @@ namespace oblavia.AmmoniaPipeMarking
 
         public AmmoniaPipeMarkerSize(string pipeDiameterInch, double pipeDiameterInchesMin, double pipeDiameterInchesMax,
             double minLength, double fontHeightInches, double labelHeightInches, double minBandWidth)
+            : base(pipeDiameterInch, pipeDiameterInchesMin, pipeDiameterInchesMax, minLength, fontHeightInches, labelHeightInches)
         {
-            PipeDiameterInch = pipeDiameterInch;
-            PipeDiameterInchesMin = pipeDiameterInchesMin;
-            PipeDiameterInchesMax = pipeDiameterInchesMax;
-            MinLength = minLength;
-            FontHeightInches = fontHeightInches;
-            LabelHeightInches = labelHeightInches;
             m_MinBandWidth = minBandWidth;
         }
 

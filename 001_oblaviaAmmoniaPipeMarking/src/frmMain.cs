@@ -1014,6 +1014,10 @@ namespace oblavia.AmmoniaPipeMarking
             m_NumColumns = m_SignText.Length;
             m_NumRows = (int)Math.Ceiling((double)m_DocHeight / m_SupplyWidth);
 
+            if (!MonoSupport.IsRunningOnMono)
+            {
+                m_PrintDocument.DefaultPageSettings.Landscape = true;
+            }
             m_PrintDocument.DefaultPageSettings.PaperSize = new PaperSize("DS_SignPrint", width, letterLength);
             m_PrintDocument.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
             m_PrintDocument.PrinterSettings.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
@@ -1034,6 +1038,10 @@ namespace oblavia.AmmoniaPipeMarking
         {
             m_IsPreview = ((PrintDocument)sender).PrintController.IsPreview;
             GraphicsState origState = e.Graphics.Save();
+            if (!e.PageSettings.Landscape)
+            {
+                TurnPortraitPage(e);
+            }
             if (m_Main != null)
             {
                 e.Graphics.TranslateTransform(m_Main.XOffset, m_Main.YOffset);
@@ -1082,6 +1090,24 @@ namespace oblavia.AmmoniaPipeMarking
                 }
             }
             m_IsPreview = false;
+        }
+
+        /// <summary>
+        /// Turns the drawing by -90 degrees on a page that is not landscape, so the label's length
+        /// runs up the page, as m_PrintDocument_PrintPage does.
+        /// </summary>
+        private void TurnPortraitPage(PrintPageEventArgs e)
+        {
+            if (MonoSupport.IsRunningOnMono && !m_IsPreview)
+            {
+                e.Graphics.SetTranslateFactor(MonoSupport.TranslateCorrection);
+                e.Graphics.TranslateTransform(0, e.PageBounds.Height * MonoSupport.TranslateCorrection, MatrixOrder.Prepend);
+            }
+            else
+            {
+                e.Graphics.TranslateTransform(0, e.PageBounds.Height, MatrixOrder.Prepend);
+            }
+            e.Graphics.RotateTransform(-90, MatrixOrder.Prepend);
         }
 
         private void PrintSignMaxLengthPageSettings(object sender, QueryPageSettingsEventArgs e)
@@ -1142,14 +1168,23 @@ namespace oblavia.AmmoniaPipeMarking
         {
             GraphicsState origState = e.Graphics.Save();
 
+            // A page that is not landscape (on Mono the page keeps its orientation) is turned as
+            // in m_PrintDocument_PrintPage, and its length is then its height.
+            int pageLength = e.PageBounds.Width;
+            if (!e.PageSettings.Landscape)
+            {
+                TurnPortraitPage(e);
+                pageLength = e.PageBounds.Height;
+            }
+
             double roundError = ExtendedPrint.CalculateRoundingError(
                 e.PageSettings.PrinterSettings.PrinterName,
-                e.PageBounds.Width);
+                pageLength);
 
             // The shift grows with the column: column 2 on a 1075 page with a 100 overlap moves
             // left by 2 * 1075 - 2 * 100 = 1950, before the rounding correction.
             e.Graphics.TranslateTransform(
-                -((e.PageBounds.Width - (float)roundError) * m_CurrentPrintCol
+                -((pageLength - (float)roundError) * m_CurrentPrintCol
                     - m_PrintSignOverlap * m_CurrentPrintCol),
                 -m_SupplyWidth * m_CurrentPrintRow);
             if (rbMarkerPipe.Checked)

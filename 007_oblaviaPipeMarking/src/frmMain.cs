@@ -808,6 +808,12 @@ namespace oblavia.PipeMarking
         {
             // Copies move into m_SpecialCopies and the printer is held at one copy. The caller's
             // loop then prints a full set of tiles per copy rather than repeating each page.
+            // As in SetUpPrintDocument, the page keeps its orientation on Mono, and the page
+            // handler turns the drawing.
+            if (MonoSupport.IsRunningOnMono)
+            {
+                m_PrintDocument.DefaultPageSettings.Landscape = false;
+            }
             m_PrintDocument.PrinterSettings.PrinterName = settings.PrinterName;
             m_PrintDocument.PrinterSettings.PrintRange = settings.PrintRange;
             m_SpecialCopies = settings.Copies;
@@ -1016,12 +1022,20 @@ namespace oblavia.PipeMarking
             System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
             if (rbLandscape.Checked)
             {
-                double offset = ExtendedPrint.CalculateRoundingError(e.PageSettings.PrinterSettings.PrinterName, e.PageBounds.Width);
+                // A page that is not landscape (on Mono the page keeps its orientation) is turned
+                // as in m_PDoc_PrintPage, and its length is then its height.
+                int pageLength = e.PageBounds.Width;
+                if (!e.PageSettings.Landscape)
+                {
+                    TurnPortraitPage(e);
+                    pageLength = e.PageBounds.Height;
+                }
+                double offset = ExtendedPrint.CalculateRoundingError(e.PageSettings.PrinterSettings.PrinterName, pageLength);
                 // Each column moves the label left by one page width less the overlap, so
                 // neighbouring tiles repeat overlap units. Example: page width 367, overlap 50,
                 // column 2 moves by 2 * 367 - 100 = 634. The rounding error from ExtendedPrint is
                 // taken off each page width first.
-                e.Graphics.TranslateTransform(-((e.PageBounds.Width - (float)offset) * this.m_CurrentPrintCol - (this.m_PrintSignOverlap * this.m_CurrentPrintCol)), -(m_SupplyWidth * this.m_CurrentPrintRow));
+                e.Graphics.TranslateTransform(-((pageLength - (float)offset) * this.m_CurrentPrintCol - (this.m_PrintSignOverlap * this.m_CurrentPrintCol)), -(m_SupplyWidth * this.m_CurrentPrintRow));
                 this.DrawLabelLandscape(e.Graphics, 1);
             }
             else
@@ -1039,6 +1053,24 @@ namespace oblavia.PipeMarking
                 this.DrawLabelPortrait(e.Graphics, 1);
             }
             e.Graphics.Restore(state);
+        }
+
+        /// <summary>
+        /// Turns the drawing of a landscape label by -90 degrees on a page that is not landscape, so
+        /// the label's length runs up the page, as m_PDoc_PrintPage does.
+        /// </summary>
+        private void TurnPortraitPage(PrintPageEventArgs e)
+        {
+            if (MonoSupport.IsRunningOnMono && !m_IsPreview)
+            {
+                MonoSupport.PrintTranslate(e.Graphics, 0, e.PageBounds.Height);
+            }
+            else
+            {
+                e.Graphics.TranslateTransform(0f, e.PageBounds.Height, System.Drawing.Drawing2D.MatrixOrder.Prepend);
+            }
+
+            e.Graphics.RotateTransform(-90f, System.Drawing.Drawing2D.MatrixOrder.Prepend);
         }
 
         /// <summary>
@@ -1068,6 +1100,12 @@ namespace oblavia.PipeMarking
             }
 
             m_SupplyWidth = width;
+            // As in SetUpPrintDocument, the page keeps its orientation on Mono, and the page
+            // handler turns the drawing.
+            if (MonoSupport.IsRunningOnMono)
+            {
+                m_PrintDocument.DefaultPageSettings.Landscape = false;
+            }
             m_PrintDocument.PrinterSettings.PrinterName = settings.PrinterName;
             m_PrintDocument.PrinterSettings.PrintRange = settings.PrintRange;
             m_PrintDocument.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
@@ -1242,6 +1280,11 @@ namespace oblavia.PipeMarking
         /// </summary>
         public void PrintLetterPart(object sender, PrintPageEventArgs e)
         {
+            if (rbLandscape.Checked && !e.PageSettings.Landscape)
+            {
+                TurnPortraitPage(e);
+            }
+
             if (m_Main != null)
             {
                 e.Graphics.TranslateTransform(m_Main.XOffset, m_Main.YOffset);
