@@ -90,6 +90,58 @@ namespace oblavia.Tests.Pipe
             return form;
         }
 
+        /// <summary>
+        /// Puts the shipped abbreviation and component lists into the data folder when they are
+        /// not there, as MainControl does from beside the module; returns the two paths.
+        /// </summary>
+        public static string[] AmmoniaLists()
+        {
+            List<string> paths = new List<string>();
+            foreach (string name in new string[] { "apm_comp.cfg", "apm_mark.cfg" })
+            {
+                string target = Path.Combine(PathSupport.DraleZoDataPath, name);
+                if (!File.Exists(target))
+                {
+                    File.Copy(Data("modules", name), target);
+                }
+                paths.Add(target);
+            }
+            return paths.ToArray();
+        }
+
+        /// <summary>
+        /// Opens Ammonia Pipe Marking in the host: the band and placeholder art of modules/Parts
+        /// and modules/Placeholders goes where the form's symbol loader puts it, and the arrows of
+        /// modules/APMArrows through the form's own list loader.
+        /// </summary>
+        public static oblavia.AmmoniaPipeMarking.frmMain OpenAmmonia(Form host, oblavia.AmmoniaPipeMarking.MainControl mc)
+        {
+            oblavia.AmmoniaPipeMarking.frmMain form = (oblavia.AmmoniaPipeMarking.frmMain)mc.MainForm;
+            form.MdiParent = host;
+            form.Show();
+            foreach (string[] art in new string[][] {
+                new[] { "Parts", "liq", "m_SvgLiquid", "pbLiquid" }, new[] { "Parts", "vap", "m_SvgVapor", "pbVapor" },
+                new[] { "Parts", "high", "m_SvgHigh", "pbHigh" }, new[] { "Parts", "low", "m_SvgLow", "pbLow" },
+                new[] { "Placeholders", "liq", "m_SvgLiqPh", null }, new[] { "Placeholders", "vap", "m_SvgVapPh", null },
+                new[] { "Placeholders", "high", "m_SvgHighPh", null }, new[] { "Placeholders", "low", "m_SvgLowPh", null },
+                new[] { "Placeholders", "wrap_left", "m_SvgLeftPh", "pbFlowLeftPH" }, new[] { "Placeholders", "wrap_right", "m_SvgRightPh", "pbFlowRightPH" } })
+            {
+                SvgImage svg = new SvgImage(Data("modules", art[0], art[1] + ".svg"));
+                Set(form, art[2], svg);
+                if (art[3] != null) Get<PictureBoxEx>(form, art[3]).Image = svg;
+            }
+            List<SvgImage> arrows = Get<List<SvgImage>>(form, "m_Arrows");
+            foreach (string file in Directory.GetFiles(Data("modules", "APMArrows")))
+            {
+                arrows.Add(new SvgImage(file));
+                Call(form, "bgwLoadArrows_ProgressChanged", null,
+                    new ProgressChangedEventArgs(0, new object[] { Path.GetFileNameWithoutExtension(file), new Bitmap(30, 30) }));
+            }
+            Call(form, "bgwLoadArrows_RunWorkerCompleted", null, null);
+            Application.DoEvents();
+            return form;
+        }
+
         static IEnumerable<XmlElement> OfType(this XmlNodeList nodes)
         {
             foreach (XmlNode n in nodes) if (n is XmlElement) yield return (XmlElement)n;
