@@ -17,6 +17,7 @@ namespace oblavia.Tests.Pipe
     /// The Ammonia Pipe Marking module's jobs, from MainControl.Load through the form's own
     /// methods.
     /// </summary>
+    [Collection("Pipe windows")]
     public class AmmoniaPipeMarkingTests : IDisposable
     {
         private readonly string[] m_Lists = H.AmmoniaLists();

@@ -13,6 +13,7 @@ namespace oblavia.Tests.Pipe
     /// <summary>
     /// The Pipe Marking module's jobs, from MainControl.Load through the form's own methods.
     /// </summary>
+    [Collection("Pipe windows")]
     public class PipeMarkingTests : IDisposable
     {
         private readonly Form m_Host = H.Host();
