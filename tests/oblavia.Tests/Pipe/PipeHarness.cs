@@ -76,16 +76,20 @@ namespace oblavia.Tests.Pipe
             {
                 Get<ComboBox>(form, combos[e.Name]).Items.Add(e.InnerText.ToUpper());
             }
+            // After the form's own Load handler, before Shown opens a file given as an argument.
+            form.Load += delegate
+            {
+                List<SvgImage> arrows = Get<List<SvgImage>>(form, "m_Arrows");
+                foreach (string file in Directory.GetFiles(Data("modules", "Arrows")))
+                {
+                    SvgImage svg = new SvgImage(file);
+                    arrows.Add(svg);
+                    Call(form, "bgwLoadArrows_ProgressChanged", null,
+                        new ProgressChangedEventArgs(0, new object[] { Path.GetFileNameWithoutExtension(file), new Bitmap(30, 30) }));
+                }
+            };
             form.MdiParent = host;
             form.Show();
-            List<SvgImage> arrows = Get<List<SvgImage>>(form, "m_Arrows");
-            foreach (string file in Directory.GetFiles(Data("modules", "Arrows")))
-            {
-                SvgImage svg = new SvgImage(file);
-                arrows.Add(svg);
-                Call(form, "bgwLoadArrows_ProgressChanged", null,
-                    new ProgressChangedEventArgs(0, new object[] { Path.GetFileNameWithoutExtension(file), new Bitmap(30, 30) }));
-            }
             Application.DoEvents();
             return form;
         }

@@ -211,7 +211,8 @@ namespace oblavia.Tests.Pipe
         public void SavedMarkerOpensAgainFromTheCommandLine()
         {
             C<ComboBox>("cbCompressedAir").SelectedIndex = 2;
-            C<ListView>("lvSymbols").Items[1].Selected = true;
+            C<TextBox>("txtText").Text += " 100 PSI";
+            C<ListView>("lvSymbols").Items[2].Selected = true;
             C<RadioButton>("rbLeft").Checked = true;
             string text = C<TextBox>("txtText").Text;
             string file = Path.Combine(Path.GetTempPath(), "pipe-test-" + Guid.NewGuid() + ".pmlx");
@@ -223,6 +224,7 @@ namespace oblavia.Tests.Pipe
                 Assert.Equal(text, H.Get<TextBox>(opened, "txtText").Text);
                 Assert.Equal(2, H.Get<ComboBox>(opened, "cbCompressedAir").SelectedIndex);
                 Assert.True(H.Get<RadioButton>(opened, "rbLeft").Checked);
+                Assert.Equal(2, H.Get<ListView>(opened, "lvSymbols").SelectedIndices[0]);
                 again.Close();
             }
             finally
