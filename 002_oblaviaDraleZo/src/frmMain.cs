@@ -210,6 +210,7 @@ namespace oblavia.DraleZo
             {
                 item.Enabled = functions != null && functions[item.Tag] is bool && (bool)functions[item.Tag];
             }
+            // die-cut sheets print through frmPrintSheet, which needs the module's die
             printDieCutSheetsToolStripMenuItem.Enabled &= m_MainControl is IPrintDieCutSheets;
             settingsToolStripMenuItem.Enabled = m_MainControl != null;
 
@@ -246,8 +247,12 @@ namespace oblavia.DraleZo
 
         private void printDieCutSheetsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // frmPrintSheet (core-print) joins here: new frmPrintSheet(dieSheets) { Module = m_MainControl }
-            // shown as a dialog. It is not in the build yet, so the command stays disabled.
+            // the die sheet layouts shipped beside the program
+            using (frmPrintSheet ps = new frmPrintSheet(DieSheetCollection.Load()))
+            {
+                ps.Module = (IPrintDieCutSheets)m_MainControl;
+                ps.ShowDialog(this);
+            }
         }
 
         private void printSettingsToolStripMenuItem_Click(object sender, EventArgs e)
