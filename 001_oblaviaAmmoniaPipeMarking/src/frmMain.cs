@@ -1487,7 +1487,17 @@ namespace oblavia.AmmoniaPipeMarking
             g.TranslateTransform(destRect.X, destRect.Y, MatrixOrder.Prepend);
             g.ScaleTransform(destRect.Width / textSize.Width, 1.0f, MatrixOrder.Prepend);
 
-            g.DrawString(text, font, Brushes.Black, 0, 0);
+            if (MonoSupport.IsRunningOnMono)
+            {
+                // libgdiplus does not stretch a string with the transform: the scale is undone and
+                // the string's outline is stretched to the width instead.
+                g.ScaleTransform(textSize.Width / destRect.Width, 1.0f, MatrixOrder.Prepend);
+                StretchedText.Draw(g, text, font, Brushes.Black, destRect.Width);
+            }
+            else
+            {
+                g.DrawString(text, font, Brushes.Black, 0, 0);
+            }
             g.Restore(origState);
         }
 

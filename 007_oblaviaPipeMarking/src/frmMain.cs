@@ -1630,7 +1630,17 @@ namespace oblavia.PipeMarking
                 }
             }
 
-            g.DrawString(text, font, brush, 0, 0);
+            if (MonoSupport.IsRunningOnMono)
+            {
+                // libgdiplus does not stretch a string with the transform: the scale is undone and
+                // the string's outline is stretched to the width instead.
+                g.ScaleTransform(size.Width / destRect.Width, 1, System.Drawing.Drawing2D.MatrixOrder.Prepend);
+                StretchedText.Draw(g, text, font, brush, destRect.Width);
+            }
+            else
+            {
+                g.DrawString(text, font, brush, 0, 0);
+            }
             g.Restore(state);
         }
 

@@ -96,6 +96,28 @@ namespace oblavia.Tests.Pipe
         }
 
         [Fact]
+        public void StretchedMarkerTextStaysInItsPlace()
+        {
+            // "PO" has no bands, and without arrows the text alone is printed: the abbreviation
+            // and AMMONIA end one band width before the label's end.
+            PipeMarker(3, "PO");
+            C<RadioButton>("rbBaseArrowsNone").Checked = true;
+            m_Form.SetUpPrintDocumentForBaseLabel(Document.PrinterSettings.PrinterName);
+            Bitmap page = H.Pages(Document)[0];
+            bool turned = page.Width < page.Height;
+            int length = turned ? page.Height : page.Width;
+            int inkEnd = 0;
+            for (int y = 0; y < page.Height; y++)
+                for (int x = 0; x < page.Width; x++)
+                {
+                    Color c = page.GetPixel(x, y);
+                    if (c.A > 0 && c.R < 128) inkEnd = Math.Max(inkEnd, turned ? length - y : x);
+                }
+            int textEnd = I("m_DocWidth") - I("m_BandWidth");
+            Assert.InRange(inkEnd, textEnd - 40, textEnd + 5);
+        }
+
+        [Fact]
         public void ComponentMarkerUsesTheComponentList()
         {
             C<RadioButton>("rbMarkerComp").Checked = true;
