@@ -1653,6 +1653,13 @@ namespace oblavia.PipeMarking
             // Only the horizontal position is centered; the text's top sits at destRect.Y. Text
             // wider than the rectangle starts left of destRect.X.
             SizeF size = g.MeasureString(text, font);
+            // libgdiplus measures and draws a string under a stretching transform (the landscape
+            // preview) wrongly, so there the string's outline is measured and drawn instead.
+            bool outline = MonoSupport.IsRunningOnMono && StretchedText.IsStretched(g);
+            if (outline)
+            {
+                size.Width = StretchedText.Width(g, text, font);
+            }
 
             if (MonoSupport.IsRunningOnMono && m_IsPrinting && !m_IsPreview)
             {
@@ -1662,7 +1669,14 @@ namespace oblavia.PipeMarking
             {
                 g.TranslateTransform(destRect.X + (destRect.Width - size.Width) / 2, destRect.Y, System.Drawing.Drawing2D.MatrixOrder.Prepend);
             }
-            g.DrawString(text, font, brush, 0, 0);
+            if (outline)
+            {
+                StretchedText.Draw(g, text, font, brush, size.Width);
+            }
+            else
+            {
+                g.DrawString(text, font, brush, 0, 0);
+            }
             g.Restore(state);
         }
 
