@@ -2862,7 +2862,9 @@ namespace oblavia.PipeMarking
                             {
                                 string controlName = pipeReader.Name;
                                 string controlValue = String.Empty;
-                                if (pipeReader.Read())
+                                // An empty element (an empty text box) has no text node: reading on
+                                // would take the next element's place.
+                                if (pipeReader.IsEmptyElement || pipeReader.Read())
                                 {
                                     controlValue = pipeReader.Value;
                                     // An element with no matching control makes Find return an

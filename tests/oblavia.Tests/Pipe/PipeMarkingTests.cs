@@ -234,6 +234,27 @@ namespace oblavia.Tests.Pipe
         }
 
         [Fact]
+        public void EmptySizeBoxDoesNotSwallowTheNextValueOnOpen()
+        {
+            C<RadioButton>("rbNone").Checked = true;
+            C<TextBox>("txtText").Text = "STEAM";
+            C<TextBox>("txtLength").Text = "";
+            string file = Path.Combine(Path.GetTempPath(), "pipe-test-" + Guid.NewGuid() + ".pmlx");
+            try
+            {
+                Assert.True((bool)H.Call(m_Form, "Save", file));
+                C<TextBox>("txtText").Text = "OTHER";
+                Assert.True((bool)H.Call(m_Form, "Open", file));
+                Assert.Equal("STEAM", C<TextBox>("txtText").Text);
+                Assert.Equal("", C<TextBox>("txtLength").Text);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void ArrowWrapTabPreviewsTheWrap()
         {
             C<TabControl>("tcPipeMarking").SelectedIndex = 1;
