@@ -194,7 +194,7 @@ namespace EditModule
         public bool SaveRecord()
         {
             // m_Saved changes only on OK. A cancelled or failed save leaves the flag as it was.
-            if (m_Form.Save() == DialogResult.OK)
+            if (m_Form.Save() == 1)
             {
                 m_Saved = true;
                 return true;
@@ -210,7 +210,7 @@ namespace EditModule
         /// <returns>False if user cancelled saving</returns>
         public bool SaveRecordAs()
         {
-            if (m_Form.SaveAs() == DialogResult.OK)
+            if (m_Form.SaveAs() == 1)
             {
                 m_Saved = true;
                 return true;
@@ -239,13 +239,13 @@ namespace EditModule
 
             switch (dm)
             {
-                case DisplayMode.VIEW:
+                case DisplayMode.Display:
 
                     // In the unsaved path, a new label is created only when leaving NEW mode. From
                     // EDIT, this just switches input off.
                     if (!m_Saved)
                     {
-                        if (m_CurrentMode == DisplayMode.NEW)
+                        if (m_CurrentMode == DisplayMode.New)
                         {
                             bRetVal = m_Form.CreateNewLabel();
                         }
@@ -263,7 +263,7 @@ namespace EditModule
                     }
                     break;
 
-                case DisplayMode.EDIT:
+                case DisplayMode.Edit:
 
                     // Entering edit mode discards the saved flag, so a later VIEW request takes
                     // the unsaved path.
@@ -271,7 +271,7 @@ namespace EditModule
                     m_Form.SetInputMode(true);
                     break;
 
-                case DisplayMode.NEW:
+                case DisplayMode.New:
 
                     m_Saved = false;
                     bRetVal = m_Form.CreateNewLabel();

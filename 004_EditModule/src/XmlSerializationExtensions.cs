@@ -12,7 +12,7 @@ namespace EditModule
 	/// Static helpers that write and read layout elements as XML; every number is written with the
 	/// invariant culture so files load the same under any regional settings.
 	/// </summary>
-	abstract class XmlSerializationExtensions
+	static class XmlSerializationExtensions
 	{
 
 		[System.Runtime.InteropServices.DllImport("gdi32")]
@@ -308,13 +308,13 @@ namespace EditModule
 			return (List<T>)ser.Deserialize(reader);
 		}
 
-		public static void WriteXmlAsArray<T>(T[] array, XmlWriter writer)
+		public static void WriteXmlAsArray<T>(this T[] array, XmlWriter writer)
 		{
 			XmlSerializer ser = new XmlSerializer(typeof(T[]));
 			ser.Serialize(writer, array);
 		}
 
-		public static T[] ReadXmlAsArray<T>(XmlReader reader)
+		public static T[] ReadXmlAsArray<T>(this XmlReader reader)
 		{
 			XmlSerializer ser = new XmlSerializer(typeof(T[]));
 			return (T[])ser.Deserialize(reader);

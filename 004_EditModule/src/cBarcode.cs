@@ -12,7 +12,6 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Xml;
 using System.Globalization;
-using tortevio;
 using Svg;
 
 namespace EditModule

@@ -330,6 +330,26 @@ namespace EditModule
             m_Rotation = rotation % 360;
         }
 
+        /// <summary>
+        /// Quarter turns, one RotateLeft90Degrees/RotateRight90Degrees a step, so width and
+        /// height swap as with the 90 degree commands.
+        /// </summary>
+        public void RotateLeft(CardinalRotation rotation)
+        {
+            for (int i = 0; i < (int)rotation; i++)
+            {
+                RotateLeft90Degrees();
+            }
+        }
+
+        public void RotateRight(CardinalRotation rotation)
+        {
+            for (int i = 0; i < (int)rotation; i++)
+            {
+                RotateRight90Degrees();
+            }
+        }
+
         public int Rotation
         {
             get { return m_Rotation; }

@@ -4,7 +4,6 @@ using System.IO.Compression;
 using System.Xml;
 using System.Xml.Serialization;
 
-using gpbarcode;
 
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -12,7 +11,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
-using GraphLib;
 using oblavia;
 
 namespace EditModule

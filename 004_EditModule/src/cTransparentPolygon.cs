@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 
-using GraphLib;
-using Configurator;
 using oblavia;
 using System.Drawing;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using oblavia;
-using oblavia.Interface;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.Odbc;

@@ -9,21 +9,9 @@ using System.Globalization;
 using System.IO;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using printcontrols;
-using com.dymo.common.hardware;
-using Models.LabelPrinter2;
-using DymoThermalPrinterWrapper.menu.common.action.repeat;
-using DymoThermalPrinterWrapper.menu.common.action.register;
 using EditModule;
 using System.Resources;
-using com.DymoLabelDesigner.Dialogs;
-using com.DymoLabelDesigner.Controls;
-using com.DymoLabelDesigner.Controls.Rulers;
-using com.DymoLabelDesigner.Dialogs.Alignment;
-using DymoThermalPrinterWrapper;
-using com.DymoLabelDesigner.Controls.Collapsers;
 using System.Resources;
-using com.DymoLabelDesigner.Disposing;
 
 namespace EditModule
 {

@@ -11,13 +11,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Schema;
 
-using Fennodex.App.OS;
-using Fennodex.Resources.Icons;
 
 using RulerUI;
-using RulerUI.EventArguments;
-using RulerUI.Pages;
-using RulerUI.Panels;
 
 using TECIT.TBarCode;
 
@@ -660,7 +655,7 @@ rlrLeft.RulerUnit = new RulerUnit(96, "\"", "Inches");
                     break;
                 case "1/100 Inch":
                     rlrTop.RulerUnit =
-rlrLeft.RulerUnit = new RulerUnit(0.96, "/100\"", "1/100 Inches");
+rlrLeft.RulerUnit = new RulerUnit(0.96, "/100\"", "1/100 Inch");
                     rlrTop.MajorDivisionInterval = rlrLeft.MajorDivisionInterval = 10;
                     rlrTop.Divisions = rlrLeft.Divisions = 10;
                     break;

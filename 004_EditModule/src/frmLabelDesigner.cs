@@ -419,7 +419,7 @@ namespace EditModule
                 // Returns Size.Empty when no label is open, so 0x0 means "no label", not a
                 // zero-sized die.
                 if (m_CurrentLabel != null)
-                    return m_CurrentLabel.PrintSize;
+                    return new Size(m_CurrentLabel.PrintSize);
                 else
                     return Size.Empty;
             }

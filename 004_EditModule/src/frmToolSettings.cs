@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Globalization;
 
 using oblavia;
-using oblavia.downLoad;
 using Norlanex.Windows.Controls;
 
 namespace EditModule

@@ -586,7 +586,7 @@ namespace EditModule
 			convertOverlap();
 			PrintDocument pd;
 			// SetupPrintSign and PrintLabel must be set before this button is used.
-			pd = m_SetupPrintSign(m_NewWidth, m_NewLength, m_NewOffset, m_NewMargin, m_NewOverlap, m_PrinterSettings);
+			pd = m_SetupPrintSign(m_NewWidth, m_NewLength, m_NewMargin, m_NewOffset, m_NewOverlap, m_PrinterSettings);
 			PrintPreviewDialog pdlg = new PrintPreviewDialog();
 			pdlg.Document = pd;
 			// Zoom 1 shows the page at full size; the window is PrintLabel's print size plus 80
