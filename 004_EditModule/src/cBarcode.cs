@@ -672,9 +672,9 @@ namespace EditModule
         private void m_Barcode_DrawText(object sender, CustomDrawingEventArgs e)
         {
             SvgText svgT = new SvgText(e.Text);
-            svgT.Font = e.Font;
-            svgT.X = (float)e.X;
-            svgT.Y = (float)e.Y;
+            svgT.FontFamily = e.Font.FontFamily.Name;
+            svgT.X = new SvgUnitCollection { (float)e.X };
+            svgT.Y = new SvgUnitCollection { (float)e.Y };
             // The text is anchored at its middle, so X is its centre.
             svgT.FontSize = new SvgUnit(SvgUnitType.Pica, e.Font.Size);
             svgT.TextAnchor = SvgTextAnchor.Middle;
