@@ -891,6 +891,12 @@ namespace EditModule
 			// tlpEditor
 			// 
 			resources.ApplyResources(this.tlpEditor, "tlpEditor");
+			// The ruler column and row are 22 pixels, the canvas takes the rest. Set here because
+			// Mono cannot set LayoutSettings from resources.
+			this.tlpEditor.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 22F));
+			this.tlpEditor.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+			this.tlpEditor.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 22F));
+			this.tlpEditor.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
 			// A 2x2 grid. The top ruler sits in column 1 row 0, the canvas in column 1 row 1 and
 			// the left ruler in column 0 row 1, leaving cell 0,0 as an empty corner. The rulers
 			// line up with the canvas only while the column and row sizes from the resources match
