@@ -26,7 +26,11 @@ namespace EditModule
 		/// 1/0.96: label items are laid out at 0.96 of their print size, printed in 1/100 inch.
 		/// </summary>
 		private const float PRINT_SCALE = 1.0416666F;
-		private const int ZOOM_WHEEL_STEP = 10;
+		/// <summary>
+		/// The zoom bar's value at 100%: it runs from 30 (6%) to 1000 (200%) and opens at 500.
+		/// </summary>
+		private const float ZOOM_FULL_SIZE = 500F;
+		private const int ZOOM_WHEEL_STEP = 25;
 		/// <summary>
 		/// The sign's margin at the end of each page, in 1/100 inch (from frmVynlWidth).
 		/// </summary>
@@ -144,7 +148,27 @@ namespace EditModule
 			int x = Math.Max(0, (pScrollWindow.ClientSize.Width - m_CurrentLabel.Width) / 2);
 			int y = Math.Max(0, (pScrollWindow.ClientSize.Height - m_CurrentLabel.Height) / 2);
 			m_CurrentLabel.Location = new Point(x + scroll.X, y + scroll.Y);
+			UpdateRulerOrigin();
+		}
 
+		/// <summary>
+		/// Scrolling moves the label; the rulers' zero follows the page. The scroll positions are
+		/// taken too, so pScrollWindow_Scroll finds no further move to apply.
+		/// </summary>
+		private void CurrentLabel_Move(object sender, EventArgs e)
+		{
+			if (sender == m_CurrentLabel)
+			{
+				UpdateRulerOrigin();
+			}
+		}
+
+		private void UpdateRulerOrigin()
+		{
+			if (m_CurrentLabel == null || !pScrollWindow.Controls.Contains(m_CurrentLabel))
+			{
+				return;
+			}
 			Point page = pScrollWindow.PointToScreen(new Point(m_CurrentLabel.Left + m_CurrentLabel.EditingSurface.X, m_CurrentLabel.Top + m_CurrentLabel.EditingSurface.Y));
 			rlrTop.OriginOffset = rlrTop.PointToClient(page).X;
 			rlrLeft.OriginOffset = rlrLeft.PointToClient(page).Y;
@@ -174,6 +198,7 @@ namespace EditModule
 			m_CurrentLabel.MouseMove += new MouseEventHandler(DragSelectMoveFilter);
 			m_CurrentLabel.MouseUp += new MouseEventHandler(HandleDragSelectionRelease);
 			m_CurrentLabel.ContextMenuStrip = cmsLabel;
+			m_CurrentLabel.Move += new EventHandler(CurrentLabel_Move);
 
 			cTransparentPanel box = m_CurrentLabel.pHighlight;
 			box.MouseMove += new MouseEventHandler(SelectedItemsBox_MouseMove);
@@ -425,16 +450,24 @@ namespace EditModule
 			RegisterCurrentLabelControlEvents();
 			label.EventsRegistered = true;
 
-			float scale = tbZoom.Value / 100F;
+			float scale = tbZoom.Value / ZOOM_FULL_SIZE;
 			label.CumulativeScale = scale;
 			rlrTop.ZoomLevel = rlrLeft.ZoomLevel = scale;
-			lblZoom.Text = string.Format(CultureInfo.CurrentCulture, "{0}%", tbZoom.Value);
+			lblZoom.Text = ZoomText();
 			pScrollWindow.Controls.Add(label);
 			label.ScaleReset();
 			label.ScaleLabel(scale);
 			CenterLabel();
 
 			lblLabelName.Text = label.Name;
+			// The click-drag tools work once there is a label to drop them on.
+			foreach (Control c in Controls)
+			{
+				if (c is DragTool)
+				{
+					c.Enabled = true;
+				}
+			}
 			ClearSelection();
 			SetInputMode(m_InputMode);
 			ResumeDrawing(pScrollWindow);
@@ -443,18 +476,23 @@ namespace EditModule
 		#endregion
 
 		#region Zoom
+		private string ZoomText()
+		{
+			return string.Format(CultureInfo.CurrentCulture, "{0:0}%", tbZoom.Value * 100F / ZOOM_FULL_SIZE);
+		}
+
 		/// <summary>
-		/// The zoom bar reads in percent (30 to 1000); the label, its items and the rulers are
-		/// scaled to it and the selection is rebuilt at the new size.
+		/// The label, its items and the rulers are scaled to the zoom bar and the selection is
+		/// rebuilt at the new size.
 		/// </summary>
 		private void tbZoom_Scroll(object sender, EventArgs e)
 		{
-			lblZoom.Text = string.Format(CultureInfo.CurrentCulture, "{0}%", tbZoom.Value);
+			lblZoom.Text = ZoomText();
 			if (m_CurrentLabel == null)
 			{
 				return;
 			}
-			float scale = tbZoom.Value / 100F;
+			float scale = tbZoom.Value / ZOOM_FULL_SIZE;
 			List<Control> selection = new List<Control>(m_CurrentLabel.SelectedControls);
 
 			PauseDrawing(pScrollWindow);
