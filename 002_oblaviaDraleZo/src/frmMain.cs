@@ -110,10 +110,22 @@ namespace oblavia.DraleZo
                 {
                     return false;
                 }
-                m_MainControl = null;
-                updateCommands();
+                moduleClosed();
             }
             return true;
+        }
+
+        /// <summary>
+        /// no module is shown any more
+        /// </summary>
+        private void moduleClosed()
+        {
+            m_MainControl = null;
+            tsslModule.Text = string.Empty;
+            tsslModule.Image = null;
+            tsslRecord.Text = string.Empty;
+            this.Text = "DraleZo";
+            updateCommands();
         }
 
         /// <summary>
@@ -176,12 +188,7 @@ namespace oblavia.DraleZo
             // the module's window was closed on its own
             if (m_MainControl != null && m_MainControl.MainForm == sender)
             {
-                m_MainControl = null;
-                tsslModule.Text = string.Empty;
-                tsslModule.Image = null;
-                tsslRecord.Text = string.Empty;
-                this.Text = "DraleZo";
-                updateCommands();
+                moduleClosed();
             }
         }
 
