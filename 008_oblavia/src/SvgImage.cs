@@ -243,23 +243,52 @@ namespace oblavia
 
             try
             {
-                // libgdiplus clips point-placed images wrongly; an upright rectangle is drawn as one.
-                if (remap == null && matrix == null && destPoints[1].Y == destPoints[0].Y && destPoints[2].X == destPoints[0].X)
+                // libgdiplus drops the world transform for images drawn with attributes: the
+                // colours are changed in a copy first.
+                if (remap != null || matrix != null)
                 {
-                    g.DrawImage(image, new RectangleF(destPoints[0].X, destPoints[0].Y, destPoints[1].X - destPoints[0].X, destPoints[2].Y - destPoints[0].Y));
-                    return;
+                    Bitmap recoloured = new Bitmap(image.Width, image.Height);
+                    using (Graphics rg = Graphics.FromImage(recoloured))
+                    using (ImageAttributes attributes = new ImageAttributes())
+                    {
+                        if (remap != null)
+                        {
+                            attributes.SetRemapTable(remap);
+                        }
+                        if (matrix != null)
+                        {
+                            attributes.SetColorMatrix(matrix);
+                        }
+                        rg.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+                    }
+                    if (image != m_Image)
+                    {
+                        image.Dispose();
+                    }
+                    image = recoloured;
                 }
-                using (ImageAttributes attributes = new ImageAttributes())
+                // It also clips images drawn under a world transform wrongly: the corners are
+                // placed by hand and the image drawn with no world transform.
+                PointF[] corners = (PointF[])destPoints.Clone();
+                using (Matrix world = g.Transform)
                 {
-                    if (remap != null)
+                    world.TransformPoints(corners);
+                    g.ResetTransform();
+                    try
                     {
-                        attributes.SetRemapTable(remap);
+                        if (corners[1].Y == corners[0].Y && corners[2].X == corners[0].X)
+                        {
+                            g.DrawImage(image, new RectangleF(corners[0].X, corners[0].Y, corners[1].X - corners[0].X, corners[2].Y - corners[0].Y));
+                        }
+                        else
+                        {
+                            g.DrawImage(image, corners);
+                        }
                     }
-                    if (matrix != null)
+                    finally
                     {
-                        attributes.SetColorMatrix(matrix);
+                        g.Transform = world;
                     }
-                    g.DrawImage(image, destPoints, new RectangleF(0, 0, image.Width, image.Height), GraphicsUnit.Pixel, attributes);
                 }
             }
             finally

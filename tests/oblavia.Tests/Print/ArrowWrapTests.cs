@@ -74,6 +74,20 @@ namespace oblavia.Tests.Print
             return preview.GetPreviewPageInfo();
         }
 
+        /// <summary>The box around the dark pixels of an image.</summary>
+        private static Rectangle InkBounds(Bitmap image)
+        {
+            int left = int.MaxValue, top = int.MaxValue, right = -1, bottom = -1;
+            for (int y = 0; y < image.Height; y++)
+                for (int x = 0; x < image.Width; x++)
+                    if (image.GetPixel(x, y).GetBrightness() < 0.25f)
+                    {
+                        left = Math.Min(left, x); top = Math.Min(top, y);
+                        right = Math.Max(right, x); bottom = Math.Max(bottom, y);
+                    }
+            return Rectangle.FromLTRB(left, top, right + 1, bottom + 1);
+        }
+
         /// <summary>Dark pixels of a page, left to right, as a string.</summary>
         private static string Ink(Image page)
         {
@@ -111,6 +125,36 @@ namespace oblavia.Tests.Print
                 pages = PreviewPages(doc);
                 Assert.Equal(rows * cols, pages.Length);
                 Assert.NotEqual(Ink(pages[0].Image), Ink(pages[rows].Image));
+            }
+        }
+            [Fact]
+        public void APartialRepaintDrawsTheArrowsWhereAFullOneDoes()
+        {
+            using (Form host = new Form { Size = new Size(900, 1200) })
+            {
+                ArrowWrap wrap = NewWrap(host, 2);
+                Rectangle[] ink = new Rectangle[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    using (Bitmap preview = new Bitmap(160, 400))
+                    using (Graphics g = Graphics.FromImage(preview))
+                    {
+                        g.Clear(Color.Gray);
+                        // A repaint of part of the panel comes with a clip.
+                        if (i == 1) g.SetClip(new Rectangle(0, 0, 160, 395));
+                        wrap.DrawArrowWrap(g, new RectangleF(30, 10, 100, 380));
+                        ink[i] = InkBounds(preview);
+                    }
+                }
+                // The arrows sit inside the wrap, 62.5% of its width, centred.
+                Assert.InRange(ink[0].Left, 47, 55);
+                Assert.InRange(ink[0].Right, 104, 112);
+                foreach (int edge in new[] { 0, 1, 2, 3 })
+                {
+                    int[] a = { ink[0].Left, ink[0].Top, ink[0].Right, ink[0].Bottom };
+                    int[] b = { ink[1].Left, ink[1].Top, ink[1].Right, ink[1].Bottom };
+                    Assert.InRange(b[edge], a[edge] - 2, a[edge] + 2);
+                }
             }
         }
     }
