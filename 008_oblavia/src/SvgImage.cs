@@ -234,20 +234,28 @@ namespace oblavia
             }
             else
             {
-                // A colour matrix works on pixels: SVG art is rendered at the device size first.
+                // A colour matrix works on pixels: SVG art is rendered at its size under the
+                // Graphics' transform first (libgdiplus has no Graphics.TransformPoints).
+                PointF[] device = (PointF[])destPoints.Clone();
+                using (Matrix world = g.Transform)
+                {
+                    world.TransformPoints(device);
+                }
                 float scale = Math.Max(1f, g.DpiX / 96f);
-                float destWidth = Distance(destPoints[0], destPoints[1]);
-                float destHeight = Distance(destPoints[0], destPoints[2]);
-                image = Render(Clamp(destWidth * scale), Clamp(destHeight * scale));
+                image = Render(Clamp(Distance(device[0], device[1]) * scale), Clamp(Distance(device[0], device[2]) * scale));
             }
 
+            GraphicsState placed = g.Save();
             try
             {
-                // libgdiplus clips point-placed images wrongly; an upright rectangle is drawn as one.
-                if (remap == null && matrix == null && destPoints[1].Y == destPoints[0].Y && destPoints[2].X == destPoints[0].X)
+                // libgdiplus draws point-placed images without the Graphics' transform: the
+                // placement joins the transform and the image fills its own rectangle. The
+                // transform is set whole, since libgdiplus's MultiplyTransform moves the clip wrongly.
+                using (Matrix placement = new Matrix(new RectangleF(0, 0, image.Width, image.Height), destPoints))
+                using (Matrix transform = g.Transform)
                 {
-                    g.DrawImage(image, new RectangleF(destPoints[0].X, destPoints[0].Y, destPoints[1].X - destPoints[0].X, destPoints[2].Y - destPoints[0].Y));
-                    return;
+                    transform.Multiply(placement, MatrixOrder.Prepend);
+                    g.Transform = transform;
                 }
                 using (ImageAttributes attributes = new ImageAttributes())
                 {
@@ -259,11 +267,12 @@ namespace oblavia
                     {
                         attributes.SetColorMatrix(matrix);
                     }
-                    g.DrawImage(image, destPoints, new RectangleF(0, 0, image.Width, image.Height), GraphicsUnit.Pixel, attributes);
+                    g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
                 }
             }
             finally
             {
+                g.Restore(placed);
                 if (image != m_Image)
                 {
                     image.Dispose();

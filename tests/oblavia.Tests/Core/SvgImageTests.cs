@@ -66,6 +66,28 @@ namespace oblavia.Tests.Core
         }
 
         [Fact]
+        public void RecolouredSvgArtFollowsAScaledPreview()
+        {
+            // The pipe previews paint under a clip, scaled and moved to fit the panel, with the
+            // marker colours mapped (libgdiplus drew the art there without the transform).
+            ColorMap[] map = { new ColorMap { OldColor = Color.White, NewColor = Color.Yellow } };
+            using (Bitmap surface = new Bitmap(200, 200))
+            using (Graphics g = Graphics.FromImage(surface))
+            {
+                g.Clear(Color.Red);
+                g.SetClip(new Rectangle(0, 0, 190, 190));
+                g.TranslateTransform(20, 30);
+                g.ScaleTransform(0.5f, 0.5f);
+                g.DrawImage(new SvgImage(ARROW), new RectangleF(100, 100, 200, 100), map);
+
+                Assert.Equal(Color.Black.ToArgb(), surface.GetPixel(90, 105).ToArgb());
+                Assert.Equal(Color.Yellow.ToArgb(), surface.GetPixel(150, 105).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), surface.GetPixel(110, 140).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), surface.GetPixel(180, 105).ToArgb());
+            }
+        }
+
+        [Fact]
         public void RasterImageConvertsBothWays()
         {
             // A symbol resource read with Image.FromStream and cast, as the Arc Flash form does.
