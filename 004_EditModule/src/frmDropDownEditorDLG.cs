@@ -170,10 +170,10 @@ namespace EditModule
                 // be removed.
                 for (int i = indexses.Count - 1; i >=0; i--)
                 {
-                    if (dgvData.Rows[i].IsNewRow == true)
+                    if (dgvData.Rows[indexses[i]].IsNewRow == true)
                     {
-                        if (!string.IsNullOrEmpty((string)dgvData.Rows[i].Cells[0].Value))
-                            dgvData.Rows[i].Cells.Clear();
+                        if (!string.IsNullOrEmpty((string)dgvData.Rows[indexses[i]].Cells[0].Value))
+                            dgvData.Rows[indexses[i]].Cells.Clear();
                     }
                     else
                     {

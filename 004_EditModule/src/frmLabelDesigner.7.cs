@@ -31,6 +31,7 @@ namespace EditModule
 			// form, even though no control is assigned to it here.
 			cmsLabel = new System.Windows.Forms.ContextMenuStrip(components);
 			pasteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			propertiesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
 			changeLabelSizeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
@@ -1026,9 +1027,17 @@ namespace EditModule
             this.textScalingToolStripMenuItem,
             this.incrementToolToolStripMenuItem,
             this.barcodeScalingToolStripMenuItem,
-            this.barcodeAlignmentToolStripMenuItem});
+            this.barcodeAlignmentToolStripMenuItem,
+            this.propertiesToolStripMenuItem});
 			this.cmsControls.Name = "cmsControls";
 			resources.ApplyResources(this.cmsControls, "cmsControls");
+			// 
+			// propertiesToolStripMenuItem
+			// 
+			// The tool settings dialog (frmToolSettings) for the selected items.
+			this.propertiesToolStripMenuItem.Name = "propertiesToolStripMenuItem";
+			resources.ApplyResources(this.propertiesToolStripMenuItem, "propertiesToolStripMenuItem");
+			this.propertiesToolStripMenuItem.Click += new System.EventHandler(this.propertiesToolStripMenuItem_Click);
 			// 
 			// fontToolStripMenuItemTop
 			// 

@@ -277,6 +277,7 @@ namespace EditModule
         private MenuStrip mnuLabelDesigner;
         private ToolStripMenuItem editToolStripMenuItem;
         private ToolStripMenuItem selectAllToolStripMenuItem;
+        private ToolStripMenuItem propertiesToolStripMenuItem;
         #endregion
 
 		#region Public Properties
