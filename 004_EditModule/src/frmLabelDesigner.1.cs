@@ -653,7 +653,8 @@ namespace EditModule
 			ClearSelection();
 			UnregisterAllPrintPageHandlers();
 			m_PrintDocument.PrintPage += CurrentLabel_PrintPage;
-			m_SpecialCopies = Math.Max(1, (int)m_PrintDocument.PrinterSettings.Copies);
+			short copies = m_PrintDocument.PrinterSettings.Copies;
+			m_SpecialCopies = Math.Max(1, (int)copies);
 			m_PrintDocument.PrinterSettings.Copies = 1;
 			m_IsPrinting = true;
 			try
@@ -663,7 +664,7 @@ namespace EditModule
 			finally
 			{
 				m_IsPrinting = false;
-				m_PrintDocument.PrinterSettings.Copies = (short)m_SpecialCopies;
+				m_PrintDocument.PrinterSettings.Copies = copies;
 				m_SpecialCopies = 1;
 				pScrollWindow.Invalidate(true);
 			}

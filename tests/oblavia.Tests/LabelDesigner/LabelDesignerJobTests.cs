@@ -1,0 +1,341 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using EditModule;
+using Xunit;
+
+namespace oblavia.Tests.LabelDesigner
+{
+    /// <summary>
+    /// Import, record stepping, printing, signs, die sheets and the settings, each through the
+    /// module as MainControl.Load starts it. Dialogs the code opens are driven by a timer.
+    /// </summary>
+    [Collection("LabelDesigner")]
+    public class LabelDesignerJobTests
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        private static object Get(object o, string name)
+        {
+            return o.GetType().GetField(name, Private).GetValue(o);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            foreach (MethodInfo m in o.GetType().GetMethods(Private | BindingFlags.Public))
+            {
+                if (m.Name == name && m.GetParameters().Length == args.Length)
+                {
+                    return m.Invoke(o, args);
+                }
+            }
+            throw new MissingMethodException(name);
+        }
+
+        private static MainControl Start()
+        {
+            MainControl module = MainControl.Load(null);
+            MainControl.m_Form.Show();
+            Application.DoEvents();
+            return module;
+        }
+
+        private static cPanel Label(frmLabelDesigner form)
+        {
+            return (cPanel)Get(form, "m_CurrentLabel");
+        }
+
+        private static cTransparentLabel AddText(frmLabelDesigner form, params string[] items)
+        {
+            cTransparentLabel c = (cTransparentLabel)Call(form, "CreateNewControl", DragTool.DragToolType.TextLabel, 220, 220, 120, 40);
+            Label(form).Controls.Add(c);
+            if (items.Length > 0)
+            {
+                c.AddItems(items);
+            }
+            return c;
+        }
+
+        /// <summary>Runs the action on the first open form of type T once the modal loop runs.</summary>
+        private static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T && f.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        action((T)f);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        private static PrintDocument PreviewDocument(frmLabelDesigner form)
+        {
+            PrintDocument doc = (PrintDocument)Get(form, "m_PrintDocument");
+            doc.PrintController = new PreviewPrintController();
+            return doc;
+        }
+
+        [Fact]
+        public void ImportCsv_FillsItemsThenStepsThroughRecords()
+        {
+            string csv = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(csv, "Name,Code\nAlpha,1\nBeta,2\nGamma,3\n");
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                AddText(form);
+                WhenShown<frmImportData>(dlg =>
+                {
+                    cCSVReader reader = new cCSVReader();
+                    typeof(cDataSource).GetProperty("DataSource").SetValue(reader, csv, null);
+                    reader.loadData(true);
+                    dlg.GetType().GetField("m_DataSource", Private).SetValue(dlg, reader);
+                    foreach (Control c in dlg.Label.Controls)
+                    {
+                        if (c is cTransparentLabel)
+                        {
+                            c.Tag = "[Name]";
+                        }
+                    }
+                    Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
+                });
+                Call(form, "tsbImportData_Click", form, EventArgs.Empty);
+
+                cTransparentLabel item = null;
+                foreach (Control c in Label(form).Controls)
+                {
+                    if (c is cTransparentLabel)
+                    {
+                        item = (cTransparentLabel)c;
+                    }
+                }
+                Assert.Equal(new[] { "Alpha", "Beta", "Gamma" }, item.ItemArray);
+
+                module.GoToFirstRecord();
+                Assert.Equal("Alpha", item.PrintText);
+                module.GoToNextRecord();
+                Assert.Equal("Beta", item.PrintText);
+                module.GoToLastRecord();
+                Assert.Equal("Gamma", item.PrintText);
+                module.GoToPreviousRecord();
+                Assert.Equal("Beta", item.PrintText);
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(csv);
+            }
+        }
+
+        [Fact]
+        public void QuickPrint_PrintsEachCopyAndStepsAutoIncrementItems()
+        {
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cTransparentLabel item = AddText(form, "one", "two", "three");
+                item.GoToFirstIndex();
+                PrintDocument doc = PreviewDocument(form);
+                doc.PrinterSettings.Copies = 2;
+                int pages = 0;
+                doc.PrintPage += (s, e) => pages++;
+
+                module.QuickPrint();
+
+                Assert.Equal(2, pages);
+                Assert.Equal("three", item.PrintText);
+                Assert.Equal(2, doc.PrinterSettings.Copies);
+
+                // The preview draws the label once and steps nothing.
+                pages = 0;
+                WhenShown<frmPrintPreview>(p => p.Close());
+                module.PrintPreview();
+                Assert.True(pages >= 1);
+                Assert.Equal("three", item.PrintText);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PrintSign_TilesTheLabelOverRowsAndColumns()
+        {
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                AddText(form);
+                PrintDocument doc = PreviewDocument(form);
+                // A 4 x 2 inch label on 1 inch wide media, 2.5 inches a page: 2 rows of 2 columns.
+                PrintDocument sign = form.SetupPrintSign(100, 250, 0, 0, 0, doc.PrinterSettings);
+                sign.PrintController = new PreviewPrintController();
+                int pages = 0;
+                sign.PrintPage += (s, e) => pages++;
+                sign.Print();
+                Assert.Equal(4, pages);
+
+                // Printed again (as a preview does), it starts over at the first tile.
+                pages = 0;
+                sign.Print();
+                Assert.Equal(4, pages);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PrintSignDialog_PassesMarginAndOffsetInTheirOwnPlaces()
+        {
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                using (frmVynlWidth dlg = new frmVynlWidth(new PrinterSettings()))
+                {
+                    int margin = -1, offset = -1;
+                    dlg.PrintLabel = Label(form);
+                    dlg.SetupPrintSign = (w, h, m, o, ov, ps) =>
+                    {
+                        margin = m;
+                        offset = o;
+                        PrintDocument d = new PrintDocument();
+                        d.PrintController = new PreviewPrintController();
+                        return d;
+                    };
+                    dlg.Show();
+                    dlg.NewWidth = 100;
+                    dlg.NewLength = 300;
+                    dlg.NewMargin = 20;
+                    dlg.NewOffset = 7;
+                    WhenShown<PrintPreviewDialog>(p => p.Close());
+                    Call(dlg, "btnPrintPreview_Click", dlg, EventArgs.Empty);
+                    Assert.Equal(20, margin);
+                    Assert.Equal(7, offset);
+                }
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PrintDie_DrawsTheLabelIntoTheDie()
+        {
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cTransparentLabel item = AddText(form, "WWWW");
+                item.GoToFirstIndex();
+                Assert.Equal(new Size(400, 200), module.DieSize);
+                using (Bitmap die = new Bitmap(400, 200))
+                using (Graphics g = Graphics.FromImage(die))
+                {
+                    g.Clear(Color.White);
+                    g.PageUnit = GraphicsUnit.Pixel;
+                    module.PrintDie(null, g);
+                    bool inked = false;
+                    for (int x = 0; x < die.Width && !inked; x += 2)
+                    {
+                        for (int y = 0; y < die.Height && !inked; y += 2)
+                        {
+                            inked = die.GetPixel(x, y).GetBrightness() < 0.5f;
+                        }
+                    }
+                    Assert.True(inked);
+                }
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SettingsTab_AppliesToTheDesigner()
+        {
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            bool rulers = form.ShowRulers;
+            try
+            {
+                LabelDesignerSettings tab = (LabelDesignerSettings)module.ModuleSettingsTab;
+                ((CheckBox)tab.Controls["chkShowRulers"]).Checked = !rulers;
+                tab.AcceptSettings();
+                Assert.Equal(!rulers, form.ShowRulers);
+            }
+            finally
+            {
+                LabelDesignerSettings restore = (LabelDesignerSettings)module.ModuleSettingsTab;
+                ((CheckBox)restore.Controls["chkShowRulers"]).Checked = rulers;
+                restore.AcceptSettings();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ToolSettingsDialog_AppliesToTheSelectedItem()
+        {
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cTransparentLabel item = AddText(form);
+                Call(form, "SelectControl", item);
+                WhenShown<frmToolSettings>(dlg =>
+                {
+                    dlg.Refresh();
+                    Application.DoEvents();
+                    dlg.SettingForeColor = Color.Red;
+                    dlg.DialogResult = DialogResult.OK;
+                });
+                Call(form, "propertiesToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.Equal(Color.Red.ToArgb(), item.ForeColor.ToArgb());
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Rulers_KeepTheHundredthInchUnit()
+        {
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                Call(form, "ConfigureRulers", 400, 200, "1/100 Inch");
+                RulerUI.Ruler top = (RulerUI.Ruler)Get(form, "rlrTop");
+                Assert.Equal("1/100 Inch", top.RulerUnit.Name);
+                // The name the rulers report is the one they take back (change size, position).
+                Call(form, "ConfigureRulers", 400, 200, "Inches");
+                Call(form, "ConfigureRulers", 400, 200, "1/100 Inch");
+                Assert.Equal(400F, top.RealWidth, 1);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+    }
+}
