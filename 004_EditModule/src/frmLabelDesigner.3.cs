@@ -927,7 +927,7 @@ namespace EditModule
 				}
 				else
 				{
-					statusBlink(string.Format(CultureInfo.CurrentCulture, Localizable.DesignModeFormatted, Localizable.InstructionsDrag));
+					statusBlink(string.Format(CultureInfo.CurrentCulture, Localizable.DesignModeFormatted, Localizable.InstructionsSelectClick));
 				}
 			}
 			ResumeDrawing(pScrollWindow);

@@ -337,5 +337,92 @@ namespace oblavia.Tests.LabelDesigner
                 form.Dispose();
             }
         }
+            [Fact]
+        public void ChangeLabelSize_InMillimetres_ResizesLabelAndRulers()
+        {
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                WhenShown<frmChangeLabelSizeDLG>(dlg =>
+                {
+                    dlg.NewUnit = "Millimeters";
+                    dlg.Controls["txtWidth"].Text = (50.8).ToString(System.Globalization.CultureInfo.CurrentCulture);
+                    dlg.Controls["txtHeight"].Text = (25.4).ToString(System.Globalization.CultureInfo.CurrentCulture);
+                    Call(dlg, "btnOK_Click", dlg, EventArgs.Empty);
+                });
+                Call(form, "changeLabelSizeToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.Equal(new Point(200, 100), Label(form).PrintSize);
+                RulerUI.Ruler top = (RulerUI.Ruler)Get(form, "rlrTop");
+                Assert.Equal("Millimeters", top.RulerUnit.Name);
+                Assert.Equal(50.8, top.RealWidth, 1);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Barcode_FromASavedLabel_OpensAndPrints()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".dlpx");
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                Control barcode = (Control)Call(form, "CreateNewControl", DragTool.DragToolType.Barcode, 220, 220, 150, 60);
+                Label(form).Controls.Add(barcode);
+                Call(form, "serializeControl", typeof(cPanel), Label(form), path);
+                form.Dispose();
+
+                module = MainControl.Load(new[] { path });
+                form = MainControl.m_Form;
+                form.Show();
+                Application.DoEvents();
+                cBarcode opened = null;
+                foreach (Control c in Label(form).Controls)
+                {
+                    opened = opened ?? c as cBarcode;
+                }
+                Assert.NotNull(opened);
+
+                PrintDocument doc = PreviewDocument(form);
+                int pages = 0;
+                doc.PrintPage += (s, e) => pages++;
+                module.QuickPrint();
+                Assert.Equal(1, pages);
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void OpenOlderDlp_ReadsTheBinaryLabel()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".dlp");
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cPanel label = Label(form);
+                label.PrintSize = new Point(300, 150);
+                using (FileStream stream = File.Create(path))
+                {
+                    new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, label);
+                }
+                Assert.True(form.Open(path));
+                Assert.Equal(new Point(300, 150), Label(form).PrintSize);
+                Assert.Equal(Path.GetFileName(path), form.CurrentLabelName);
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(path);
+            }
+        }
     }
 }
