@@ -72,7 +72,18 @@ namespace oblavia.Tests.LabelDesigner
                     {
                         timer.Stop();
                         timer.Dispose();
-                        action((T)f);
+                        try
+                        {
+                            action((T)f);
+                        }
+                        finally
+                        {
+                            // A failed step must not leave a modal dialog waiting for a user.
+                            if (!f.IsDisposed && f.Visible && f.Modal && f.DialogResult == DialogResult.None)
+                            {
+                                f.Close();
+                            }
+                        }
                         return;
                     }
                 }

@@ -10,6 +10,12 @@ using Xunit;
 
 namespace oblavia.Tests.LabelDesigner
 {
+    /// <summary>The designer's tests share one module (MainControl.m_Form is static) and run alone.</summary>
+    [CollectionDefinition("LabelDesigner", DisableParallelization = true)]
+    public class LabelDesignerCollection
+    {
+    }
+
     /// <summary>
     /// The Label Designer module as the shell starts it: MainControl.Load makes the designer form
     /// (MainControl.m_Form), which opens a new label when shown.
