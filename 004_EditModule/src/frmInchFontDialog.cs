@@ -41,7 +41,6 @@ namespace EditModule
                         if (o.ToString() == m_Font.FontFamily.Name)
                         {
                             lbFonts.SelectedIndex = cnt;
-                            lbFonts.SelectedIndex = 0;
                             break;
                         }
                         cnt++;
