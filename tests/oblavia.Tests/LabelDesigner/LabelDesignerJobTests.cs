@@ -59,9 +59,13 @@ namespace oblavia.Tests.LabelDesigner
             return c;
         }
 
-        /// <summary>Runs the action on the first open form of type T once the modal loop runs.</summary>
-        private static void WhenShown<T>(Action<T> action) where T : Form
+        /// <summary>
+        /// Runs the action on the first open form of type T once the modal loop runs. The returned
+        /// check rethrows what the action threw, after the dialog has closed.
+        /// </summary>
+        private static Action WhenShown<T>(Action<T> action) where T : Form
         {
+            Exception error = null;
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += (s, e) =>
@@ -76,6 +80,10 @@ namespace oblavia.Tests.LabelDesigner
                         {
                             action((T)f);
                         }
+                        catch (Exception ex)
+                        {
+                            error = ex;
+                        }
                         finally
                         {
                             // A failed step must not leave a modal dialog waiting for a user.
@@ -89,6 +97,13 @@ namespace oblavia.Tests.LabelDesigner
                 }
             };
             timer.Start();
+            return () =>
+            {
+                if (error != null)
+                {
+                    throw new Exception("dialog step failed", error);
+                }
+            };
         }
 
         private static PrintDocument PreviewDocument(frmLabelDesigner form)
@@ -108,7 +123,7 @@ namespace oblavia.Tests.LabelDesigner
             try
             {
                 AddText(form);
-                WhenShown<frmImportData>(dlg =>
+                Action check = WhenShown<frmImportData>(dlg =>
                 {
                     cCSVReader reader = new cCSVReader();
                     typeof(cDataSource).GetProperty("DataSource").SetValue(reader, csv, null);
@@ -124,6 +139,7 @@ namespace oblavia.Tests.LabelDesigner
                     Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
                 });
                 Call(form, "tsbImportData_Click", form, EventArgs.Empty);
+                check();
 
                 cTransparentLabel item = null;
                 foreach (Control c in Label(form).Controls)
@@ -152,6 +168,50 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
+        public void ImportXlsCellText_NamesColumnsAndFillsItems()
+        {
+            string xls = oblavia.Tests.Data.DataFiles.Shipped("parts.xls");
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                AddText(form);
+                Action check = WhenShown<frmImportData>(dlg =>
+                {
+                    EditModule.cXLSReader reader = oblavia.Tests.Data.DataFiles.Picked(new EditModule.cXLSReader(), xls);
+                    Assert.True(reader.loadContents(true));
+                    // An empty header is named by its column; a repeated one takes the column letter.
+                    Assert.Equal("Column 3", reader.Data.Columns[2].ColumnName);
+                    Assert.Equal("equipmentidD", reader.Data.Columns[3].ColumnName);
+                    dlg.GetType().GetField("m_DataSource", Private).SetValue(dlg, reader);
+                    foreach (Control c in dlg.Label.Controls)
+                    {
+                        if (c is cTransparentLabel)
+                        {
+                            c.Tag = "[equipmentid] [incident_energy]";
+                        }
+                    }
+                    Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
+                });
+                Call(form, "tsbImportData_Click", form, EventArgs.Empty);
+                check();
+
+                cTransparentLabel item = null;
+                foreach (Control c in Label(form).Controls)
+                {
+                    item = item ?? c as cTransparentLabel;
+                }
+                Assert.Equal(2, item.ItemArray.Length);
+                Assert.StartsWith("MCC-1 8", item.ItemArray[0]);
+                Assert.StartsWith("PNL-2 ", item.ItemArray[1]);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void QuickPrint_PrintsEachCopyAndStepsAutoIncrementItems()
         {
             MainControl module = Start();
@@ -173,8 +233,9 @@ namespace oblavia.Tests.LabelDesigner
 
                 // The preview draws the label once and steps nothing.
                 pages = 0;
-                WhenShown<frmPrintPreview>(p => p.Close());
+                Action check = WhenShown<frmPrintPreview>(p => p.Close());
                 module.PrintPreview();
+                check();
                 Assert.True(pages >= 1);
                 Assert.Equal("three", item.PrintText);
             }
@@ -236,8 +297,9 @@ namespace oblavia.Tests.LabelDesigner
                     dlg.NewLength = 300;
                     dlg.NewMargin = 20;
                     dlg.NewOffset = 7;
-                    WhenShown<PrintPreviewDialog>(p => p.Close());
+                    Action check = WhenShown<PrintPreviewDialog>(p => p.Close());
                     Call(dlg, "btnPrintPreview_Click", dlg, EventArgs.Empty);
+                    check();
                     Assert.Equal(20, margin);
                     Assert.Equal(7, offset);
                 }
@@ -312,7 +374,7 @@ namespace oblavia.Tests.LabelDesigner
             {
                 cTransparentLabel item = AddText(form);
                 Call(form, "SelectControl", item);
-                WhenShown<frmToolSettings>(dlg =>
+                Action check = WhenShown<frmToolSettings>(dlg =>
                 {
                     dlg.Refresh();
                     Application.DoEvents();
@@ -320,6 +382,7 @@ namespace oblavia.Tests.LabelDesigner
                     dlg.DialogResult = DialogResult.OK;
                 });
                 Call(form, "propertiesToolStripMenuItem_Click", form, EventArgs.Empty);
+                check();
                 Assert.Equal(Color.Red.ToArgb(), item.ForeColor.ToArgb());
             }
             finally
@@ -355,7 +418,7 @@ namespace oblavia.Tests.LabelDesigner
             frmLabelDesigner form = MainControl.m_Form;
             try
             {
-                WhenShown<frmChangeLabelSizeDLG>(dlg =>
+                Action check = WhenShown<frmChangeLabelSizeDLG>(dlg =>
                 {
                     dlg.NewUnit = "Millimeters";
                     dlg.Controls["txtWidth"].Text = (50.8).ToString(System.Globalization.CultureInfo.CurrentCulture);
@@ -363,6 +426,7 @@ namespace oblavia.Tests.LabelDesigner
                     Call(dlg, "btnOK_Click", dlg, EventArgs.Empty);
                 });
                 Call(form, "changeLabelSizeToolStripMenuItem_Click", form, EventArgs.Empty);
+                check();
                 Assert.Equal(new Point(200, 100), Label(form).PrintSize);
                 RulerUI.Ruler top = (RulerUI.Ruler)Get(form, "rlrTop");
                 Assert.Equal("Millimeters", top.RulerUnit.Name);
