@@ -156,5 +156,31 @@ namespace oblavia.Tests.LabelDesigner
                 File.Delete(path);
             }
         }
+            [Fact]
+        public void DroppedLabelFile_IsOpened()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".dlpx");
+            StartModule(null);
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cPanel label = Label(form);
+                label.PrintSize = new Point(250, 125);
+                Call(form, "serializeControl", typeof(cPanel), label, path);
+                Call(form, "CreateNewLabel");
+
+                DataObject data = new DataObject(DataFormats.FileDrop, new[] { path });
+                DragEventArgs drop = new DragEventArgs(data, 0, 10, 10, DragDropEffects.All, DragDropEffects.All);
+                Call(form, "pScrollWindow_DragDrop", form, drop);
+
+                Assert.Equal(Path.GetFileName(path), form.CurrentLabelName);
+                Assert.Equal(new Point(250, 125), Label(form).PrintSize);
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(path);
+            }
+        }
     }
 }
