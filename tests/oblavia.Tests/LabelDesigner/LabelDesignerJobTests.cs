@@ -248,23 +248,31 @@ namespace oblavia.Tests.LabelDesigner
         [Fact]
         public void PrintSign_TilesTheLabelOverRowsAndColumns()
         {
-            Start();
+            MainControl module = Start();
             frmLabelDesigner form = MainControl.m_Form;
             try
             {
                 AddText(form);
                 PrintDocument doc = PreviewDocument(form);
-                // A 4 x 2 inch label on 1 inch wide media, 2.5 inches a page: 2 rows of 2 columns.
-                PrintDocument sign = form.SetupPrintSign(100, 250, 0, 0, 0, doc.PrinterSettings);
-                sign.PrintController = new PreviewPrintController();
                 int pages = 0;
-                sign.PrintPage += (s, e) => pages++;
-                sign.Print();
+                doc.PrintPage += (s, e) => pages++;
+                // A 4 x 2 inch label on 1 inch wide media, 2.5 inches a page: 2 rows of 2 columns.
+                Action check = WhenShown<frmVynlWidth>(dlg =>
+                {
+                    dlg.NewWidth = 100;
+                    dlg.NewLength = 250;
+                    dlg.NewMargin = 0;
+                    dlg.NewOffset = 0;
+                    dlg.NewOverlap = 0;
+                    Call(dlg, "btnOK_Click", dlg, EventArgs.Empty);
+                });
+                module.PrintSign();
+                check();
                 Assert.Equal(4, pages);
 
                 // Printed again (as a preview does), it starts over at the first tile.
                 pages = 0;
-                sign.Print();
+                doc.Print();
                 Assert.Equal(4, pages);
             }
             finally
