@@ -10,6 +10,12 @@ using Xunit;
 
 namespace oblavia.Tests.LabelDesigner
 {
+    /// <summary>The designer's tests share one module (MainControl.m_Form is static) and run alone.</summary>
+    [CollectionDefinition("LabelDesigner", DisableParallelization = true)]
+    public class LabelDesignerCollection
+    {
+    }
+
     /// <summary>
     /// The Label Designer module as the shell starts it: MainControl.Load makes the designer form
     /// (MainControl.m_Form), which opens a new label when shown.
@@ -143,6 +149,32 @@ namespace oblavia.Tests.LabelDesigner
                 {
                     opened.Dispose();
                 }
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(path);
+            }
+        }
+            [Fact]
+        public void DroppedLabelFile_IsOpened()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".dlpx");
+            StartModule(null);
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cPanel label = Label(form);
+                label.PrintSize = new Point(250, 125);
+                Call(form, "serializeControl", typeof(cPanel), label, path);
+                Call(form, "CreateNewLabel");
+
+                DataObject data = new DataObject(DataFormats.FileDrop, new[] { path });
+                DragEventArgs drop = new DragEventArgs(data, 0, 10, 10, DragDropEffects.All, DragDropEffects.All);
+                Call(form, "pScrollWindow_DragDrop", form, drop);
+
+                Assert.Equal(Path.GetFileName(path), form.CurrentLabelName);
+                Assert.Equal(new Point(250, 125), Label(form).PrintSize);
             }
             finally
             {

@@ -1,0 +1,511 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using EditModule;
+using Xunit;
+
+namespace oblavia.Tests.LabelDesigner
+{
+    /// <summary>
+    /// Import, record stepping, printing, signs, die sheets and the settings, each through the
+    /// module as MainControl.Load starts it. Dialogs the code opens are driven by a timer.
+    /// </summary>
+    [Collection("LabelDesigner")]
+    public class LabelDesignerJobTests
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        private static object Get(object o, string name)
+        {
+            return o.GetType().GetField(name, Private).GetValue(o);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            foreach (MethodInfo m in o.GetType().GetMethods(Private | BindingFlags.Public))
+            {
+                if (m.Name == name && m.GetParameters().Length == args.Length)
+                {
+                    return m.Invoke(o, args);
+                }
+            }
+            throw new MissingMethodException(name);
+        }
+
+        private static MainControl Start()
+        {
+            MainControl module = MainControl.Load(null);
+            MainControl.m_Form.Show();
+            Application.DoEvents();
+            return module;
+        }
+
+        private static cPanel Label(frmLabelDesigner form)
+        {
+            return (cPanel)Get(form, "m_CurrentLabel");
+        }
+
+        private static cTransparentLabel AddText(frmLabelDesigner form, params string[] items)
+        {
+            cTransparentLabel c = (cTransparentLabel)Call(form, "CreateNewControl", DragTool.DragToolType.TextLabel, 220, 220, 120, 40);
+            Label(form).Controls.Add(c);
+            if (items.Length > 0)
+            {
+                c.AddItems(items);
+            }
+            return c;
+        }
+
+        /// <summary>
+        /// Runs the action on the first open form of type T once the modal loop runs. The returned
+        /// check rethrows what the action threw, after the dialog has closed.
+        /// </summary>
+        private static Action WhenShown<T>(Action<T> action) where T : Form
+        {
+            Exception error = null;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T && f.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        try
+                        {
+                            action((T)f);
+                        }
+                        catch (Exception ex)
+                        {
+                            error = ex;
+                        }
+                        finally
+                        {
+                            // A failed step must not leave a modal dialog waiting for a user.
+                            if (!f.IsDisposed && f.Visible && f.Modal && f.DialogResult == DialogResult.None)
+                            {
+                                f.Close();
+                            }
+                        }
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return () =>
+            {
+                if (error != null)
+                {
+                    throw new Exception("dialog step failed", error);
+                }
+            };
+        }
+
+        private static PrintDocument PreviewDocument(frmLabelDesigner form)
+        {
+            PrintDocument doc = (PrintDocument)Get(form, "m_PrintDocument");
+            doc.PrintController = new PreviewPrintController();
+            return doc;
+        }
+
+        [Fact]
+        public void ImportCsv_FillsItemsThenStepsThroughRecords()
+        {
+            string csv = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(csv, "Name,Code\nAlpha,1\nBeta,2\nGamma,3\n");
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                AddText(form);
+                Action check = WhenShown<frmImportData>(dlg =>
+                {
+                    cCSVReader reader = new cCSVReader();
+                    typeof(cDataSource).GetProperty("DataSource").SetValue(reader, csv, null);
+                    reader.loadData(true);
+                    dlg.GetType().GetField("m_DataSource", Private).SetValue(dlg, reader);
+                    foreach (Control c in dlg.Label.Controls)
+                    {
+                        if (c is cTransparentLabel)
+                        {
+                            c.Tag = "[Name]";
+                        }
+                    }
+                    Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
+                });
+                Call(form, "tsbImportData_Click", form, EventArgs.Empty);
+                check();
+
+                cTransparentLabel item = null;
+                foreach (Control c in Label(form).Controls)
+                {
+                    if (c is cTransparentLabel)
+                    {
+                        item = (cTransparentLabel)c;
+                    }
+                }
+                Assert.Equal(new[] { "Alpha", "Beta", "Gamma" }, item.ItemArray);
+
+                module.GoToFirstRecord();
+                Assert.Equal("Alpha", item.PrintText);
+                module.GoToNextRecord();
+                Assert.Equal("Beta", item.PrintText);
+                module.GoToLastRecord();
+                Assert.Equal("Gamma", item.PrintText);
+                module.GoToPreviousRecord();
+                Assert.Equal("Beta", item.PrintText);
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(csv);
+            }
+        }
+
+        [Fact]
+        public void ImportXlsCellText_NamesColumnsAndFillsItems()
+        {
+            string xls = oblavia.Tests.Data.DataFiles.Shipped("parts.xls");
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                AddText(form);
+                Action check = WhenShown<frmImportData>(dlg =>
+                {
+                    EditModule.cXLSReader reader = oblavia.Tests.Data.DataFiles.Picked(new EditModule.cXLSReader(), xls);
+                    Assert.True(reader.loadContents(true));
+                    // An empty header is named by its column; a repeated one takes the column letter.
+                    Assert.Equal("Column 3", reader.Data.Columns[2].ColumnName);
+                    Assert.Equal("equipmentidD", reader.Data.Columns[3].ColumnName);
+                    dlg.GetType().GetField("m_DataSource", Private).SetValue(dlg, reader);
+                    foreach (Control c in dlg.Label.Controls)
+                    {
+                        if (c is cTransparentLabel)
+                        {
+                            c.Tag = "[equipmentid] [incident_energy]";
+                        }
+                    }
+                    Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
+                });
+                Call(form, "tsbImportData_Click", form, EventArgs.Empty);
+                check();
+
+                cTransparentLabel item = null;
+                foreach (Control c in Label(form).Controls)
+                {
+                    item = item ?? c as cTransparentLabel;
+                }
+                Assert.Equal(2, item.ItemArray.Length);
+                Assert.StartsWith("MCC-1 8", item.ItemArray[0]);
+                Assert.StartsWith("PNL-2 ", item.ItemArray[1]);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void QuickPrint_PrintsEachCopyAndStepsAutoIncrementItems()
+        {
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cTransparentLabel item = AddText(form, "one", "two", "three");
+                item.GoToFirstIndex();
+                PrintDocument doc = PreviewDocument(form);
+                doc.PrinterSettings.Copies = 2;
+                int pages = 0;
+                doc.PrintPage += (s, e) => pages++;
+
+                module.QuickPrint();
+
+                Assert.Equal(2, pages);
+                Assert.Equal("three", item.PrintText);
+                Assert.Equal(2, doc.PrinterSettings.Copies);
+
+                // The preview draws the label once and steps nothing.
+                pages = 0;
+                Action check = WhenShown<frmPrintPreview>(p => p.Close());
+                module.PrintPreview();
+                check();
+                Assert.True(pages >= 1);
+                Assert.Equal("three", item.PrintText);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PrintSign_TilesTheLabelOverRowsAndColumns()
+        {
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                AddText(form);
+                PrintDocument doc = PreviewDocument(form);
+                int pages = 0;
+                doc.PrintPage += (s, e) => pages++;
+                // A 4 x 2 inch label on 1 inch wide media, 2.5 inches a page: 2 rows of 2 columns.
+                Action check = WhenShown<frmVynlWidth>(dlg =>
+                {
+                    dlg.NewWidth = 100;
+                    dlg.NewLength = 250;
+                    dlg.NewMargin = 0;
+                    dlg.NewOffset = 0;
+                    dlg.NewOverlap = 0;
+                    Call(dlg, "btnOK_Click", dlg, EventArgs.Empty);
+                });
+                module.PrintSign();
+                check();
+                Assert.Equal(4, pages);
+
+                // Printed again (as a preview does), it starts over at the first tile.
+                pages = 0;
+                doc.Print();
+                Assert.Equal(4, pages);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PrintSignDialog_PassesMarginAndOffsetInTheirOwnPlaces()
+        {
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                using (frmVynlWidth dlg = new frmVynlWidth(new PrinterSettings()))
+                {
+                    int margin = -1, offset = -1;
+                    dlg.PrintLabel = Label(form);
+                    dlg.SetupPrintSign = (w, h, m, o, ov, ps) =>
+                    {
+                        margin = m;
+                        offset = o;
+                        PrintDocument d = new PrintDocument();
+                        d.PrintController = new PreviewPrintController();
+                        return d;
+                    };
+                    dlg.Show();
+                    dlg.NewWidth = 100;
+                    dlg.NewLength = 300;
+                    dlg.NewMargin = 20;
+                    dlg.NewOffset = 7;
+                    Action check = WhenShown<PrintPreviewDialog>(p => p.Close());
+                    Call(dlg, "btnPrintPreview_Click", dlg, EventArgs.Empty);
+                    check();
+                    Assert.Equal(20, margin);
+                    Assert.Equal(7, offset);
+                }
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PrintDie_DrawsTheLabelIntoTheDie()
+        {
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cTransparentLabel item = AddText(form, "WWWW");
+                item.GoToFirstIndex();
+                Assert.Equal(new Size(400, 200), module.DieSize);
+                using (Bitmap die = new Bitmap(400, 200))
+                using (Graphics g = Graphics.FromImage(die))
+                {
+                    g.Clear(Color.White);
+                    g.PageUnit = GraphicsUnit.Pixel;
+                    module.PrintDie(null, g);
+                    bool inked = false;
+                    for (int x = 0; x < die.Width && !inked; x += 2)
+                    {
+                        for (int y = 0; y < die.Height && !inked; y += 2)
+                        {
+                            inked = die.GetPixel(x, y).GetBrightness() < 0.5f;
+                        }
+                    }
+                    Assert.True(inked);
+                }
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SettingsTab_AppliesToTheDesigner()
+        {
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            bool rulers = form.ShowRulers;
+            try
+            {
+                LabelDesignerSettings tab = (LabelDesignerSettings)module.ModuleSettingsTab;
+                ((CheckBox)tab.Controls["chkShowRulers"]).Checked = !rulers;
+                tab.AcceptSettings();
+                Assert.Equal(!rulers, form.ShowRulers);
+            }
+            finally
+            {
+                LabelDesignerSettings restore = (LabelDesignerSettings)module.ModuleSettingsTab;
+                ((CheckBox)restore.Controls["chkShowRulers"]).Checked = rulers;
+                restore.AcceptSettings();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ToolSettingsDialog_AppliesToTheSelectedItem()
+        {
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cTransparentLabel item = AddText(form);
+                Call(form, "SelectControl", item);
+                Action check = WhenShown<frmToolSettings>(dlg =>
+                {
+                    dlg.Refresh();
+                    Application.DoEvents();
+                    dlg.SettingForeColor = Color.Red;
+                    dlg.DialogResult = DialogResult.OK;
+                });
+                Call(form, "propertiesToolStripMenuItem_Click", form, EventArgs.Empty);
+                check();
+                Assert.Equal(Color.Red.ToArgb(), item.ForeColor.ToArgb());
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Rulers_KeepTheHundredthInchUnit()
+        {
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                Call(form, "ConfigureRulers", 400, 200, "1/100 Inch");
+                RulerUI.Ruler top = (RulerUI.Ruler)Get(form, "rlrTop");
+                Assert.Equal("1/100 Inch", top.RulerUnit.Name);
+                // The name the rulers report is the one they take back (change size, position).
+                Call(form, "ConfigureRulers", 400, 200, "Inches");
+                Call(form, "ConfigureRulers", 400, 200, "1/100 Inch");
+                Assert.Equal(400F, top.RealWidth, 1);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+            [Fact]
+        public void ChangeLabelSize_InMillimetres_ResizesLabelAndRulers()
+        {
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                Action check = WhenShown<frmChangeLabelSizeDLG>(dlg =>
+                {
+                    dlg.NewUnit = "Millimeters";
+                    dlg.Controls["txtWidth"].Text = (50.8).ToString(System.Globalization.CultureInfo.CurrentCulture);
+                    dlg.Controls["txtHeight"].Text = (25.4).ToString(System.Globalization.CultureInfo.CurrentCulture);
+                    Call(dlg, "btnOK_Click", dlg, EventArgs.Empty);
+                });
+                Call(form, "changeLabelSizeToolStripMenuItem_Click", form, EventArgs.Empty);
+                check();
+                Assert.Equal(new Point(200, 100), Label(form).PrintSize);
+                RulerUI.Ruler top = (RulerUI.Ruler)Get(form, "rlrTop");
+                Assert.Equal("Millimeters", top.RulerUnit.Name);
+                Assert.Equal(50.8, top.RealWidth, 1);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Barcode_FromASavedLabel_OpensAndPrints()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".dlpx");
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                Control barcode = (Control)Call(form, "CreateNewControl", DragTool.DragToolType.Barcode, 220, 220, 150, 60);
+                Label(form).Controls.Add(barcode);
+                Call(form, "serializeControl", typeof(cPanel), Label(form), path);
+                form.Dispose();
+
+                module = MainControl.Load(new[] { path });
+                form = MainControl.m_Form;
+                form.Show();
+                Application.DoEvents();
+                cBarcode opened = null;
+                foreach (Control c in Label(form).Controls)
+                {
+                    opened = opened ?? c as cBarcode;
+                }
+                Assert.NotNull(opened);
+
+                PrintDocument doc = PreviewDocument(form);
+                int pages = 0;
+                doc.PrintPage += (s, e) => pages++;
+                module.QuickPrint();
+                Assert.Equal(1, pages);
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void OpenOlderDlp_ReadsTheBinaryLabel()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".dlp");
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cPanel label = Label(form);
+                label.PrintSize = new Point(300, 150);
+                using (FileStream stream = File.Create(path))
+                {
+                    new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, label);
+                }
+                Assert.True(form.Open(path));
+                Assert.Equal(new Point(300, 150), Label(form).PrintSize);
+                Assert.Equal(Path.GetFileName(path), form.CurrentLabelName);
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(path);
+            }
+        }
+    }
+}
