@@ -234,65 +234,45 @@ namespace oblavia
             }
             else
             {
-                // A colour matrix works on pixels: SVG art is rendered at the device size first.
-                float scale = Math.Max(1f, g.DpiX / 96f);
-                float destWidth = Distance(destPoints[0], destPoints[1]);
-                float destHeight = Distance(destPoints[0], destPoints[2]);
-                image = Render(Clamp(destWidth * scale), Clamp(destHeight * scale));
-            }
-
-            try
-            {
-                // libgdiplus drops the world transform for images drawn with attributes: the
-                // colours are changed in a copy first.
-                if (remap != null || matrix != null)
-                {
-                    Bitmap recoloured = new Bitmap(image.Width, image.Height);
-                    using (Graphics rg = Graphics.FromImage(recoloured))
-                    using (ImageAttributes attributes = new ImageAttributes())
-                    {
-                        if (remap != null)
-                        {
-                            attributes.SetRemapTable(remap);
-                        }
-                        if (matrix != null)
-                        {
-                            attributes.SetColorMatrix(matrix);
-                        }
-                        rg.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
-                    }
-                    if (image != m_Image)
-                    {
-                        image.Dispose();
-                    }
-                    image = recoloured;
-                }
-                // It also clips images drawn under a world transform wrongly: the corners are
-                // placed by hand and the image drawn with no world transform.
-                PointF[] corners = (PointF[])destPoints.Clone();
+                // A colour matrix works on pixels: SVG art is rendered at its size under the
+                // Graphics' transform first (libgdiplus has no Graphics.TransformPoints).
+                PointF[] device = (PointF[])destPoints.Clone();
                 using (Matrix world = g.Transform)
                 {
-                    world.TransformPoints(corners);
-                    g.ResetTransform();
-                    try
+                    world.TransformPoints(device);
+                }
+                float scale = Math.Max(1f, g.DpiX / 96f);
+                image = Render(Clamp(Distance(device[0], device[1]) * scale), Clamp(Distance(device[0], device[2]) * scale));
+            }
+
+            GraphicsState placed = g.Save();
+            try
+            {
+                // libgdiplus draws point-placed images without the Graphics' transform: the
+                // placement joins the transform and the image fills its own rectangle. The
+                // transform is set whole, since libgdiplus's MultiplyTransform moves the clip wrongly.
+                using (Matrix placement = new Matrix(new RectangleF(0, 0, image.Width, image.Height), destPoints))
+                using (Matrix transform = g.Transform)
+                {
+                    transform.Multiply(placement, MatrixOrder.Prepend);
+                    g.Transform = transform;
+                }
+                using (ImageAttributes attributes = new ImageAttributes())
+                {
+                    if (remap != null)
                     {
-                        if (corners[1].Y == corners[0].Y && corners[2].X == corners[0].X)
-                        {
-                            g.DrawImage(image, new RectangleF(corners[0].X, corners[0].Y, corners[1].X - corners[0].X, corners[2].Y - corners[0].Y));
-                        }
-                        else
-                        {
-                            g.DrawImage(image, corners);
-                        }
+                        attributes.SetRemapTable(remap);
                     }
-                    finally
+                    if (matrix != null)
                     {
-                        g.Transform = world;
+                        attributes.SetColorMatrix(matrix);
                     }
+                    g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
                 }
             }
             finally
             {
+                g.Restore(placed);
                 if (image != m_Image)
                 {
                     image.Dispose();
