@@ -49,10 +49,8 @@ namespace oblavia  {
 
         protected override void OnPrintPage(PrintPageEventArgs e) {
             if (this.DieSheet != null) {
-                if (MonoSupport.IsRunningOnMono && !PrintController.IsPreview) {
-                    // printing on linux requires margins be set to 0 and we must print at 72 dpi not 300 dpi.
-                    e.Graphics.SetTranslateFactor(0.72f);
-                }
+                // Mono's printer Graphics takes translations in hundredths of an inch, as in
+                // preview, so the die positions need no 72 dpi factor.
                 int index = m_CurrentPage * this.DieSheet.Dies.Count;
                 // Outside preview, shifts by the hard margin so die coordinates are measured from
                 // the paper edge.

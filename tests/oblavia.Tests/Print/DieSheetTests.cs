@@ -126,6 +126,48 @@ namespace oblavia.Tests.Print
             Assert.Equal(perSheet, printed[1]);
         }
 
+        /// <summary>Prints onto bitmaps as a printer would (not a preview).</summary>
+        private class BitmapPrintController : PrintController
+        {
+            public override bool IsPreview { get { return false; } }
+
+            public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+            {
+                Graphics g = Graphics.FromImage(new Bitmap(850, 1100));
+                g.PageUnit = GraphicsUnit.Pixel;
+                return g;
+            }
+
+            public override void OnEndPage(PrintDocument document, PrintPageEventArgs e)
+            {
+                e.Graphics.Dispose();
+            }
+        }
+
+        [Fact]
+        public void APrintedSheetPutsEachDieAtItsPlace()
+        {
+            DieSheet sheet = DieSheetCollection.Load(SheetFolder)[2];
+            List<PointF> origins = new List<PointF>();
+            using (DieSheetPrintDocument document = new DieSheetPrintDocument())
+            {
+                document.DieSheet = sheet;
+                document.PrintPage += (s, e) =>
+                {
+                    float[] m = e.Graphics.Transform.Elements;
+                    origins.Add(new PointF(m[4], m[5]));
+                };
+                document.PrinterSettings.FromPage = 1;
+                document.PrinterSettings.ToPage = 1;
+                document.PrintController = new BitmapPrintController();
+                document.Print();
+            }
+
+            Assert.Equal(sheet.Dies.Count, origins.Count);
+            for (int d = 0; d < sheet.Dies.Count; d++)
+                Assert.Equal(new PointF(sheet.Dies[d].X, sheet.Dies[d].Y), origins[d]);
+        }
+
         [Fact]
         public void ClickingACellDisablesItAndTheRecordsMoveOn()
         {
