@@ -7,14 +7,14 @@ namespace TECIT.TBarCode
     /// <summary>The symbologies the project offers (frmBarcodeConfig lists them by name).</summary>
     public enum BarcodeType
     {
-        Code39 = 8,
-        Code128 = 20,
-        Pdf417 = 55,
-        QRCode = 58,
-        Code128SubsetA = 59,
-        Code128SubsetB = 60,
-        Code128SubsetC = 61,
-        DataMatrix = 71
+        Code39,
+        Code128,
+        Code128SubsetA,
+        Code128SubsetB,
+        Code128SubsetC,
+        Pdf417,
+        QRCode,
+        DataMatrix
     }
 
     /// <summary>Quarter turns, 0..3 in this order (cBarcode counts on it).</summary>
