@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
-using printlib;
 using System.Data;
 using Svg;
 
@@ -32,6 +31,7 @@ namespace EditModule
 			// form, even though no control is assigned to it here.
 			cmsLabel = new System.Windows.Forms.ContextMenuStrip(components);
 			pasteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			propertiesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
 			changeLabelSizeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
@@ -892,6 +892,12 @@ namespace EditModule
 			// tlpEditor
 			// 
 			resources.ApplyResources(this.tlpEditor, "tlpEditor");
+			// The ruler column and row are 22 pixels, the canvas takes the rest. Set here because
+			// Mono cannot set LayoutSettings from resources.
+			this.tlpEditor.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 22F));
+			this.tlpEditor.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+			this.tlpEditor.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 22F));
+			this.tlpEditor.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
 			// A 2x2 grid. The top ruler sits in column 1 row 0, the canvas in column 1 row 1 and
 			// the left ruler in column 0 row 1, leaving cell 0,0 as an empty corner. The rulers
 			// line up with the canvas only while the column and row sizes from the resources match
@@ -1021,9 +1027,17 @@ namespace EditModule
             this.textScalingToolStripMenuItem,
             this.incrementToolToolStripMenuItem,
             this.barcodeScalingToolStripMenuItem,
-            this.barcodeAlignmentToolStripMenuItem});
+            this.barcodeAlignmentToolStripMenuItem,
+            this.propertiesToolStripMenuItem});
 			this.cmsControls.Name = "cmsControls";
 			resources.ApplyResources(this.cmsControls, "cmsControls");
+			// 
+			// propertiesToolStripMenuItem
+			// 
+			// The tool settings dialog (frmToolSettings) for the selected items.
+			this.propertiesToolStripMenuItem.Name = "propertiesToolStripMenuItem";
+			resources.ApplyResources(this.propertiesToolStripMenuItem, "propertiesToolStripMenuItem");
+			this.propertiesToolStripMenuItem.Click += new System.EventHandler(this.propertiesToolStripMenuItem_Click);
 			// 
 			// fontToolStripMenuItemTop
 			// 
