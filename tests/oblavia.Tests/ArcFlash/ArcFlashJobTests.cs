@@ -46,6 +46,23 @@ namespace oblavia.Tests.ArcFlash
         }
 
         [Fact]
+        public void OpensDatabaseGivenAsOdbcConnectionString()
+        {
+            using (AflTestDb db = new AflTestDb(ThreeRecords))
+            {
+                string other = db.NewDb("server.db", new object[] { "ODBC-1", "East", 0 });
+                mcArcFlash mc = db.Open();
+                Assert.True(mc.SetDatabaseFile("Driver=SQLite3;Database=" + other + ";"));
+                Assert.Equal("ODBC-1", mc.RecordName);
+                Assert.True(mc.SetMode(DisplayMode.New));
+                Control<TextBox>("txtEquipmentid").Text = "ODBC-2";
+                Assert.True(mc.SaveRecord());
+                mc.SetMode(DisplayMode.Display);
+                Assert.Equal(2, mc.RecordTotal);
+            }
+        }
+
+        [Fact]
         public void SearchesByEquipmentIdAndProject()
         {
             using (AflTestDb db = new AflTestDb(ThreeRecords))
