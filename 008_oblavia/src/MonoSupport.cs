@@ -7,8 +7,8 @@ using System.Text;
 namespace oblavia
 {
     /// <summary>
-    /// What differs when the program runs under Mono: printing there goes out at 72 dpi,
-    /// so translations on a printer's Graphics are scaled, and a pause follows each job.
+    /// What differs when the program runs under Mono: the printing calls that translate a
+    /// printer's Graphics go through here, and a pause follows each job.
     /// </summary>
     public static class MonoSupport
     {
@@ -25,10 +25,14 @@ namespace oblavia
             get { return 500; }
         }
 
-        /// <summary>The scale of a translation on a printer's Graphics (1/100 inch to points under Mono).</summary>
+        /// <summary>
+        /// The scale of a translation on a printer's Graphics. Mono 6.8's printer Graphics
+        /// translates in hundredths of an inch, as it draws (checked on a cups-pdf page), so the
+        /// scale is 1.
+        /// </summary>
         public static float TranslateCorrection
         {
-            get { return IsRunningOnMono ? 0.72f : 1f; }
+            get { return 1f; }
         }
 
         public static void PrintTranslate(Graphics g, float dx, float dy)
