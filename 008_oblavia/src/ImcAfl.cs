@@ -111,21 +111,4 @@ namespace oblavia
 	{
 	}
 
-	public static class RecordCollectionExtensions
-	{
-		/// <summary>
-		/// Sorts the records in place.
-		/// </summary>
-		public static void Sort(this RecordCollection records, Comparison<object> comparison)
-		{
-			List<object> items = new List<object>(records);
-			items.Sort(comparison);
-			records.RaiseListChangedEvents = false;
-			records.Clear();
-			foreach (object o in items)
-				records.Add(o);
-			records.RaiseListChangedEvents = true;
-			records.ResetBindings();
-		}
-	}
 }
