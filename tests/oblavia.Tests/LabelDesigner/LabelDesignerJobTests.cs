@@ -212,6 +212,73 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
+        public void ImportOdbc_ThroughTheSourceStep_FillsItemsThenStepsThroughRecords()
+        {
+            string db = oblavia.Tests.Data.DataFiles.NewPath(".db");
+            DBManager.cDBManager m = new DBManager.cDBManager("Sqlite", "Data Source=" + db);
+            m.NonQuery("CREATE TABLE equipment (equipmentid TEXT)");
+            m.NonQuery("INSERT INTO equipment VALUES ('MCC-1')");
+            m.NonQuery("INSERT INTO equipment VALUES ('PNL-2')");
+            m.Disconnect();
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                AddText(form);
+                Action check = WhenShown<frmImportData>(dlg =>
+                {
+                    ListView kinds = (ListView)Get(dlg, "lvDataTypes");
+                    foreach (ListViewItem k in kinds.Items)
+                    {
+                        k.Selected = k.Text == "ODBC";
+                    }
+                    // The connection is typed into frmConnectionString as a user would.
+                    Action picked = WhenShown<frmConnectionString>(cs =>
+                    {
+                        ((Control)Get(cs, "txtProvider")).Text = "SQLite3";
+                        ((Control)Get(cs, "txtSource")).Text = db;
+                        Call(cs, "btnOK_Click", cs, EventArgs.Empty);
+                    });
+                    Call(dlg, "btnChooseShource_Click", dlg, EventArgs.Empty);
+                    picked();
+
+                    // The single table skips to the field step; its column list lies inside it.
+                    TabControl steps = (TabControl)Get(dlg, "tcImportData");
+                    ListBox columns = (ListBox)Get(dlg, "lbColumns");
+                    Assert.Same(Get(dlg, "tabSelectData"), steps.SelectedTab);
+                    Assert.Equal("equipmentid", columns.Items[0]);
+                    Rectangle shown = steps.SelectedTab.RectangleToScreen(steps.SelectedTab.ClientRectangle);
+                    Assert.True(shown.Contains(columns.RectangleToScreen(columns.ClientRectangle)), "column list outside its step");
+                    foreach (Control c in dlg.Label.Controls)
+                    {
+                        if (c is cTransparentLabel)
+                        {
+                            c.Tag = "[equipmentid]";
+                        }
+                    }
+                    Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
+                });
+                Call(form, "tsbImportData_Click", form, EventArgs.Empty);
+                check();
+
+                cTransparentLabel item = null;
+                foreach (Control c in Label(form).Controls)
+                {
+                    item = item ?? c as cTransparentLabel;
+                }
+                Assert.Equal(new[] { "MCC-1", "PNL-2" }, item.ItemArray);
+                module.GoToLastRecord();
+                Assert.Equal("PNL-2", item.PrintText);
+                module.GoToFirstRecord();
+                Assert.Equal("MCC-1", item.PrintText);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void QuickPrint_PrintsEachCopyAndStepsAutoIncrementItems()
         {
             MainControl module = Start();
