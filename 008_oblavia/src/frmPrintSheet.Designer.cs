@@ -575,7 +575,6 @@ namespace oblavia
             // 
             // pnlButtons
             // 
-            this.pnlButtons.AutoSize = true;
             this.pnlButtons.Controls.Add(this.btnPrint);
             this.pnlButtons.Controls.Add(this.btnCancel);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;

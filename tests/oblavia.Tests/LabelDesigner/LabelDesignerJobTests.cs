@@ -386,36 +386,58 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
-        public void PrintDie_DrawsTheLabelIntoTheDie()
+        public void DieCutSheets_PrintEachCellThroughPrintDie()
         {
             MainControl module = Start();
             frmLabelDesigner form = MainControl.m_Form;
+            string sheets = Path.Combine(Path.GetDirectoryName(new Uri(typeof(LabelDesignerJobTests).Assembly.CodeBase).LocalPath), "DieSheets");
             try
             {
                 cTransparentLabel item = AddText(form, "WWWW");
                 item.GoToFirstIndex();
                 Assert.Equal(new Size(400, 200), module.DieSize);
-                using (Bitmap die = new Bitmap(400, 200))
-                using (Graphics g = Graphics.FromImage(die))
+                using (frmPrintSheet dlg = new frmPrintSheet(DieSheetCollection.Load(sheets)) { Module = module })
                 {
-                    g.Clear(Color.White);
-                    g.PageUnit = GraphicsUnit.Pixel;
-                    module.PrintDie(null, g);
-                    bool inked = false;
-                    for (int x = 0; x < die.Width && !inked; x += 2)
+                    dlg.Show();
+                    Application.DoEvents();
+                    // The dialog's Print button is in sight.
+                    Button print = (Button)Get(dlg, "btnPrint");
+                    Assert.True(dlg.ClientRectangle.Contains(dlg.RectangleToClient(print.RectangleToScreen(print.ClientRectangle))), "Print button out of sight");
+
+                    DieSheet sheet = (DieSheet)((ComboBox)Get(dlg, "cmbModel")).SelectedItem;
+                    Call(dlg, "ConfigureDieSheetPrintDocument");
+                    PrintDocument doc = (PrintDocument)Get(dlg, "m_PrintDocument");
+                    PreviewPrintController preview = new PreviewPrintController();
+                    doc.PrintController = preview;
+                    doc.Print();
+                    using (Bitmap page = new Bitmap(preview.GetPreviewPageInfo()[0].Image))
                     {
-                        for (int y = 0; y < die.Height && !inked; y += 2)
-                        {
-                            inked = die.GetPixel(x, y).GetBrightness() < 0.5f;
-                        }
+                        // Ink in the first cell (the current label), none in the second.
+                        Assert.True(Inked(page, sheet.Dies[0]));
+                        Assert.False(Inked(page, sheet.Dies[1]));
                     }
-                    Assert.True(inked);
+                    dlg.Close();
                 }
             }
             finally
             {
                 form.Dispose();
             }
+        }
+
+        private static bool Inked(Bitmap page, Die die)
+        {
+            for (int x = (int)die.X + 2; x < die.X + die.Width - 2; x += 2)
+            {
+                for (int y = (int)die.Y + 2; y < die.Y + die.Height - 2; y += 2)
+                {
+                    if (x < page.Width && y < page.Height && page.GetPixel(x, y).GetBrightness() < 0.5f)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         [Fact]
