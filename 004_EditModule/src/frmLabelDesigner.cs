@@ -508,7 +508,7 @@ namespace EditModule
 		{
             #region Newly Formatted v4.0.
             // Mono branch: uses padding, a fixed highlight colour and the SourceControlChanged
-            // event in place of Opening.
+            // event besides Opening (a menu Mono opens itself, as on the selection box, only raises Opening).
             if (oblavia.MonoSupport.IsRunningOnMono)
             {
                 //Compensate a little for new designer.
@@ -519,7 +519,6 @@ namespace EditModule
                 cmsControls.SourceControlChanged += new ContextMenuStripEx.SourceControlChangedHandler(cmsControls_SourceControlChanged);
             }
 
-            else
 				cmsControls.Opening += new System.ComponentModel.CancelEventHandler(cmsControls_Opening);
             // Window is too small by default, had to make form maximized as was when running it as a control.
             if (oblavia.MonoSupport.IsRunningOnMono)

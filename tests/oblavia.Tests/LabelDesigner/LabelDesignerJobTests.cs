@@ -536,7 +536,7 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
-        public void Barcode_FromASavedLabel_OpensAndPrints()
+        public void Barcode_FromASavedLabel_EditsThroughItsMenuAndPrints()
         {
             string path = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".dlpx");
             MainControl module = Start();
@@ -558,6 +558,25 @@ namespace oblavia.Tests.LabelDesigner
                     opened = opened ?? c as cBarcode;
                 }
                 Assert.NotNull(opened);
+
+                // Selected, the barcode is under the selection box, whose menu Mono opens itself.
+                Call(form, "SelectControl", opened);
+                ContextMenuStrip menu = (ContextMenuStrip)Get(form, "cmsControls");
+                // As Mono's own right click does: source set, then shown (no SourceControlChanged).
+                typeof(ContextMenuStrip).GetMethod("SetSourceControl", Private).Invoke(menu, new object[] { Label(form).pHighlight });
+                menu.Show(Label(form).pHighlight, new Point(5, 5));
+                ToolStripMenuItem edit = (ToolStripMenuItem)Get(form, "editBarcodeToolStripMenuItem");
+                Assert.False(((ToolStripItem)Get(form, "setPolygonSidesToolStripMenuItem")).Available);
+                Action check = WhenShown<frmBarcodeConfig>(dlg =>
+                {
+                    DataGridView data = (DataGridView)Get(dlg, "dgvBarcodeData");
+                    data.Rows[0].Cells[0].Value = "ABC123";
+                    Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
+                });
+                edit.PerformClick();
+                menu.Close();
+                check();
+                Assert.Equal(new[] { "ABC123" }, opened.BarcodeData);
 
                 PrintDocument doc = PreviewDocument(form);
                 int pages = 0;
