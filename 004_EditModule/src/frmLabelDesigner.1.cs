@@ -684,6 +684,8 @@ namespace EditModule
 			m_PrintDocument.PrintPage += CurrentLabel_PrintPage;
 			m_SpecialCopies = 1;
 			m_IsPreview = true;
+			// Mono's preview leaves its own controller on the document; the next print needs the printer's back.
+			PrintController printing = m_PrintDocument.PrintController;
 			try
 			{
 				using (oblavia.frmPrintPreview preview = new oblavia.frmPrintPreview())
@@ -699,6 +701,7 @@ namespace EditModule
 			finally
 			{
 				m_IsPreview = false;
+				m_PrintDocument.PrintController = printing;
 			}
 		}
 

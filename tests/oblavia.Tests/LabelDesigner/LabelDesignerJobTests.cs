@@ -300,11 +300,14 @@ namespace oblavia.Tests.LabelDesigner
 
                 // The preview draws the label once and steps nothing.
                 pages = 0;
+                PrintController printing = doc.PrintController;
                 Action check = WhenShown<frmPrintPreview>(p => p.Close());
                 module.PrintPreview();
                 check();
                 Assert.True(pages >= 1);
                 Assert.Equal("three", item.PrintText);
+                // Printing after the preview goes to the printer again.
+                Assert.Same(printing, doc.PrintController);
             }
             finally
             {
