@@ -105,6 +105,33 @@ namespace oblavia.Tests.LabelDesigner
             }
         }
 
+        [Fact]
+        public void ZoomScalesLabelAndRulers_BackgroundClearsAndUndoes()
+        {
+            StartModule(null);
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                int width = Label(form).Width;
+                TrackBar zoom = (TrackBar)typeof(frmLabelDesigner).GetField("tbZoom", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                zoom.Value = 1000;
+                Call(form, "tbZoom_Scroll", zoom, EventArgs.Empty);
+                Assert.InRange(Label(form).Width, width * 2 - 2, width * 2 + 2);
+                object top = typeof(frmLabelDesigner).GetField("rlrTop", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Assert.Equal(2f, top.GetType().GetProperty("ZoomLevel").GetValue(top, null));
+
+                Label(form).EditingSurfaceBackgroundImage = new Bitmap(20, 10);
+                Call(form, "clearBackgroundToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.Null(Label(form).EditingSurfaceBackgroundImage);
+                Assert.True(MainControl.m_Form.Undo());
+                Assert.NotNull(Label(form).EditingSurfaceBackgroundImage);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
         private static int CountItems(cPanel label)
         {
             int n = 0;
