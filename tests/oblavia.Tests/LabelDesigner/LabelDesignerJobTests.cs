@@ -212,6 +212,73 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
+        public void ImportOdbc_ThroughTheSourceStep_FillsItemsThenStepsThroughRecords()
+        {
+            string db = oblavia.Tests.Data.DataFiles.NewPath(".db");
+            DBManager.cDBManager m = new DBManager.cDBManager("Sqlite", "Data Source=" + db);
+            m.NonQuery("CREATE TABLE equipment (equipmentid TEXT)");
+            m.NonQuery("INSERT INTO equipment VALUES ('MCC-1')");
+            m.NonQuery("INSERT INTO equipment VALUES ('PNL-2')");
+            m.Disconnect();
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                AddText(form);
+                Action check = WhenShown<frmImportData>(dlg =>
+                {
+                    ListView kinds = (ListView)Get(dlg, "lvDataTypes");
+                    foreach (ListViewItem k in kinds.Items)
+                    {
+                        k.Selected = k.Text == "ODBC";
+                    }
+                    // The connection is typed into frmConnectionString as a user would.
+                    Action picked = WhenShown<frmConnectionString>(cs =>
+                    {
+                        ((Control)Get(cs, "txtProvider")).Text = "SQLite3";
+                        ((Control)Get(cs, "txtSource")).Text = db;
+                        Call(cs, "btnOK_Click", cs, EventArgs.Empty);
+                    });
+                    Call(dlg, "btnChooseShource_Click", dlg, EventArgs.Empty);
+                    picked();
+
+                    // The single table skips to the field step; its column list lies inside it.
+                    TabControl steps = (TabControl)Get(dlg, "tcImportData");
+                    ListBox columns = (ListBox)Get(dlg, "lbColumns");
+                    Assert.Same(Get(dlg, "tabSelectData"), steps.SelectedTab);
+                    Assert.Equal("equipmentid", columns.Items[0]);
+                    Rectangle shown = steps.SelectedTab.RectangleToScreen(steps.SelectedTab.ClientRectangle);
+                    Assert.True(shown.Contains(columns.RectangleToScreen(columns.ClientRectangle)), "column list outside its step");
+                    foreach (Control c in dlg.Label.Controls)
+                    {
+                        if (c is cTransparentLabel)
+                        {
+                            c.Tag = "[equipmentid]";
+                        }
+                    }
+                    Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
+                });
+                Call(form, "tsbImportData_Click", form, EventArgs.Empty);
+                check();
+
+                cTransparentLabel item = null;
+                foreach (Control c in Label(form).Controls)
+                {
+                    item = item ?? c as cTransparentLabel;
+                }
+                Assert.Equal(new[] { "MCC-1", "PNL-2" }, item.ItemArray);
+                module.GoToLastRecord();
+                Assert.Equal("PNL-2", item.PrintText);
+                module.GoToFirstRecord();
+                Assert.Equal("MCC-1", item.PrintText);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void QuickPrint_PrintsEachCopyAndStepsAutoIncrementItems()
         {
             MainControl module = Start();
@@ -233,11 +300,14 @@ namespace oblavia.Tests.LabelDesigner
 
                 // The preview draws the label once and steps nothing.
                 pages = 0;
+                PrintController printing = doc.PrintController;
                 Action check = WhenShown<frmPrintPreview>(p => p.Close());
                 module.PrintPreview();
                 check();
                 Assert.True(pages >= 1);
                 Assert.Equal("three", item.PrintText);
+                // Printing after the preview goes to the printer again.
+                Assert.Same(printing, doc.PrintController);
             }
             finally
             {
@@ -319,36 +389,58 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
-        public void PrintDie_DrawsTheLabelIntoTheDie()
+        public void DieCutSheets_PrintEachCellThroughPrintDie()
         {
             MainControl module = Start();
             frmLabelDesigner form = MainControl.m_Form;
+            string sheets = Path.Combine(Path.GetDirectoryName(new Uri(typeof(LabelDesignerJobTests).Assembly.CodeBase).LocalPath), "DieSheets");
             try
             {
                 cTransparentLabel item = AddText(form, "WWWW");
                 item.GoToFirstIndex();
                 Assert.Equal(new Size(400, 200), module.DieSize);
-                using (Bitmap die = new Bitmap(400, 200))
-                using (Graphics g = Graphics.FromImage(die))
+                using (frmPrintSheet dlg = new frmPrintSheet(DieSheetCollection.Load(sheets)) { Module = module })
                 {
-                    g.Clear(Color.White);
-                    g.PageUnit = GraphicsUnit.Pixel;
-                    module.PrintDie(null, g);
-                    bool inked = false;
-                    for (int x = 0; x < die.Width && !inked; x += 2)
+                    dlg.Show();
+                    Application.DoEvents();
+                    // The dialog's Print button is in sight.
+                    Button print = (Button)Get(dlg, "btnPrint");
+                    Assert.True(dlg.ClientRectangle.Contains(dlg.RectangleToClient(print.RectangleToScreen(print.ClientRectangle))), "Print button out of sight");
+
+                    DieSheet sheet = (DieSheet)((ComboBox)Get(dlg, "cmbModel")).SelectedItem;
+                    Call(dlg, "ConfigureDieSheetPrintDocument");
+                    PrintDocument doc = (PrintDocument)Get(dlg, "m_PrintDocument");
+                    PreviewPrintController preview = new PreviewPrintController();
+                    doc.PrintController = preview;
+                    doc.Print();
+                    using (Bitmap page = new Bitmap(preview.GetPreviewPageInfo()[0].Image))
                     {
-                        for (int y = 0; y < die.Height && !inked; y += 2)
-                        {
-                            inked = die.GetPixel(x, y).GetBrightness() < 0.5f;
-                        }
+                        // Ink in the first cell (the current label), none in the second.
+                        Assert.True(Inked(page, sheet.Dies[0]));
+                        Assert.False(Inked(page, sheet.Dies[1]));
                     }
-                    Assert.True(inked);
+                    dlg.Close();
                 }
             }
             finally
             {
                 form.Dispose();
             }
+        }
+
+        private static bool Inked(Bitmap page, Die die)
+        {
+            for (int x = (int)die.X + 2; x < die.X + die.Width - 2; x += 2)
+            {
+                for (int y = (int)die.Y + 2; y < die.Y + die.Height - 2; y += 2)
+                {
+                    if (x < page.Width && y < page.Height && page.GetPixel(x, y).GetBrightness() < 0.5f)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         [Fact]
@@ -447,7 +539,7 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
-        public void Barcode_FromASavedLabel_OpensAndPrints()
+        public void Barcode_FromASavedLabel_EditsThroughItsMenuAndPrints()
         {
             string path = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".dlpx");
             MainControl module = Start();
@@ -469,6 +561,25 @@ namespace oblavia.Tests.LabelDesigner
                     opened = opened ?? c as cBarcode;
                 }
                 Assert.NotNull(opened);
+
+                // Selected, the barcode is under the selection box, whose menu Mono opens itself.
+                Call(form, "SelectControl", opened);
+                ContextMenuStrip menu = (ContextMenuStrip)Get(form, "cmsControls");
+                // As Mono's own right click does: source set, then shown (no SourceControlChanged).
+                typeof(ContextMenuStrip).GetMethod("SetSourceControl", Private).Invoke(menu, new object[] { Label(form).pHighlight });
+                menu.Show(Label(form).pHighlight, new Point(5, 5));
+                ToolStripMenuItem edit = (ToolStripMenuItem)Get(form, "editBarcodeToolStripMenuItem");
+                Assert.False(((ToolStripItem)Get(form, "setPolygonSidesToolStripMenuItem")).Available);
+                Action check = WhenShown<frmBarcodeConfig>(dlg =>
+                {
+                    DataGridView data = (DataGridView)Get(dlg, "dgvBarcodeData");
+                    data.Rows[0].Cells[0].Value = "ABC123";
+                    Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
+                });
+                edit.PerformClick();
+                menu.Close();
+                check();
+                Assert.Equal(new[] { "ABC123" }, opened.BarcodeData);
 
                 PrintDocument doc = PreviewDocument(form);
                 int pages = 0;
