@@ -2,7 +2,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 
-using oblavia.Ghs.Extensions;
 
 namespace oblavia.Ghs.Core
 {
