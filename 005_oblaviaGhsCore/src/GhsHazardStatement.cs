@@ -36,23 +36,25 @@ namespace oblavia.Ghs.Core
 		}
 
 		/// <summary>
-		/// The statement with each placeholder replaced by the saved value at the same position.
-		/// A placeholder without a value stays as written.
+		/// The statement as printed: each placeholder replaced by the saved value at the same
+		/// position. A placeholder without a value is an instruction to the author, so it is left
+		/// out, with the space before it.
 		/// </summary>
 		public string GetFilledStatement()
 		{
-			if (string.IsNullOrEmpty(m_Statement) || string.IsNullOrEmpty(m_StatementData))
+			if (string.IsNullOrEmpty(m_Statement) || m_Statement.IndexOf('<') == -1)
 			{
 				return m_Statement;
 			}
-			MatchCollection values = Regex.Matches(m_StatementData, "<[^>]*>");
+			MatchCollection values = Regex.Matches(m_StatementData ?? string.Empty, "<[^>]*>");
 			int i = 0;
-			return Regex.Replace(m_Statement, "<[^>]+>", delegate(Match m)
+			string filled = Regex.Replace(m_Statement, " ?<[^>]+>", delegate(Match m)
 			{
 				string value = i < values.Count ? values[i].Value.Substring(1, values[i].Value.Length - 2) : string.Empty;
 				i++;
-				return value.Length > 0 ? value : m.Value;
+				return value.Length == 0 ? string.Empty : (m.Value.StartsWith(" ") ? " " : string.Empty) + value;
 			});
+			return filled;
 		}
 
 		public override string ToString()

@@ -487,7 +487,7 @@ namespace oblavia.Ghs.Osha
 			retVal.pDragSelect.Visible = false;
 			retVal.SetEditingSurface();
 			retVal.Left = -retVal.EditingSurface.Left;
-			retVal.Top = -retVal.EditingSurface.Left;
+			retVal.Top = -retVal.EditingSurface.Top;
 			return retVal;
 		}
 
@@ -1924,12 +1924,12 @@ namespace oblavia.Ghs.Osha
                 // when the scaled label is larger. This requires the form to have a parent.
                 if (m_PrintLabel.PrintWidth * 0.96f > this.Parent.Width && m_PrintLabel.PrintHeight * 0.96F > this.Parent.Height)
                 {
-                    printPreview.Width = (this.Parent.Height) + 80;
+                    printPreview.Width = (this.Parent.Width) + 80;
                     printPreview.Height = (this.Parent.Height) + 80;
                 }
                 else if (m_PrintLabel.PrintWidth * 0.96f > this.Parent.Width)
                 {
-                    printPreview.Width = (this.Parent.Height) + 80;
+                    printPreview.Width = (this.Parent.Width) + 80;
                     printPreview.Height = (m_PrintLabel.PrintHeight) + 80;
                 }
                 else if (m_PrintLabel.PrintHeight * 0.96f > this.Parent.Height)
