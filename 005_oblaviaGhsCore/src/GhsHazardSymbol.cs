@@ -13,10 +13,12 @@ namespace oblavia.Ghs.Core
 		private string m_PrintSvg;
 		private SvgImage m_ViewSymbol;
 		private SvgImage m_PrintSymbol;
+		private int m_SortOrder;
 
-		public GhsHazardSymbol(string name, string viewSvg, string printSvg)
+		public GhsHazardSymbol(string name, int sortOrder, string viewSvg, string printSvg)
 		{
 			m_Name = name;
+			m_SortOrder = sortOrder;
 			m_ViewSvg = viewSvg;
 			m_PrintSvg = printSvg;
 		}
@@ -24,6 +26,12 @@ namespace oblavia.Ghs.Core
 		public string Name
 		{
 			get { return m_Name; }
+		}
+
+		/// <summary>Place in the pictogram list; derived pictograms follow this order.</summary>
+		public int SortOrder
+		{
+			get { return m_SortOrder; }
 		}
 
 		public SvgImage ViewSymbol

@@ -388,6 +388,13 @@ namespace oblavia.Ghs.Core
 			}
 
 			statements.Sort(delegate(GhsHazardStatement a, GhsHazardStatement b) { return string.CompareOrdinal(a.Code, b.Code); });
+			List<GhsHazardSymbol> ordered = new List<GhsHazardSymbol>(symbols);
+			ordered.Sort(delegate(GhsHazardSymbol a, GhsHazardSymbol b) { return a.SortOrder.CompareTo(b.SortOrder); });
+			symbols = new GhsHazardSymbolCollection();
+			foreach (GhsHazardSymbol sym in ordered)
+			{
+				symbols.Add(sym);
+			}
 			m_HazardStatements = new GhsHazardStatementCollection(this);
 			foreach (GhsHazardStatement hs in statements)
 			{

@@ -206,9 +206,9 @@ namespace oblavia.Ghs.Core
 		public GhsHazardSymbolCollection GetHazardSymbols()
 		{
 			GhsHazardSymbolCollection list = new GhsHazardSymbolCollection();
-			foreach (DataRow r in m_DB.Query("SELECT Name, ViewSvg, PrintSvg FROM HazardSymbol ORDER BY SortOrder").Rows)
+			foreach (DataRow r in m_DB.Query("SELECT Name, SortOrder, ViewSvg, PrintSvg FROM HazardSymbol ORDER BY SortOrder").Rows)
 			{
-				list.Add(new GhsHazardSymbol(r["Name"].ToString(), r["ViewSvg"].ToString(), r["PrintSvg"] as string));
+				list.Add(new GhsHazardSymbol(r["Name"].ToString(), Convert.ToInt32(r["SortOrder"]), r["ViewSvg"].ToString(), r["PrintSvg"] as string));
 			}
 			return list;
 		}
