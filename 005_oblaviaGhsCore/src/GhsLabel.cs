@@ -30,7 +30,8 @@ namespace oblavia.Ghs.Core
 		private List<GhsHazardCategory> m_HazardCategories = new List<GhsHazardCategory>();
 		private GhsHazardSymbolCollection m_HazardSymbols = new GhsHazardSymbolCollection();
 		private GhsSignalWord m_SignalWord;
-		private GhsSupplier m_Supplier;
+		// No supplier chosen is an unsaved supplier (Id -1), as the form's supplier list sets it.
+		private GhsSupplier m_Supplier = new GhsSupplier();
 		private string m_UNNumber = string.Empty;
 		private string m_CASNumber = string.Empty;
 		private string m_ECNumber = string.Empty;

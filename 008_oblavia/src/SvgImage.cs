@@ -198,7 +198,8 @@ namespace oblavia
         /// </summary>
         internal void Draw(Graphics g, PointF[] destPoints, ColorMap[] remap, ColorMatrix matrix)
         {
-            if (m_Document != null && matrix == null)
+            // Under a clip, libgdiplus (Mono) misplaces the SVG renderer's own clip: draw through a bitmap there.
+            if (m_Document != null && matrix == null && !(MonoSupport.IsRunningOnMono && !g.Clip.IsInfinite(g)))
             {
                 lock (m_DrawLock)
                 {
@@ -242,6 +243,12 @@ namespace oblavia
 
             try
             {
+                // libgdiplus clips point-placed images wrongly; an upright rectangle is drawn as one.
+                if (remap == null && matrix == null && destPoints[1].Y == destPoints[0].Y && destPoints[2].X == destPoints[0].X)
+                {
+                    g.DrawImage(image, new RectangleF(destPoints[0].X, destPoints[0].Y, destPoints[1].X - destPoints[0].X, destPoints[2].Y - destPoints[0].Y));
+                    return;
+                }
                 using (ImageAttributes attributes = new ImageAttributes())
                 {
                     if (remap != null)

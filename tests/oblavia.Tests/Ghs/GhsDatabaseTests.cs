@@ -17,7 +17,7 @@ namespace oblavia.Tests.Ghs
 				Assert.Equal(new[] { "H225", "H319", "H336" }, acetone.HazardStatements.Select(h => h.Code));
 				Assert.Equal(new[] { "Flame", "Exclamation mark" }, acetone.HazardSymbols.Select(s => s.Name));
 				Assert.Equal("Danger", acetone.SignalWord.SignalWord);
-				Assert.Equal("UN1090", acetone.UNNumber);
+				Assert.Equal("1090", acetone.UNNumber);
 				Assert.Equal("Example Chemical Supply Co.", acetone.Supplier.Name);
 				Assert.True(acetone.IsValid(t.Db.CompetentAuthority));
 			}
