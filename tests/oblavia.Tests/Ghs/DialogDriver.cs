@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace oblavia.Tests.Ghs
+{
+	/// <summary>
+	/// Answers the modal dialogs a call opens: while it is in force, a timer finds each newly
+	/// opened form whose type name contains the given text and hands it to the action, which
+	/// closes it (e.g. by setting DialogResult). Nothing waits for a user.
+	/// </summary>
+	public sealed class DialogDriver : IDisposable
+	{
+		private readonly Timer m_Timer = new Timer();
+		private readonly List<Form> m_Seen = new List<Form>();
+		private readonly string m_TypeName;
+		private readonly Action<Form> m_Action;
+
+		/// <summary>The forms answered, in order.</summary>
+		public readonly List<string> Answered = new List<string>();
+
+		public DialogDriver(string typeName, Action<Form> action)
+		{
+			m_TypeName = typeName;
+			m_Action = action;
+			foreach (Form f in Application.OpenForms)
+			{
+				m_Seen.Add(f);
+			}
+			m_Timer.Interval = 50;
+			m_Timer.Tick += Tick;
+			m_Timer.Start();
+		}
+
+		/// <summary>Answers message boxes with the given result.</summary>
+		public static DialogDriver MessageBoxes(DialogResult answer)
+		{
+			return new DialogDriver("MessageBox", f => f.DialogResult = answer);
+		}
+
+		private void Tick(object sender, EventArgs e)
+		{
+			foreach (Form f in new List<Form>(EnumerateForms()))
+			{
+				if (!m_Seen.Contains(f) && f.Visible && f.GetType().FullName.Contains(m_TypeName))
+				{
+					m_Seen.Add(f);
+					Answered.Add(f.GetType().Name + ": " + f.Text);
+					m_Action(f);
+				}
+			}
+		}
+
+		private static IEnumerable<Form> EnumerateForms()
+		{
+			List<Form> forms = new List<Form>();
+			foreach (Form f in Application.OpenForms)
+			{
+				forms.Add(f);
+			}
+			return forms;
+		}
+
+		public void Dispose()
+		{
+			m_Timer.Stop();
+			m_Timer.Dispose();
+		}
+	}
+}
