@@ -117,5 +117,162 @@ namespace oblavia.Tests.Ghs
 				}
 			}
 		}
+
+		[Fact]
+		public void SwitchingLanguageRelabelsTheShownProduct()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				t.Execute("INSERT INTO Language (LanguageId, Name) VALUES (2, 'Español')");
+				t.Execute("INSERT INTO SignalWordText (SignalWordId, LanguageId, Text) VALUES (1, 2, 'Peligro'), (2, 2, 'Atención')");
+				t.Execute("INSERT INTO HazardStatementText (Code, LanguageId, Statement) VALUES ('H225', 2, 'Líquido y vapores muy inflamables.')");
+				t.Execute("INSERT INTO Strings (LanguageId, StringName, Text) VALUES (2, 'HazardStatementsHeaderText', 'Indicaciones de peligro')");
+				MainControl mc = Load(t);
+				try
+				{
+					ToolStripComboBox languages = (ToolStripComboBox)Tool(mc.MainForm, "tscmbLanguages");
+					languages.SelectedIndex = 1;
+
+					cPanel view = ViewLabel(mc.MainForm);
+					Assert.Equal("PELIGRO", view.Controls["SignalWord"].Text);
+					Assert.StartsWith("Líquido y vapores muy inflamables.", view.Controls["HazardStatements"].Text);
+					Assert.Equal("Indicaciones de peligro", view.Controls["HazardStatementsHeader"].Text);
+					// No precautionary text in Spanish: the field is flagged with the languages that have one.
+					Assert.Equal(string.Empty, view.Controls["PrecautionaryStatements"].Text);
+				}
+				finally
+				{
+					mc.MainForm.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void NewLabelIsRefusedWithoutSupplierThenSaved()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				MainControl mc = Load(t);
+				try
+				{
+					Assert.True(mc.SetMode(DisplayMode.New));
+					Find<TextBox>(mc.MainForm, "txtName").Text = "Toluene";
+					Find<TextBox>(mc.MainForm, "txtCASNumber").Text = "108-88-3";
+					using (DialogDriver answers = DialogDriver.MessageBoxes(DialogResult.OK))
+					{
+						Assert.False(mc.SaveRecord());
+						Assert.Single(answers.Answered);
+					}
+					Find<ComboBox>(mc.MainForm, "cmbSuppliers").SelectedIndex = 0;
+					Assert.True(mc.SaveRecord());
+					Assert.True(mc.SetMode(DisplayMode.Display));
+
+					Assert.Equal(3, mc.RecordTotal);
+					Assert.Equal("Toluene", mc.RecordName);
+					Assert.Equal("108-88-3", t.Db.GetGhsLabel(t.ProductId("Toluene"), t.English).CASNumber);
+				}
+				finally
+				{
+					mc.MainForm.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void EditingAnAdvancedLabelChangesItsSignalWord()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				MainControl mc = Load(t);
+				try
+				{
+					mc.GoToLastRecord();
+					Assert.True(mc.SetMode(DisplayMode.Edit));
+					ComboBox signalWords = Find<ComboBox>(mc.MainForm, "cmbSignalWord");
+					Assert.True(signalWords.Visible);
+					signalWords.SelectedIndex = signalWords.Items.Cast<GhsSignalWord>().ToList().FindIndex(w => w.SignalWord == "Warning");
+					Assert.True(mc.SaveRecord());
+					Assert.True(mc.SetMode(DisplayMode.Display));
+
+					Assert.Equal("WARNING", ViewLabel(mc.MainForm).Controls["SignalWord"].Text);
+					Assert.Equal("Warning", t.Db.GetGhsLabel(t.ProductId("Methanol"), t.English).SignalWord.SignalWord);
+				}
+				finally
+				{
+					mc.MainForm.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void DeletingAsksThenRemovesTheProduct()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				MainControl mc = Load(t);
+				try
+				{
+					using (DialogDriver answers = DialogDriver.MessageBoxes(DialogResult.No))
+					{
+						Assert.False(mc.DeleteRecord());
+					}
+					using (DialogDriver answers = DialogDriver.MessageBoxes(DialogResult.Yes))
+					{
+						Assert.True(mc.DeleteRecord());
+					}
+					Assert.Equal(1, mc.RecordTotal);
+					Assert.Equal("Methanol", mc.RecordName);
+					Assert.Single(t.Db.GetProducts().Rows.Cast<DataRow>());
+				}
+				finally
+				{
+					mc.MainForm.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void DieCutSheetDrawsEachRecordsLabel()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				MainControl mc = Load(t);
+				try
+				{
+					Assert.Equal(new[] { "Acetone", "Methanol" }, mc.Records.Cast<GhsDataRecord>().Select(r => r.Name));
+					Assert.Equal("Name", mc.RecordNameMember);
+					Assert.Equal(new Size(400, 600), mc.DieSize);
+					using (Bitmap bmp = new Bitmap(400, 600))
+					using (Graphics g = Graphics.FromImage(bmp))
+					{
+						g.Clear(Color.White);
+						mc.PrintDie((DataRecord)mc.Records[1], g);
+						Assert.True(CountInk(bmp) > 500);
+					}
+					// The label on screen stays.
+					Assert.Equal("Acetone", mc.RecordName);
+				}
+				finally
+				{
+					mc.MainForm.Dispose();
+				}
+			}
+		}
+
+		private static int CountInk(Bitmap bmp)
+		{
+			int ink = 0;
+			for (int y = 0; y < bmp.Height; y += 2)
+			{
+				for (int x = 0; x < bmp.Width; x += 2)
+				{
+					if (bmp.GetPixel(x, y).GetBrightness() < 0.5f)
+					{
+						ink++;
+					}
+				}
+			}
+			return ink;
+		}
 	}
 }

@@ -34,6 +34,20 @@ namespace oblavia.Tests.Ghs
 			return Db.GetHazardCategories(English).Single(c => c.Class.Code == classCode && c.Name == name);
 		}
 
+		/// <summary>Runs SQL on the copy, to give a test data the seed lacks.</summary>
+		public void Execute(string sql)
+		{
+			using (Mono.Data.Sqlite.SqliteConnection c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + FileName + ";Version=3;"))
+			{
+				c.Open();
+				using (Mono.Data.Sqlite.SqliteCommand cmd = c.CreateCommand())
+				{
+					cmd.CommandText = sql;
+					cmd.ExecuteNonQuery();
+				}
+			}
+		}
+
 		public void Dispose()
 		{
 			Db.Close();
