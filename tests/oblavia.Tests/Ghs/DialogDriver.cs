@@ -19,6 +19,9 @@ namespace oblavia.Tests.Ghs
 		/// <summary>The forms answered, in order.</summary>
 		public readonly List<string> Answered = new List<string>();
 
+		/// <summary>What the action threw, if anything (the form is then closed).</summary>
+		public Exception Error;
+
 		public DialogDriver(string typeName, Action<Form> action)
 		{
 			m_TypeName = typeName;
@@ -38,15 +41,31 @@ namespace oblavia.Tests.Ghs
 			return new DialogDriver("MessageBox", f => f.DialogResult = answer);
 		}
 
+		/// <summary>
+		/// Only the form opened last is answered: a dialog opened from another dialog goes first.
+		/// </summary>
 		private void Tick(object sender, EventArgs e)
 		{
-			foreach (Form f in new List<Form>(EnumerateForms()))
+			Form f = null;
+			foreach (Form open in EnumerateForms())
 			{
-				if (!m_Seen.Contains(f) && f.Visible && f.GetType().FullName.Contains(m_TypeName))
+				if (open.Visible)
 				{
-					m_Seen.Add(f);
-					Answered.Add(f.GetType().Name + ": " + f.Text);
+					f = open;
+				}
+			}
+			if (f != null && !m_Seen.Contains(f) && f.GetType().FullName.Contains(m_TypeName))
+			{
+				m_Seen.Add(f);
+				Answered.Add(f.GetType().Name + ": " + f.Text);
+				try
+				{
 					m_Action(f);
+				}
+				catch (Exception ex)
+				{
+					Error = ex;
+					f.Close();
 				}
 			}
 		}

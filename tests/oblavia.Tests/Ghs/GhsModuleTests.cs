@@ -21,6 +21,13 @@ namespace oblavia.Tests.Ghs
 		{
 			Settings.Default.DatabaseFile = t.FileName;
 			MainControl mc = MainControl.Load(new string[0]);
+			// As in the shell: the module's form is a child of an MDI window.
+			Form host = new Form();
+			host.IsMdiContainer = true;
+			host.Size = new Size(1000, 900);
+			mc.MainForm.MdiParent = host;
+			mc.MainForm.Disposed += delegate { host.Dispose(); };
+			host.Show();
 			mc.MainForm.Show();
 			return mc;
 		}
@@ -255,6 +262,80 @@ namespace oblavia.Tests.Ghs
 				finally
 				{
 					mc.MainForm.Dispose();
+				}
+			}
+		}
+
+		/// <summary>Prints the document through a PreviewPrintController; returns its pages.</summary>
+		private static PreviewPageInfo[] PrintToPreview(PrintDocument doc)
+		{
+			PreviewPrintController controller = new PreviewPrintController();
+			doc.PrintController = controller;
+			doc.Print();
+			return controller.GetPreviewPageInfo();
+		}
+
+		[Fact]
+		public void PreviewShowsOneFilledLabelPage()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				MainControl mc = Load(t);
+				try
+				{
+					PreviewPageInfo[] pages = null;
+					GhsPrintDocument doc = null;
+					using (DialogDriver preview = new DialogDriver("frmPrintPreview", f =>
+					{
+						doc = (GhsPrintDocument)((frmPrintPreview)f).Document;
+						f.Close();
+					}))
+					{
+						mc.PrintPreview();
+						Assert.Null(preview.Error);
+					}
+					pages = PrintToPreview(doc);
+					Assert.Equal("Acetone", doc.Label.ProductName);
+					Assert.Equal(400, doc.DefaultPageSettings.PaperSize.Width);
+					Assert.Single(pages);
+					Assert.True(CountInk((Bitmap)pages[0].Image) > 300);
+				}
+				finally
+				{
+					mc.MainForm.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void PrintingIsStoppedWhenMainTextDoesNotFit()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				MainControl mc = Load(t);
+				try
+				{
+					Assert.True(mc.SetMode(DisplayMode.Edit));
+					Find<TextBox>(mc.MainForm, "txtPrecaution").Text = string.Join(" ", Enumerable.Repeat("Keep container tightly closed.", 60));
+					PrintDocument doc = null;
+					using (DialogDriver answers = DialogDriver.MessageBoxes(DialogResult.OK))
+					using (new DialogDriver("frmPrintPreview", f =>
+					{
+						doc = ((frmPrintPreview)f).Document;
+						f.Close();
+					}))
+					{
+						mc.PrintPreview();
+						Assert.Contains(answers.Answered, a => a.Contains("Label elements too long"));
+						Assert.Empty(PrintToPreview(doc));
+					}
+				}
+				finally
+				{
+					using (DialogDriver.MessageBoxes(DialogResult.No))
+					{
+						mc.MainForm.Dispose();
+					}
 				}
 			}
 		}
