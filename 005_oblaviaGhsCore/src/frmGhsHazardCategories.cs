@@ -86,47 +86,48 @@ namespace oblavia.Ghs.Core
 			ShowResult();
 		}
 
-		private void lvCategories_ItemCheck(object sender, ItemCheckEventArgs e)
+		/// <summary>
+		/// A tick that would need more pictograms than allowed is taken back; otherwise it
+		/// replaces the other ticked category of the same class.
+		/// </summary>
+		private void lvCategories_ItemChecked(object sender, ItemCheckedEventArgs e)
 		{
-			if (m_Updating || e.NewValue != CheckState.Checked)
+			if (m_Updating)
 			{
 				return;
 			}
-			GhsHazardCategory category = (GhsHazardCategory)lvCategories.Items[e.Index].Tag;
-			List<GhsHazardCategory> proposed = new List<GhsHazardCategory>();
-			foreach (GhsHazardCategory other in HazardCategories)
-			{
-				if (!other.Class.Equals(category.Class))
-				{
-					proposed.Add(other);
-				}
-			}
-			proposed.Add(category);
-			int symbols = CountSymbols(proposed);
-			if (symbols > m_MaximumSymbols)
-			{
-				e.NewValue = CheckState.Unchecked;
-				lblResult.Text = string.Format("This label style holds at most {0} pictograms; {1} would need {2}.", m_MaximumSymbols, category, symbols);
-				return;
-			}
-			// One category per hazard class.
 			m_Updating = true;
-			foreach (ListViewItem li in lvCategories.Items)
+			if (e.Item.Checked)
 			{
-				if (li.Index != e.Index && li.Checked && ((GhsHazardCategory)li.Tag).Class.Equals(category.Class))
+				GhsHazardCategory category = (GhsHazardCategory)e.Item.Tag;
+				List<GhsHazardCategory> proposed = new List<GhsHazardCategory>();
+				foreach (ListViewItem li in lvCategories.Items)
 				{
-					li.Checked = false;
+					GhsHazardCategory other = (GhsHazardCategory)li.Tag;
+					if (li.Checked && li != e.Item && !other.Class.Equals(category.Class))
+					{
+						proposed.Add(other);
+					}
+				}
+				proposed.Add(category);
+				int symbols = CountSymbols(proposed);
+				if (symbols > m_MaximumSymbols)
+				{
+					e.Item.Checked = false;
+					m_Updating = false;
+					lblResult.Text = string.Format("This label style holds at most {0} pictograms; {1} would need {2}.", m_MaximumSymbols, category, symbols);
+					return;
+				}
+				foreach (ListViewItem li in lvCategories.Items)
+				{
+					if (li != e.Item && li.Checked && ((GhsHazardCategory)li.Tag).Class.Equals(category.Class))
+					{
+						li.Checked = false;
+					}
 				}
 			}
 			m_Updating = false;
-		}
-
-		private void lvCategories_ItemChecked(object sender, ItemCheckedEventArgs e)
-		{
-			if (!m_Updating)
-			{
-				ShowResult();
-			}
+			ShowResult();
 		}
 
 		/// <summary>The pictograms the categories give once the precedence rules apply.</summary>
@@ -191,7 +192,6 @@ namespace oblavia.Ghs.Core
 			this.lvCategories.TabIndex = 0;
 			this.lvCategories.UseCompatibleStateImageBehavior = false;
 			this.lvCategories.View = View.Details;
-			this.lvCategories.ItemCheck += new ItemCheckEventHandler(this.lvCategories_ItemCheck);
 			this.lvCategories.ItemChecked += new ItemCheckedEventHandler(this.lvCategories_ItemChecked);
 			// 
 			// lblResult
