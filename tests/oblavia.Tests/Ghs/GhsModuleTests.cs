@@ -266,6 +266,82 @@ namespace oblavia.Tests.Ghs
 			}
 		}
 
+		[Fact]
+		public void EditedHazardCategoriesBringTheirPictogramsAndLayout()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				MainControl mc = Load(t);
+				try
+				{
+					Assert.True(mc.SetMode(DisplayMode.Edit));
+					using (DialogDriver edit = new DialogDriver("frmGhsHazardCategories", f =>
+					{
+						ListView list = Find<ListView>(f, "lvCategories");
+						list.Items.Cast<ListViewItem>().Single(i => ((GhsHazardCategory)i.Tag).Class.Code == "Carc").Checked = true;
+						Find<Button>(f, "btnOK").PerformClick();
+					}))
+					{
+						Find<Button>(mc.MainForm, "btnEditHazards").PerformClick();
+						Assert.Null(edit.Error);
+					}
+					Assert.Contains("Suspected of causing cancer.", Find<TextBox>(mc.MainForm, "txtHazardStatements").Text);
+					Assert.Equal("OSHA-4x6-3.dlpx", ViewLabel(mc.MainForm).Name);
+					Assert.True(mc.SaveRecord());
+
+					GhsLabel stored = t.Db.GetGhsLabel(t.ProductId("Acetone"), t.English);
+					Assert.Equal(new[] { "Flame", "Exclamation mark", "Health hazard" }, stored.HazardSymbols.Select(s => s.Name));
+				}
+				finally
+				{
+					using (DialogDriver.MessageBoxes(DialogResult.No))
+					{
+						mc.MainForm.Dispose();
+					}
+				}
+			}
+		}
+
+		[Fact]
+		public void ExportWritesALabelDesignerFile()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ghs-export-" + Guid.NewGuid().ToString("N") + ".dlpx");
+				MainControl mc = Load(t);
+				try
+				{
+					using (DialogDriver save = new DialogDriver("DialogForm", f =>
+					{
+						f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+						f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+					}))
+					{
+						Tool(mc.MainForm, "tsbtnExport").PerformClick();
+						Assert.Null(save.Error);
+					}
+
+					cPanel exported;
+					using (System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(file))
+					{
+						reader.WhitespaceHandling = System.Xml.WhitespaceHandling.Significant;
+						exported = (cPanel)new System.Xml.Serialization.XmlSerializer(typeof(cPanel), new System.Xml.Serialization.XmlRootAttribute("dlpx")).Deserialize(reader);
+					}
+					Assert.Equal(System.IO.Path.GetFileName(file), exported.Name);
+					Assert.Equal("Acetone", exported.Controls["ProductIdentifier"].Text);
+					Assert.Equal("DANGER", exported.Controls["SignalWord"].Text);
+					Assert.Equal(new Point(400, 600), exported.PrintSize);
+					// Full colour: each pictogram comes with a border overlay of its own.
+					Assert.Equal(2, exported.Controls.Cast<Control>().Count(c => c.Name == "HazardBorder"));
+				}
+				finally
+				{
+					mc.MainForm.Dispose();
+					System.IO.File.Delete(file);
+				}
+			}
+		}
+
 		/// <summary>Prints the document through a PreviewPrintController; returns its pages.</summary>
 		private static PreviewPageInfo[] PrintToPreview(PrintDocument doc)
 		{
