@@ -13,6 +13,8 @@ namespace oblavia.Tests.Ghs
 	{
 		private readonly Timer m_Timer = new Timer();
 		private readonly List<Form> m_Seen = new List<Form>();
+		private readonly List<Form> m_Handled = new List<Form>();
+		private int m_Waited;
 		private readonly string m_TypeName;
 		private readonly Action<Form> m_Action;
 
@@ -54,8 +56,16 @@ namespace oblavia.Tests.Ghs
 					f = open;
 				}
 			}
+			if (f != null && m_Handled.Contains(f) && ++m_Waited > 10)
+			{
+				// Answered while it was still opening: close it once more.
+				m_Waited = 0;
+				f.Close();
+			}
 			if (f != null && !m_Seen.Contains(f) && f.GetType().FullName.Contains(m_TypeName))
 			{
+				m_Handled.Add(f);
+				m_Waited = 0;
 				m_Seen.Add(f);
 				Answered.Add(f.GetType().Name + ": " + f.Text);
 				try

@@ -4,6 +4,8 @@ using Xunit;
 
 namespace oblavia.Tests.Ghs
 {
+	// Windows Forms under Mono is not safe to drive from parallel threads: these run one at a time.
+	[Collection("Ghs")]
 	public class GhsDatabaseTests
 	{
 		[Fact]

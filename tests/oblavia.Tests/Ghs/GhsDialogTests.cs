@@ -8,6 +8,8 @@ namespace oblavia.Tests.Ghs
 	/// <summary>
 	/// The GHS editing dialogs, shown without a modal loop and driven through their controls.
 	/// </summary>
+	// Windows Forms under Mono is not safe to drive from parallel threads: these run one at a time.
+	[Collection("Ghs")]
 	public class GhsDialogTests
 	{
 		private static T Find<T>(Control parent, string name) where T : Control

@@ -8,6 +8,8 @@ namespace oblavia.Tests.Ghs
 	/// The GHS rules a simple-mode label follows, and the checks on switching modes and on the
 	/// competent authority.
 	/// </summary>
+	// Windows Forms under Mono is not safe to drive from parallel threads: these run one at a time.
+	[Collection("Ghs")]
 	public class GhsLabelRulesTests
 	{
 		private static GhsLabel Simple(GhsTestDb t, params GhsHazardCategory[] categories)

@@ -15,6 +15,8 @@ namespace oblavia.Tests.Ghs
 	/// <summary>
 	/// The GHS module as the host drives it, on a copy of the shipped data.
 	/// </summary>
+	// Windows Forms under Mono is not safe to drive from parallel threads: these run one at a time.
+	[Collection("Ghs")]
 	public class GhsModuleTests
 	{
 		private static MainControl Load(GhsTestDb t)
