@@ -140,5 +140,31 @@ namespace oblavia.Tests.Ghs
 				}
 			}
 		}
+
+		[Fact]
+		public void CustomPrintMovesProductsBetweenTheLists()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				using (frmGhsPrintCustom form = new frmGhsPrintCustom())
+				{
+					form.AvailableItems = t.Db.GetProducts();
+					form.SelectedItems = form.AvailableItems.Clone();
+					form.Show();
+					ToolStripItem[] tools = form.Controls.Find("tsControls", true).OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().ToArray();
+					DataGridView available = Find<DataGridView>(form, "dgvAvailable");
+					available.ClearSelection();
+					available.Rows[1].Selected = true;
+					tools.Single(i => i.Name == "tsbtnAddSelected").PerformClick();
+					Assert.Equal(new[] { "Methanol" }, form.SelectedItems.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["ProductName"]));
+					Assert.Equal(1, form.AvailableItems.Rows.Count);
+
+					tools.Single(i => i.Name == "tsbtnAddAll").PerformClick();
+					Assert.Equal(2, form.SelectedItems.Rows.Count);
+					tools.Single(i => i.Name == "tsbtnRemoveAll").PerformClick();
+					Assert.Equal(0, form.SelectedItems.Rows.Count);
+				}
+			}
+		}
 	}
 }
