@@ -110,10 +110,22 @@ namespace oblavia.DraleZo
                 {
                     return false;
                 }
-                m_MainControl = null;
-                updateCommands();
+                moduleClosed();
             }
             return true;
+        }
+
+        /// <summary>
+        /// no module is shown any more
+        /// </summary>
+        private void moduleClosed()
+        {
+            m_MainControl = null;
+            tsslModule.Text = string.Empty;
+            tsslModule.Image = null;
+            tsslRecord.Text = string.Empty;
+            this.Text = "DraleZo";
+            updateCommands();
         }
 
         /// <summary>
@@ -176,12 +188,7 @@ namespace oblavia.DraleZo
             // the module's window was closed on its own
             if (m_MainControl != null && m_MainControl.MainForm == sender)
             {
-                m_MainControl = null;
-                tsslModule.Text = string.Empty;
-                tsslModule.Image = null;
-                tsslRecord.Text = string.Empty;
-                this.Text = "DraleZo";
-                updateCommands();
+                moduleClosed();
             }
         }
 
@@ -210,6 +217,7 @@ namespace oblavia.DraleZo
             {
                 item.Enabled = functions != null && functions[item.Tag] is bool && (bool)functions[item.Tag];
             }
+            // die-cut sheets print through frmPrintSheet, which needs the module's die
             printDieCutSheetsToolStripMenuItem.Enabled &= m_MainControl is IPrintDieCutSheets;
             settingsToolStripMenuItem.Enabled = m_MainControl != null;
 
@@ -246,8 +254,12 @@ namespace oblavia.DraleZo
 
         private void printDieCutSheetsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // frmPrintSheet (core-print) joins here: new frmPrintSheet(dieSheets) { Module = m_MainControl }
-            // shown as a dialog. It is not in the build yet, so the command stays disabled.
+            // the die sheet layouts shipped beside the program
+            using (frmPrintSheet ps = new frmPrintSheet(DieSheetCollection.Load()))
+            {
+                ps.Module = (IPrintDieCutSheets)m_MainControl;
+                ps.ShowDialog(this);
+            }
         }
 
         private void printSettingsToolStripMenuItem_Click(object sender, EventArgs e)
