@@ -305,6 +305,37 @@ namespace oblavia.Tests.Ghs
 		}
 
 		[Fact]
+		public void ALabelWithElementsTheAuthorityLacksIsListedAndCannotBeEdited()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				GhsLabel foreign = new GhsLabel(t.English);
+				foreign.ProductName = "Zinc oxide";
+				foreign.Supplier = t.Db.GetSuppliers()[0];
+				foreign.HazardCategories = new[] { t.Category("AquaticAcute", "Category 1") }.ToList();
+				t.Db.SaveLabel(foreign);
+				MainControl mc = Load(t);
+				try
+				{
+					mc.GoToLastRecord();
+					Assert.Equal("Zinc oxide", mc.RecordName);
+					Assert.True(Find<Panel>(mc.MainForm, "pnlWarning").Visible);
+					Assert.Equal(new[] { "Invalid Hazard Class: Hazardous to the aquatic environment, acute (AquaticAcute)", "Invalid Hazard Statement: H400 (Very toxic to aquatic life.)", "Invalid Hazard Symbol: Environment" },
+						Find<ListBox>(mc.MainForm, "lbInvalids").Items.Cast<string>());
+					using (DialogDriver answers = DialogDriver.MessageBoxes(DialogResult.OK))
+					{
+						Assert.False(mc.SetMode(DisplayMode.Edit));
+						Assert.Single(answers.Answered);
+					}
+				}
+				finally
+				{
+					mc.MainForm.Dispose();
+				}
+			}
+		}
+
+		[Fact]
 		public void ExportWritesALabelDesignerFile()
 		{
 			using (GhsTestDb t = new GhsTestDb())
