@@ -88,10 +88,5 @@ namespace oblavia.Ghs.Core
 		{
 			m_Label = label;
 		}
-
-		public GhsLabel Label
-		{
-			get { return m_Label; }
-		}
 	}
 }

@@ -21,13 +21,11 @@ namespace oblavia.Ghs.Core
 	{
 		private GhsCollectionChangedType m_Type;
 		private int m_Index;
-		private T m_Item;
 
-		public GhsCollectionChangedEventArgs(GhsCollectionChangedType type, int index, T item)
+		public GhsCollectionChangedEventArgs(GhsCollectionChangedType type, int index)
 		{
 			m_Type = type;
 			m_Index = index;
-			m_Item = item;
 		}
 
 		public GhsCollectionChangedType GhsCollectionChangedType
@@ -38,11 +36,6 @@ namespace oblavia.Ghs.Core
 		public int Index
 		{
 			get { return m_Index; }
-		}
-
-		public T Item
-		{
-			get { return m_Item; }
 		}
 	}
 
@@ -64,26 +57,25 @@ namespace oblavia.Ghs.Core
 				return;
 			}
 			base.InsertItem(index, item);
-			OnCollectionChanged(new GhsCollectionChangedEventArgs<T>(GhsCollectionChangedType.Add, index, item));
+			OnCollectionChanged(new GhsCollectionChangedEventArgs<T>(GhsCollectionChangedType.Add, index));
 		}
 
 		protected override void RemoveItem(int index)
 		{
-			T item = this[index];
 			base.RemoveItem(index);
-			OnCollectionChanged(new GhsCollectionChangedEventArgs<T>(GhsCollectionChangedType.Remove, index, item));
+			OnCollectionChanged(new GhsCollectionChangedEventArgs<T>(GhsCollectionChangedType.Remove, index));
 		}
 
 		protected override void SetItem(int index, T item)
 		{
 			base.SetItem(index, item);
-			OnCollectionChanged(new GhsCollectionChangedEventArgs<T>(GhsCollectionChangedType.Replace, index, item));
+			OnCollectionChanged(new GhsCollectionChangedEventArgs<T>(GhsCollectionChangedType.Replace, index));
 		}
 
 		protected override void ClearItems()
 		{
 			base.ClearItems();
-			OnCollectionChanged(new GhsCollectionChangedEventArgs<T>(GhsCollectionChangedType.Clear, -1, default(T)));
+			OnCollectionChanged(new GhsCollectionChangedEventArgs<T>(GhsCollectionChangedType.Clear, -1));
 		}
 
 		protected virtual void OnCollectionChanged(GhsCollectionChangedEventArgs<T> e)

@@ -56,24 +56,12 @@ namespace oblavia.Ghs.Core
 	public class GhsTemplateFamily : Dictionary<int, GhsTemplate>
 	{
 		private string m_Name;
-		private float m_Width;
 		private float m_Height;
 
 		public GhsTemplateFamily(string name, float width, float height)
 		{
 			m_Name = name;
-			m_Width = width;
 			m_Height = height;
-		}
-
-		public string Name
-		{
-			get { return m_Name; }
-		}
-
-		public float Width
-		{
-			get { return m_Width; }
 		}
 
 		public float Height

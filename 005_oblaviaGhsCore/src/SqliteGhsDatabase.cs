@@ -69,7 +69,6 @@ namespace oblavia.Ghs.Core
 		private static readonly string[] REQUIRED_TABLES = { "Language", "SignalWord", "HazardStatement", "PrecautionaryStatement", "HazardSymbol", "HazardCategory", "CompetentAuthority", "Supplier", "Product", "ProductText", "Strings" };
 
 		private GhsDBManager m_DB;
-		private string m_FileName;
 		private CompetentAuthority m_CompetentAuthority;
 
 		#endregion
@@ -78,7 +77,6 @@ namespace oblavia.Ghs.Core
 
 		private SqliteGhsDatabase(string fileName)
 		{
-			m_FileName = fileName;
 			m_DB = new GhsDBManager("Data Source=" + fileName + ";Version=3;");
 			m_DB.Connect();
 		}
@@ -122,11 +120,6 @@ namespace oblavia.Ghs.Core
 			{
 				return reader.ReadToEnd();
 			}
-		}
-
-		public string FileName
-		{
-			get { return m_FileName; }
 		}
 
 		public void Close()
