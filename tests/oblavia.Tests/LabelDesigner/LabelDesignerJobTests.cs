@@ -59,9 +59,13 @@ namespace oblavia.Tests.LabelDesigner
             return c;
         }
 
-        /// <summary>Runs the action on the first open form of type T once the modal loop runs.</summary>
-        private static void WhenShown<T>(Action<T> action) where T : Form
+        /// <summary>
+        /// Runs the action on the first open form of type T once the modal loop runs. The returned
+        /// check rethrows what the action threw, after the dialog has closed.
+        /// </summary>
+        private static Action WhenShown<T>(Action<T> action) where T : Form
         {
+            Exception error = null;
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += (s, e) =>
@@ -72,12 +76,34 @@ namespace oblavia.Tests.LabelDesigner
                     {
                         timer.Stop();
                         timer.Dispose();
-                        action((T)f);
+                        try
+                        {
+                            action((T)f);
+                        }
+                        catch (Exception ex)
+                        {
+                            error = ex;
+                        }
+                        finally
+                        {
+                            // A failed step must not leave a modal dialog waiting for a user.
+                            if (!f.IsDisposed && f.Visible && f.Modal && f.DialogResult == DialogResult.None)
+                            {
+                                f.Close();
+                            }
+                        }
                         return;
                     }
                 }
             };
             timer.Start();
+            return () =>
+            {
+                if (error != null)
+                {
+                    throw new Exception("dialog step failed", error);
+                }
+            };
         }
 
         private static PrintDocument PreviewDocument(frmLabelDesigner form)
@@ -97,7 +123,7 @@ namespace oblavia.Tests.LabelDesigner
             try
             {
                 AddText(form);
-                WhenShown<frmImportData>(dlg =>
+                Action check = WhenShown<frmImportData>(dlg =>
                 {
                     cCSVReader reader = new cCSVReader();
                     typeof(cDataSource).GetProperty("DataSource").SetValue(reader, csv, null);
@@ -113,6 +139,7 @@ namespace oblavia.Tests.LabelDesigner
                     Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
                 });
                 Call(form, "tsbImportData_Click", form, EventArgs.Empty);
+                check();
 
                 cTransparentLabel item = null;
                 foreach (Control c in Label(form).Controls)
@@ -141,6 +168,50 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
+        public void ImportXlsCellText_NamesColumnsAndFillsItems()
+        {
+            string xls = oblavia.Tests.Data.DataFiles.Shipped("parts.xls");
+            MainControl module = Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                AddText(form);
+                Action check = WhenShown<frmImportData>(dlg =>
+                {
+                    EditModule.cXLSReader reader = oblavia.Tests.Data.DataFiles.Picked(new EditModule.cXLSReader(), xls);
+                    Assert.True(reader.loadContents(true));
+                    // An empty header is named by its column; a repeated one takes the column letter.
+                    Assert.Equal("Column 3", reader.Data.Columns[2].ColumnName);
+                    Assert.Equal("equipmentidD", reader.Data.Columns[3].ColumnName);
+                    dlg.GetType().GetField("m_DataSource", Private).SetValue(dlg, reader);
+                    foreach (Control c in dlg.Label.Controls)
+                    {
+                        if (c is cTransparentLabel)
+                        {
+                            c.Tag = "[equipmentid] [incident_energy]";
+                        }
+                    }
+                    Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
+                });
+                Call(form, "tsbImportData_Click", form, EventArgs.Empty);
+                check();
+
+                cTransparentLabel item = null;
+                foreach (Control c in Label(form).Controls)
+                {
+                    item = item ?? c as cTransparentLabel;
+                }
+                Assert.Equal(2, item.ItemArray.Length);
+                Assert.StartsWith("MCC-1 8", item.ItemArray[0]);
+                Assert.StartsWith("PNL-2 ", item.ItemArray[1]);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void QuickPrint_PrintsEachCopyAndStepsAutoIncrementItems()
         {
             MainControl module = Start();
@@ -162,8 +233,9 @@ namespace oblavia.Tests.LabelDesigner
 
                 // The preview draws the label once and steps nothing.
                 pages = 0;
-                WhenShown<frmPrintPreview>(p => p.Close());
+                Action check = WhenShown<frmPrintPreview>(p => p.Close());
                 module.PrintPreview();
+                check();
                 Assert.True(pages >= 1);
                 Assert.Equal("three", item.PrintText);
             }
@@ -176,23 +248,31 @@ namespace oblavia.Tests.LabelDesigner
         [Fact]
         public void PrintSign_TilesTheLabelOverRowsAndColumns()
         {
-            Start();
+            MainControl module = Start();
             frmLabelDesigner form = MainControl.m_Form;
             try
             {
                 AddText(form);
                 PrintDocument doc = PreviewDocument(form);
-                // A 4 x 2 inch label on 1 inch wide media, 2.5 inches a page: 2 rows of 2 columns.
-                PrintDocument sign = form.SetupPrintSign(100, 250, 0, 0, 0, doc.PrinterSettings);
-                sign.PrintController = new PreviewPrintController();
                 int pages = 0;
-                sign.PrintPage += (s, e) => pages++;
-                sign.Print();
+                doc.PrintPage += (s, e) => pages++;
+                // A 4 x 2 inch label on 1 inch wide media, 2.5 inches a page: 2 rows of 2 columns.
+                Action check = WhenShown<frmVynlWidth>(dlg =>
+                {
+                    dlg.NewWidth = 100;
+                    dlg.NewLength = 250;
+                    dlg.NewMargin = 0;
+                    dlg.NewOffset = 0;
+                    dlg.NewOverlap = 0;
+                    Call(dlg, "btnOK_Click", dlg, EventArgs.Empty);
+                });
+                module.PrintSign();
+                check();
                 Assert.Equal(4, pages);
 
                 // Printed again (as a preview does), it starts over at the first tile.
                 pages = 0;
-                sign.Print();
+                doc.Print();
                 Assert.Equal(4, pages);
             }
             finally
@@ -225,8 +305,9 @@ namespace oblavia.Tests.LabelDesigner
                     dlg.NewLength = 300;
                     dlg.NewMargin = 20;
                     dlg.NewOffset = 7;
-                    WhenShown<PrintPreviewDialog>(p => p.Close());
+                    Action check = WhenShown<PrintPreviewDialog>(p => p.Close());
                     Call(dlg, "btnPrintPreview_Click", dlg, EventArgs.Empty);
+                    check();
                     Assert.Equal(20, margin);
                     Assert.Equal(7, offset);
                 }
@@ -301,7 +382,7 @@ namespace oblavia.Tests.LabelDesigner
             {
                 cTransparentLabel item = AddText(form);
                 Call(form, "SelectControl", item);
-                WhenShown<frmToolSettings>(dlg =>
+                Action check = WhenShown<frmToolSettings>(dlg =>
                 {
                     dlg.Refresh();
                     Application.DoEvents();
@@ -309,6 +390,7 @@ namespace oblavia.Tests.LabelDesigner
                     dlg.DialogResult = DialogResult.OK;
                 });
                 Call(form, "propertiesToolStripMenuItem_Click", form, EventArgs.Empty);
+                check();
                 Assert.Equal(Color.Red.ToArgb(), item.ForeColor.ToArgb());
             }
             finally
@@ -344,7 +426,7 @@ namespace oblavia.Tests.LabelDesigner
             frmLabelDesigner form = MainControl.m_Form;
             try
             {
-                WhenShown<frmChangeLabelSizeDLG>(dlg =>
+                Action check = WhenShown<frmChangeLabelSizeDLG>(dlg =>
                 {
                     dlg.NewUnit = "Millimeters";
                     dlg.Controls["txtWidth"].Text = (50.8).ToString(System.Globalization.CultureInfo.CurrentCulture);
@@ -352,6 +434,7 @@ namespace oblavia.Tests.LabelDesigner
                     Call(dlg, "btnOK_Click", dlg, EventArgs.Empty);
                 });
                 Call(form, "changeLabelSizeToolStripMenuItem_Click", form, EventArgs.Empty);
+                check();
                 Assert.Equal(new Point(200, 100), Label(form).PrintSize);
                 RulerUI.Ruler top = (RulerUI.Ruler)Get(form, "rlrTop");
                 Assert.Equal("Millimeters", top.RulerUnit.Name);
