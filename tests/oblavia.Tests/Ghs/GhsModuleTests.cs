@@ -394,6 +394,8 @@ namespace oblavia.Tests.Ghs
 				{
 					PreviewPageInfo[] pages = null;
 					GhsPrintDocument doc = null;
+					// Without an installed printer Mono's preview says so in a message box: answered, the test fails instead of waiting.
+					using (DialogDriver.MessageBoxes(DialogResult.OK))
 					using (DialogDriver preview = new DialogDriver("frmPrintPreview", f =>
 					{
 						doc = (GhsPrintDocument)((frmPrintPreview)f).Document;
