@@ -53,6 +53,7 @@ namespace oblavia.Ghs.Osha
 			if (temp.DatabaseLoaded)
 			{
 				temp.m_Form.GoToFirstRecord();
+				temp.ReportPosition();
 			}
 			return temp;
 		}
@@ -154,42 +155,53 @@ namespace oblavia.Ghs.Osha
 
 		public string[] SearchDatabase(string srchStr, string srchType)
 		{
-			return m_Form.SearchDatabase(srchStr, srchType);
+			string[] found = m_Form.SearchDatabase(srchStr, srchType);
+			ReportPosition();
+			return found;
 		}
 
 		public void ClearSearchResults()
 		{
 			m_Form.ClearSearch();
+			ReportPosition();
 		}
 
 		public void GoToFirstRecord()
 		{
 			m_Form.GoToFirstRecord();
+			ReportPosition();
 		}
 
 		public void GoToPreviousRecord()
 		{
 			m_Form.GoToPreviousRecord();
+			ReportPosition();
 		}
 
 		public void GoToNextRecord()
 		{
 			m_Form.GoToNextRecord();
+			ReportPosition();
 		}
 
 		public void GoToLastRecord()
 		{
 			m_Form.GoToLastRecord();
+			ReportPosition();
 		}
 
 		public bool DeleteRecord()
 		{
-			return m_Form.DeleteRecord();
+			bool deleted = m_Form.DeleteRecord();
+			ReportPosition();
+			return deleted;
 		}
 
 		public bool SaveRecord()
 		{
-			return m_Form.Save();
+			bool saved = m_Form.Save();
+			ReportPosition();
+			return saved;
 		}
 
 		public bool SaveRecordAs()
@@ -232,6 +244,7 @@ namespace oblavia.Ghs.Osha
 			m_Form.ResetGhsProducts();
 			m_Form.ResetGhsLanguages();
 			m_Form.GoToFirstRecord();
+			ReportPosition();
 			return true;
 		}
 
@@ -430,6 +443,12 @@ namespace oblavia.Ghs.Osha
 		}
 
 		#endregion
+
+		/// <summary>Tells the host's status strip which product of how many is shown.</summary>
+		private void ReportPosition()
+		{
+			setRecordCount(m_Form.RecordTotal, m_Form.RecordIndex);
+		}
 
 		private static void SaveSettings()
 		{

@@ -62,8 +62,20 @@ namespace oblavia.Tests.Ghs
 					Assert.Equal(2, mc.RecordTotal);
 					Assert.Equal("Acetone", mc.RecordName);
 					Assert.Equal("DANGER", ViewLabel(mc.MainForm).Controls["SignalWord"].Text);
-					mc.GoToNextRecord();
+					ModuleArgs shown = null;
+					MainControlBase.ModuleStatusHandler count = delegate(ModuleArgs ma) { shown = ma; };
+					MainControlBase.SetRecordCount += count;
+					try
+					{
+						mc.GoToNextRecord();
+					}
+					finally
+					{
+						MainControlBase.SetRecordCount -= count;
+					}
 					Assert.Equal("Methanol", mc.RecordName);
+					Assert.Equal(2, shown.Total);
+					Assert.Equal(1, shown.Index);
 					mc.GoToNextRecord();
 					Assert.Equal(1, mc.RecordNumber);
 					mc.GoToFirstRecord();
