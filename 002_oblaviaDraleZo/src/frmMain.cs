@@ -234,6 +234,66 @@ namespace oblavia.DraleZo
         private void saveToolStripMenuItem_Click(object sender, EventArgs e) { m_MainControl.SaveRecord(); }
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e) { m_MainControl.SaveRecordAs(); }
         private void selectModuleToolStripMenuItem_Click(object sender, EventArgs e) { selectModule(); }
+
+        /// <summary>
+        /// opens another database in the module; the commands follow the new database
+        /// </summary>
+        public bool OpenDatabase(string file)
+        {
+            Cursor = Cursors.WaitCursor;
+            bool opened;
+            try
+            {
+                opened = m_MainControl.SetDatabaseFile(file);
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
+            tsslStatus.Text = opened ? file : "The database " + file + " could not be opened.";
+            updateCommands();
+            return opened;
+        }
+
+        private void openDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog ofd = new OpenFileDialog())
+            {
+                ofd.Title = "Open Database";
+                ofd.Filter = "Databases (*.db;*.mdb;*.sdf)|*.db;*.mdb;*.sdf|All files (*.*)|*.*";
+                if (ofd.ShowDialog(this) == DialogResult.OK)
+                {
+                    OpenDatabase(ofd.FileName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// fills the recent databases from the module's history, the open one checked
+        /// </summary>
+        private void fileToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
+        {
+            recentDatabasesToolStripMenuItem.DropDownItems.Clear();
+            string[] history = openDatabaseToolStripMenuItem.Enabled ? m_MainControl.DatabaseHistory : null;
+            if (history != null)
+            {
+                string current = m_MainControl.DatabaseFile;
+                foreach (string file in history)
+                {
+                    ToolStripMenuItem item = new ToolStripMenuItem(file.Replace("&", "&&"));
+                    item.Tag = file;
+                    item.Checked = file == current;
+                    item.Click += new EventHandler(recentDatabaseToolStripMenuItem_Click);
+                    recentDatabasesToolStripMenuItem.DropDownItems.Add(item);
+                }
+            }
+            recentDatabasesToolStripMenuItem.Enabled = recentDatabasesToolStripMenuItem.DropDownItems.Count > 0;
+        }
+
+        private void recentDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenDatabase((string)((ToolStripItem)sender).Tag);
+        }
         private void exitToolStripMenuItem_Click(object sender, EventArgs e) { this.Close(); }
 
         private void undoToolStripMenuItem_Click(object sender, EventArgs e) { m_MainControl.Undo(); }

@@ -33,10 +33,10 @@ namespace oblavia.Tests.Shell
         public bool SetMode(DisplayMode dm) { return false; }
         public void ShowImages() { }
         public void HideImages() { }
-        public bool SetDatabaseFile(string file) { return false; }
+        public virtual bool SetDatabaseFile(string file) { return false; }
         public string DefaultFont { get; set; }
-        public string DatabaseFile { get; set; }
-        public string[] DatabaseHistory { get { return null; } }
+        public virtual string DatabaseFile { get; set; }
+        public virtual string[] DatabaseHistory { get { return null; } }
         public string ModuleName { get { return "Fake"; } }
         public Image ModuleIcon { get { return null; } }
         public string RecordName { get { return null; } }
