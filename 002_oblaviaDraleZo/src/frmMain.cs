@@ -45,6 +45,8 @@ namespace oblavia.DraleZo
             {
             }
 
+            // Mono sizes a tool strip text box to its text, which leaves an empty search box no width
+            tstbSearch.TextBox.MinimumSize = new System.Drawing.Size(180, 0);
             collectCommands(menuStrip1.Items);
             collectCommands(toolStrip1.Items);
 
@@ -231,7 +233,14 @@ namespace oblavia.DraleZo
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e) { m_MainControl.OpenRecord(); }
-        private void saveToolStripMenuItem_Click(object sender, EventArgs e) { m_MainControl.SaveRecord(); }
+        private void saveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // a saved new or edited record goes back to display, in modules that have those modes
+            if (m_MainControl.SaveRecord() && (newRecordToolStripMenuItem.Enabled || editRecordToolStripMenuItem.Enabled))
+            {
+                m_MainControl.SetMode(DisplayMode.Display);
+            }
+        }
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e) { m_MainControl.SaveRecordAs(); }
         private void selectModuleToolStripMenuItem_Click(object sender, EventArgs e) { selectModule(); }
 
