@@ -1289,7 +1289,8 @@ namespace oblavia
             this.txtVac.Visible = true;
             this.txtCondition.Visible = true;
             this.cmbVacShock.Visible = true;
-            this.cmbVacShock.SelectedIndex = 0;
+            // an edited record keeps its AC/DC choice (index 1 is AC); a new one starts at DC
+            this.cmbVacShock.SelectedIndex = (currentMode == DisplayMode.Edit && Convert.ToBoolean(currentLabel.IsAC)) ? 1 : 0;
             this.toolStripButtonIncidentEnergy.Enabled = true;
             this.toolStripButtonShowCategory.Enabled = true;
             if (this.toolStripButtonShowCategory.Checked)
