@@ -1,8 +1,7 @@
 using oblavia.ArcFlash;
-using oblavia.Tests.ArcFlash;
 using Xunit;
 
-namespace oblavia.Tests.Shell
+namespace oblavia.Tests.ArcFlash
 {
     // Found trying the program: Record > Edit then Save turned every AC record into DC.
     [Collection("ArcFlash")]
