@@ -1400,6 +1400,8 @@ namespace oblavia
             this.txtBoundary.Text = currentLabel.Boundary;
             this.txtVac.Text = currentLabel.VAC;
             this.txtCondition.Text = currentLabel.Condition;
+            // the AC/DC box follows the record (index 1 is AC), as getLabel reads it back
+            this.cmbVacShock.SelectedIndex = Convert.ToBoolean(currentLabel.IsAC) ? 1 : 0;
             this.txtLimited.Text = currentLabel.LimitedApproachBoundary;
             this.txtRestricted.Text = currentLabel.RestrictedApproachBoundary;
             lblPPECategory.Text = currentLabel.MinArcRatingPPE;
