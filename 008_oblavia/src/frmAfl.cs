@@ -1973,6 +1973,11 @@ namespace oblavia
                 {
                     listViewPPE.BackColor = Color.Red;
                 }
+                else if (MonoSupport.IsRunningOnMono && currentMode == DisplayMode.Display)
+                {
+                    // the disabled list's grey text needs the dark background, as in setPPEItems
+                    listViewPPE.BackColor = Color.DarkGray;
+                }
                 else
                 {
                     listViewPPE.BackColor = SystemColors.Window;

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using oblavia.ArcFlash;
 using Xunit;
@@ -28,6 +29,21 @@ namespace oblavia.Tests.ArcFlash
                 Assert.Contains("VAC", shown);
                 ClosePpeDialog();
                 Assert.Equal(shown, shock.Text);
+            }
+        }
+
+        [Fact]
+        public void TheShownPpeListKeepsItsDisplayBackgroundAfterThePpeDialog()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "A-1", "North", 0 }))
+            {
+                db.Open();
+                ListView ppe = Priv.Get<ListView>(mcAfl.m_Form, "listViewPPE");
+                // Mono greys the text of the disabled list; it needs the dark background to be read.
+                Color shown = ppe.BackColor;
+                Assert.Equal(Color.DarkGray, shown);
+                ClosePpeDialog();
+                Assert.Equal(shown, ppe.BackColor);
             }
         }
     }
