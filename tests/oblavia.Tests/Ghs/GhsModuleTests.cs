@@ -353,6 +353,9 @@ namespace oblavia.Tests.Ghs
 			using (GhsTestDb t = new GhsTestDb())
 			{
 				string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ghs-export-" + Guid.NewGuid().ToString("N") + ".dlpx");
+				// Mono's file dialog opens on the Desktop when the folder it showed last is gone, and
+				// saves nothing while that folder is missing too.
+				System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 				MainControl mc = Load(t);
 				try
 				{
