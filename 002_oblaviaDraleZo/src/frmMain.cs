@@ -361,6 +361,7 @@ namespace oblavia.DraleZo
         private void clearSearchToolStripMenuItem_Click(object sender, EventArgs e)
         {
             tstbSearch.Text = string.Empty;
+            tsslStatus.Text = "Ready";
             m_MainControl.ClearSearchResults();
         }
 
