@@ -12,7 +12,7 @@ using oblavia.PipeMarking;
 
 namespace oblavia.AmmoniaPipeMarking
 {
-    public class frmMain : Form
+    public class frmMain : Form, oblavia.PipeMarking.IPipeMarkerForm
     {
         private const float MARKERBODY_SIZE = 0.7f;
         private const float COMPONENTS_SIZE = 0.3f;

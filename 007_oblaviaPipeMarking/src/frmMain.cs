@@ -14,7 +14,7 @@ using oblavia.PipeMarking.Properties;
 
 namespace oblavia.PipeMarking
 {
-    public class frmMain : Form
+    public class frmMain : Form, IPipeMarkerForm
     {
         /// <summary>
         /// Side of the arrow thumbnails, and of the list tiles on Mono.
