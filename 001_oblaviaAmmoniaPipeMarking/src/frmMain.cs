@@ -842,15 +842,11 @@ namespace oblavia.AmmoniaPipeMarking
             }
         }
 
-        public PrintDocument SetupPrintMaxLength(
-            int width, int length, int overlap, PrinterSettings settings)
-        {
-            int rows, cols;
-            return SetupPrintMaxLength(width, length, overlap, settings, out rows, out cols);
-        }
-
-        public PrintDocument SetupPrintMaxLength(
-            int width, int length, int overlap, PrinterSettings settings, out int rows, out int cols)
+        /// <summary>
+        /// Starts a new sign print document on the chosen printer (the default one when that is not
+        /// valid), for its print range, at one copy per document.
+        /// </summary>
+        private void NewSignPrintDocument(PrinterSettings settings)
         {
             if (m_PrintDocument != null)
             {
@@ -876,6 +872,19 @@ namespace oblavia.AmmoniaPipeMarking
             {
                 m_PrintDocument.PrinterSettings.PrinterName = new PrintDocument().PrinterSettings.PrinterName;
             }
+        }
+
+        public PrintDocument SetupPrintMaxLength(
+            int width, int length, int overlap, PrinterSettings settings)
+        {
+            int rows, cols;
+            return SetupPrintMaxLength(width, length, overlap, settings, out rows, out cols);
+        }
+
+        public PrintDocument SetupPrintMaxLength(
+            int width, int length, int overlap, PrinterSettings settings, out int rows, out int cols)
+        {
+            NewSignPrintDocument(settings);
             if (m_PrintDocument.PrinterSettings.PrinterName != Settings.Default.preferredprinter && m_PrintDocument.PrinterSettings.IsValid)
             {
                 Settings.Default.preferredprinter = m_PrintDocument.PrinterSettings.PrinterName;
@@ -959,27 +968,7 @@ namespace oblavia.AmmoniaPipeMarking
         public PrintDocument SetupPrintLetter(
             int width, int length, int overlap, PrinterSettings settings, out int rows, out int cols)
         {
-            if (m_PrintDocument != null)
-            {
-                m_PrintDocument.Dispose();
-                m_PrintDocument = null;
-            }
-            m_PrintDocument = new PrintDocument();
-            try
-            {
-                m_PrintDocument.PrinterSettings.PrinterName = settings.PrinterName;
-            }
-            catch (NullReferenceException)
-            {
-                ErrorLog.WriteToLog("Caught NullReferenceException while attempting to set printer name. This can occur on Linux when a printer matching the provided name does not exist.");
-            }
-            m_PrintDocument.PrinterSettings.PrintRange = settings.PrintRange;
-            m_SpecialCopies = settings.Copies;
-            m_PrintDocument.PrinterSettings.Copies = 1;
-            if (!m_PrintDocument.PrinterSettings.IsValid)
-            {
-                m_PrintDocument.PrinterSettings.PrinterName = new PrintDocument().PrinterSettings.PrinterName;
-            }
+            NewSignPrintDocument(settings);
             m_PrintDocument.PrintPage += PrintSignLetter;
             m_PrintDocument.BeginPrint += m_PrintDocument_BeginPrint;
             m_PrintDocument.EndPrint += m_PrintDocument_EndPrint;
