@@ -688,7 +688,7 @@ namespace oblavia.AmmoniaPipeMarking
                             // If printer supports extended print, enable loop print
                             do
                             {
-                                m_PrintDocument.Print();
+                                MonoSupport.Print(m_PrintDocument);
                             } while (m_PrintSignHasMoreRows || (--m_SpecialCopies > 0));
                         }
                         else if (ExtendedPrint.IsPrinterSupported(m_PrintDocument.PrinterSettings.PrinterName)
@@ -700,12 +700,12 @@ namespace oblavia.AmmoniaPipeMarking
                             m_PrintDocument.PrinterSettings.Copies = 1;
                             do
                             {
-                                m_PrintDocument.Print();
+                                MonoSupport.Print(m_PrintDocument);
                             } while (--m_SpecialCopies > 0);
                         }
                         else
                         {
-                            m_PrintDocument.Print();
+                            MonoSupport.Print(m_PrintDocument);
                         }
                     }
                 }
@@ -737,7 +737,7 @@ namespace oblavia.AmmoniaPipeMarking
                     // If printer supports extended print, enable loop print
                     do
                     {
-                        m_PrintDocument.Print();
+                        MonoSupport.Print(m_PrintDocument);
                     } while (m_PrintSignHasMoreRows || (--m_SpecialCopies > 0));
                 }
                 else
@@ -750,12 +750,12 @@ namespace oblavia.AmmoniaPipeMarking
                         m_PrintDocument.PrinterSettings.Copies = 1;
                         do
                         {
-                            m_PrintDocument.Print();
+                            MonoSupport.Print(m_PrintDocument);
                         } while (--m_SpecialCopies > 0);
                     }
                     else
                     {
-                        m_PrintDocument.Print();
+                        MonoSupport.Print(m_PrintDocument);
                     }
                 }
             }
@@ -769,12 +769,12 @@ namespace oblavia.AmmoniaPipeMarking
                     m_PrintDocument.PrinterSettings.Copies = 1;
                     do
                     {
-                        m_PrintDocument.Print();
+                        MonoSupport.Print(m_PrintDocument);
                     } while (--m_SpecialCopies > 0);
                 }
                 else
                 {
-                    m_PrintDocument.Print();
+                    MonoSupport.Print(m_PrintDocument);
                 }
             }
             else if (tcSteps.SelectedTab == tabArrowWrapping)
@@ -828,7 +828,7 @@ namespace oblavia.AmmoniaPipeMarking
                     // repeats the whole set for each extra copy.
                     do
                     {
-                        m_PrintDocument.Print();
+                        MonoSupport.Print(m_PrintDocument);
                     } while (m_PrintSignHasMoreRows || (--m_SpecialCopies > 0));
                 }
             }

@@ -659,7 +659,7 @@ namespace EditModule
 			m_IsPrinting = true;
 			try
 			{
-				m_PrintDocument.Print();
+				oblavia.MonoSupport.Print(m_PrintDocument);
 			}
 			finally
 			{
@@ -684,8 +684,6 @@ namespace EditModule
 			m_PrintDocument.PrintPage += CurrentLabel_PrintPage;
 			m_SpecialCopies = 1;
 			m_IsPreview = true;
-			// Mono's preview leaves its own controller on the document; the next print needs the printer's back.
-			PrintController printing = m_PrintDocument.PrintController;
 			try
 			{
 				using (oblavia.frmPrintPreview preview = new oblavia.frmPrintPreview())
@@ -701,7 +699,6 @@ namespace EditModule
 			finally
 			{
 				m_IsPreview = false;
-				m_PrintDocument.PrintController = printing;
 			}
 		}
 
@@ -749,7 +746,7 @@ namespace EditModule
 					m_IsPrinting = true;
 					try
 					{
-						pd.Print();
+						oblavia.MonoSupport.Print(pd);
 					}
 					finally
 					{

@@ -1721,12 +1721,12 @@ namespace oblavia.Ghs.Osha
 						m_SpecialCopies = m_PrintDocument.PrinterSettings.Copies;
 						m_PrintDocument.PrinterSettings.Copies = 1;
 						do {
-							m_PrintDocument.Print();
+							MonoSupport.Print(m_PrintDocument);
 						} while (--m_SpecialCopies > 0);
 					}
 					else
 					{
-                        m_PrintDocument.Print();
+                        MonoSupport.Print(m_PrintDocument);
 					}
                 }
                 // The dialog is released.
@@ -1890,12 +1890,12 @@ namespace oblavia.Ghs.Osha
 					m_SpecialCopies = m_PrintDocument.PrinterSettings.Copies;
 					m_PrintDocument.PrinterSettings.Copies = 1;
 					do {
-						m_PrintDocument.Print();
+						MonoSupport.Print(m_PrintDocument);
 					} while (--m_SpecialCopies > 0);
 				}
 				else
 				{
-					m_PrintDocument.Print();
+					MonoSupport.Print(m_PrintDocument);
 				}
 			}
 		}

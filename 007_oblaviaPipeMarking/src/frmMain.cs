@@ -404,7 +404,7 @@ namespace oblavia.PipeMarking
                         // four jobs: row 0, row 1, row 0, row 1.
                         do
                         {
-                            m_PrintDocument.Print();
+                            MonoSupport.Print(m_PrintDocument);
                         } while (m_PrintSignHasMoreRows || (--m_SpecialCopies) > 0);
                     }
                     else
@@ -418,12 +418,12 @@ namespace oblavia.PipeMarking
 
                             do
                             {
-                                m_PrintDocument.Print();
+                                MonoSupport.Print(m_PrintDocument);
                             } while (--m_SpecialCopies > 0);
                         }
                         else
                         {
-                            m_PrintDocument.Print();
+                            MonoSupport.Print(m_PrintDocument);
                         }
                     }
                 }
@@ -543,7 +543,7 @@ namespace oblavia.PipeMarking
 
                     do
                     {
-                        m_PrintDocument.Print();
+                        MonoSupport.Print(m_PrintDocument);
                     } while (m_PrintSignHasMoreRows || (--m_SpecialCopies) > 0);
                 }
                 else
@@ -557,12 +557,12 @@ namespace oblavia.PipeMarking
 
                         do
                         {
-                            m_PrintDocument.Print();
+                            MonoSupport.Print(m_PrintDocument);
                         } while (--m_SpecialCopies > 0);
                     }
                     else
                     {
-                        m_PrintDocument.Print();
+                        MonoSupport.Print(m_PrintDocument);
                     }
                 }
             }
@@ -771,7 +771,7 @@ namespace oblavia.PipeMarking
 
                         do
                         {
-                            m_PrintDocument.Print();
+                            MonoSupport.Print(m_PrintDocument);
                         } while (m_PrintSignHasMoreRows || (--m_SpecialCopies) > 0);
                     }
                     else
@@ -779,7 +779,7 @@ namespace oblavia.PipeMarking
                         this.SetupPrintMaxLength(ft.NewWidth, ft.NewLength, ft.NewOverlap, ft.PrinterSettings);
                         do
                         {
-                            m_PrintDocument.Print();
+                            MonoSupport.Print(m_PrintDocument);
                         } while (m_PrintSignHasMoreRows || (--m_SpecialCopies) > 0);
                     }
                 }

@@ -273,7 +273,7 @@ namespace oblavia
                     // exactly one copy.
                     do
                     {
-                        m_PrintDocument.Print();
+                        MonoSupport.Print(m_PrintDocument);
                     } while (m_PrintSignHasMoreRows || --m_SpecialCopies > 0);
                 }
                 else
@@ -287,12 +287,12 @@ namespace oblavia
                         m_PrintDocument.PrinterSettings.Copies = 1;
                         do
                         {
-                            m_PrintDocument.Print();
+                            MonoSupport.Print(m_PrintDocument);
                         } while (--m_SpecialCopies > 0);
                     }
                     else
                     {
-                        m_PrintDocument.Print();
+                        MonoSupport.Print(m_PrintDocument);
                     }
                 }
             }
@@ -339,12 +339,12 @@ namespace oblavia
                 m_PrintDocument.PrinterSettings.Copies = 1;
                 do
                 {
-                    m_PrintDocument.Print();
+                    MonoSupport.Print(m_PrintDocument);
                 } while (--m_SpecialCopies > 0);
             }
             else
             {
-                m_PrintDocument.Print();
+                MonoSupport.Print(m_PrintDocument);
             }
         }
 
@@ -468,7 +468,7 @@ namespace oblavia
                     {
                         do
                         {
-                            m_PrintDocument.Print();
+                            MonoSupport.Print(m_PrintDocument);
                         } while (m_PrintSignHasMoreRows || --m_SpecialCopies > 0);
                     }
                 }
@@ -480,7 +480,7 @@ namespace oblavia
                         arrowWrapSignDialog.PrinterSettings);
                     do
                     {
-                        m_PrintDocument.Print();
+                        MonoSupport.Print(m_PrintDocument);
                     } while (m_PrintSignHasMoreRows || --m_SpecialCopies > 0);
                 }
             }

@@ -7,8 +7,8 @@ using System.Text;
 namespace oblavia
 {
     /// <summary>
-    /// What differs when the program runs under Mono: the printing calls that translate a
-    /// printer's Graphics go through here, and a pause follows each job.
+    /// What differs when the program runs under Mono: documents print through here, the printing
+    /// calls that translate a printer's Graphics go through here, and a pause follows each job.
     /// </summary>
     public static class MonoSupport
     {
@@ -26,9 +26,9 @@ namespace oblavia
         }
 
         /// <summary>
-        /// The scale of a translation on a printer's Graphics. Mono 6.8's printer Graphics
-        /// translates in hundredths of an inch, as it draws (checked on a cups-pdf page), so the
-        /// scale is 1.
+        /// The scale of a translation on a printer's Graphics. Printed pages are drawn on the
+        /// MonoPrintController's bitmap, which translates in hundredths of an inch as a preview
+        /// does, so the scale is 1.
         /// </summary>
         public static float TranslateCorrection
         {
@@ -43,6 +43,19 @@ namespace oblavia
         public static void PrintTranslate(Graphics g, float dx, float dy, MatrixOrder order)
         {
             g.TranslateTransform(dx * TranslateCorrection, dy * TranslateCorrection, order);
+        }
+
+        /// <summary>
+        /// Prints the document. On Mono a document that is not printing into a preview prints
+        /// through a MonoPrintController, so its text stands where the preview shows it.
+        /// </summary>
+        public static void Print(PrintDocument document)
+        {
+            if (IsRunningOnMono && !document.PrintController.IsPreview)
+            {
+                document.PrintController = new MonoPrintController();
+            }
+            document.Print();
         }
 
         /// <summary>Selects the preferred printer when it is installed; otherwise the default stays.</summary>

@@ -1048,12 +1048,12 @@ namespace oblavia
                 pDoc.PrinterSettings.Copies = 1;
                 do
                 {
-                    pDoc.Print();
+                    MonoSupport.Print(pDoc);
                 } while (--m_SpecialCopies > 0);
             }
             else
             {
-                pDoc.Print();
+                MonoSupport.Print(pDoc);
             }
             
             
@@ -1101,12 +1101,12 @@ namespace oblavia
                 pDoc.PrinterSettings.Copies = 1;
                 do
                 {
-                    pDoc.Print();
+                    MonoSupport.Print(pDoc);
                 } while (--m_SpecialCopies > 0);
             }
             else
             {
-                pDoc.Print();
+                MonoSupport.Print(pDoc);
             }           
         }
 

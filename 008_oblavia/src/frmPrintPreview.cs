@@ -17,6 +17,8 @@ namespace oblavia
 		private const int TEST_DPI = 300;
 
 		private System.Drawing.Printing.PrintDocument m_PrintDocument;
+		// The previewed document's own controller, put back when the form closes.
+		private PrintController m_DocumentController;
 		private IContainer components;
 		private ToolStripButton tsbtnPrint;
 		private ToolStripButton tsbtnPagesFour;
@@ -58,6 +60,7 @@ namespace oblavia
 				{
 					m_PrintDocument = value;
 				}
+				m_DocumentController = value.PrintController;
 				ppcPreview.Document = value;
 			}
 		}
@@ -156,7 +159,7 @@ namespace oblavia
 				// Clone the current PrintDocument, print and dispose it,
 				// then keep the clone so the document can be printed again.
 				PrintDocument cloneDoc = (PrintDocument)ClonePrintDocument(m_PrintDocument);
-				m_PrintDocument.Print();
+				MonoSupport.Print(m_PrintDocument);
 
 				m_PrintDocument.Dispose();
 				m_PrintDocument = cloneDoc;
@@ -166,6 +169,19 @@ namespace oblavia
 				m_PrintDocument.Print();
 			}
 
+		}
+
+		/// <summary>
+		/// Mono's preview leaves its own controller on the document, so the document's own goes
+		/// back and the caller's next print reaches the printer again.
+		/// </summary>
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			if (ppcPreview.Document != null)
+			{
+				ppcPreview.Document.PrintController = m_DocumentController;
+			}
+			base.OnFormClosed(e);
 		}
 
 		private void tsbtnClose_Click(object sender, EventArgs e)

@@ -658,7 +658,7 @@ namespace oblavia
                     MessageBox.Show("Selected pages are outside the valid page range.", "Print error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                m_PrintDocument.Print();
+                MonoSupport.Print(m_PrintDocument);
             }
         }
 
