@@ -165,6 +165,7 @@ namespace oblavia
 			{
 				this.setDbPath(oldDb);
 				this.openConnection(this.DatabaseFile);
+				this.m_AflDataManager.CreateCategories();
 				return false;
 			}
             return true;

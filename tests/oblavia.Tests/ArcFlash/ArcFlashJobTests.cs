@@ -42,6 +42,24 @@ namespace oblavia.Tests.ArcFlash
                 Assert.True(mc.SetDatabaseFile(db.Path));
                 Assert.Equal("A-1", mc.RecordName);
                 Assert.Equal(new[] { db.Path, other }, mc.DatabaseHistory);
+
+                // A refused file leaves the open database whole: a record shows its PPE and a
+                // Save keeps the links.
+                mc.SetMode(DisplayMode.Edit);
+                Control<TextBox>("txtRating").Text = "30";
+                Control<ListView>("listViewPPE").Items[0].Checked = true;
+                Assert.True(mc.SaveRecord());
+                mc.SetMode(DisplayMode.Display);
+                string refused = System.IO.Path.Combine(db.Dir, "notes.db");
+                System.IO.File.WriteAllText(refused, "not a database");
+                Assert.False(Dialogs.Answer(() => mc.SetDatabaseFile(refused), f => DialogResult.OK));
+                mc.GoToNextRecord();
+                mc.GoToFirstRecord();
+                Assert.True(Control<ListView>("listViewPPE").Items[0].Checked);
+                Assert.True(mc.SetMode(DisplayMode.Edit));
+                Assert.True(mc.SaveRecord());
+                mc.SetMode(DisplayMode.Display);
+                Assert.Equal(1L, db.Scalar("SELECT COUNT(*) FROM equipment_ppe"));
             }
         }
 
