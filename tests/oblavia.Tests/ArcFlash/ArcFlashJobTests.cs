@@ -169,6 +169,12 @@ namespace oblavia.Tests.ArcFlash
                 Type shown = null;
                 Dialogs.Answer(() => mc.PrintPreview(), f => { shown = f.GetType(); return DialogResult.Cancel; });
                 Assert.Equal(typeof(frmPrintPreview), shown);
+
+                // A quick print after the preview goes to the printer again, not into the preview.
+                bool? intoPreview = null;
+                Control<PrintDocument>("pDoc").BeginPrint += (s, e) => { intoPreview = ((PrintDocument)s).PrintController.IsPreview; e.Cancel = true; };
+                mc.QuickPrint();
+                Assert.False(intoPreview.Value);
                 parent.Dispose();
             }
         }
