@@ -365,7 +365,7 @@ namespace oblavia
             btnRename.Enabled = dgvImported.Rows.Count > 0;
             btnOverwrite.Enabled = dgvImported.Rows.Count > 0;
             btnIgnore.Enabled = dgvImported.Rows.Count > 0;
-            if (m_AflDatabaseConflicts.Rows.Count > 0)
+            if (m_AflDatabaseConflicts != null && m_AflDatabaseConflicts.Rows.Count > 0)
             {
                 tsslSteps.Text = "(3/3) Resolve Conflicts - " + m_AflDatabaseConflicts.Rows.Count + " remaining";
                 tspbConflict.Value = (int)((float)(m_ConflictCount - 2555 -

@@ -98,6 +98,18 @@ namespace oblavia.Tests.ArcFlash
         }
 
         [Fact]
+        public void CancelAtTheFirstStepClosesTheWizard()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "A-1", "North", 0 }))
+            {
+                mcArcFlash mc = db.Open();
+                Type shown = null;
+                Dialogs.Answer(() => Click(mcAfl.m_Form, "btnImportData_Click"), f => { shown = f.GetType(); return DialogResult.Cancel; });
+                Assert.Equal(typeof(frmPickDataSource), shown);
+            }
+        }
+
+        [Fact]
         public void ImportsCsvResolvingConflicts()
         {
             using (AflTestDb db = new AflTestDb(new object[] { "A-1", "North", 0 }, new object[] { "B-1", "North", 0 }, new object[] { "B-2", "North", 0 }))
