@@ -75,10 +75,18 @@ namespace oblavia
 			{
 				DateTime result;
 				string[] formats = DateTimeFormat;
-				bool ok = formats != null
-					? DateTime.TryParseExact(OriginalDate, formats, DateTimeCulture, DateTimeStyles.None, out result)
-					: DateTime.TryParse(OriginalDate, DateTimeCulture, DateTimeStyles.None, out result);
-				return ok ? (DateTime?)result : null;
+				try
+				{
+					bool ok = formats != null
+						? DateTime.TryParseExact(OriginalDate, formats, DateTimeCulture, DateTimeStyles.None, out result)
+						: DateTime.TryParse(OriginalDate, DateTimeCulture, DateTimeStyles.None, out result);
+					return ok ? (DateTime?)result : null;
+				}
+				catch (FormatException)
+				{
+					// A format that is no valid format string, such as a lone H, reads nothing.
+					return null;
+				}
 			}
 		}
 

@@ -136,6 +136,18 @@ namespace oblavia.Tests.ArcFlash
                 Map(wizard, "dtpDate", "Assessed");
                 Priv.Get<Panel>(wizard, "pPPE").Controls["txtHardHat"].Text = "[HardHat]";
 
+                // Date Format: a lone H reads no date, so OK stays off; a fitting format is taken.
+                bool? loneLetterFits = null;
+                Dialogs.Answer(() => Click(wizard, "btnDateFormat_Click"), f =>
+                {
+                    TextBox formats = Priv.Get<TextBox>(f, "txtFormats");
+                    try { formats.Text = "H"; loneLetterFits = Priv.Get<Button>(f, "btnOK").Enabled; } catch (FormatException) { }
+                    formats.Text = "yyyy-MM-dd";
+                    return DialogResult.OK;
+                });
+                Assert.Equal(false, loneLetterFits);
+                Assert.Equal(new[] { "yyyy-MM-dd" }, Priv.Get<string[]>(wizard, "m_DateFormat"));
+
                 // Review, then Conflicts: the conversion asks for the missing and the repeated ID.
                 Click(wizard, "btnNextTab_Click");
                 Dialogs.Answer(() =>
