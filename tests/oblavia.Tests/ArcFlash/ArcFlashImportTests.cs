@@ -98,6 +98,18 @@ namespace oblavia.Tests.ArcFlash
         }
 
         [Fact]
+        public void CancelAtTheFirstStepClosesTheWizard()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "A-1", "North", 0 }))
+            {
+                mcArcFlash mc = db.Open();
+                Type shown = null;
+                Dialogs.Answer(() => Click(mcAfl.m_Form, "btnImportData_Click"), f => { shown = f.GetType(); return DialogResult.Cancel; });
+                Assert.Equal(typeof(frmPickDataSource), shown);
+            }
+        }
+
+        [Fact]
         public void ImportsCsvResolvingConflicts()
         {
             using (AflTestDb db = new AflTestDb(new object[] { "A-1", "North", 0 }, new object[] { "B-1", "North", 0 }, new object[] { "B-2", "North", 0 }))
@@ -123,6 +135,18 @@ namespace oblavia.Tests.ArcFlash
                 Map(wizard, "txtRating", "Energy");
                 Map(wizard, "dtpDate", "Assessed");
                 Priv.Get<Panel>(wizard, "pPPE").Controls["txtHardHat"].Text = "[HardHat]";
+
+                // Date Format: a lone H reads no date, so OK stays off; a fitting format is taken.
+                bool? loneLetterFits = null;
+                Dialogs.Answer(() => Click(wizard, "btnDateFormat_Click"), f =>
+                {
+                    TextBox formats = Priv.Get<TextBox>(f, "txtFormats");
+                    try { formats.Text = "H"; loneLetterFits = Priv.Get<Button>(f, "btnOK").Enabled; } catch (FormatException) { }
+                    formats.Text = "yyyy-MM-dd";
+                    return DialogResult.OK;
+                });
+                Assert.Equal(false, loneLetterFits);
+                Assert.Equal(new[] { "yyyy-MM-dd" }, Priv.Get<string[]>(wizard, "m_DateFormat"));
 
                 // Review, then Conflicts: the conversion asks for the missing and the repeated ID.
                 Click(wizard, "btnNextTab_Click");
