@@ -1169,6 +1169,22 @@ namespace oblavia.PipeMarking
                 m_CharacterShrink = 0.8f;
             }
 
+            // Every page is the supply width by one letter's length. Mono fixes the printed page
+            // size from DefaultPageSettings when the job starts, so it is set here, as in
+            // SetupPrintMaxLength. Page length is the widest glyph cut by m_CharacterShrink in
+            // landscape, or the glyph height cut to 75% in portrait. Example: a widest glyph of
+            // 120 gives 84, or 96 when the text has a W.
+            int letterLength = 0;
+            if (rbLandscape.Checked)
+            {
+                letterLength = Convert.ToInt32(m_LetterSize.Width * m_CharacterShrink);
+            }
+            else
+            {
+                letterLength = Convert.ToInt32(m_LetterSize.Height * 0.75);
+            }
+            m_PrintDocument.DefaultPageSettings.PaperSize = new PaperSize("LetterSize", m_SupplyWidth, letterLength);
+
             m_PrintDocument.PrinterSettings.Copies = 1;
             // Rows are the label height over the supply width, rounded up: 350 over 100 gives 4. A
             // supply width of 0 throws DivideByZeroException.
@@ -1214,20 +1230,6 @@ namespace oblavia.PipeMarking
         /// </summary>
         private void PrintSignLetterPageSettings(object sender, QueryPageSettingsEventArgs e)
         {
-            int length = 0;
-            if (rbLandscape.Checked)
-            {
-                // Page length is the widest glyph cut by m_CharacterShrink in landscape, or the
-                // glyph height cut to 75% in portrait. Example: a widest glyph of 120 gives 84, or
-                // 96 when the text has a W.
-                length = Convert.ToInt32(m_LetterSize.Width * m_CharacterShrink);
-            }
-            else
-            {
-                length = Convert.ToInt32(m_LetterSize.Height * 0.75);
-            }
-
-            e.PageSettings.PaperSize = new PaperSize("LetterSize", m_SupplyWidth, length);
         }
 
         /// <summary>
@@ -1280,6 +1282,9 @@ namespace oblavia.PipeMarking
         /// </summary>
         public void PrintLetterPart(object sender, PrintPageEventArgs e)
         {
+            // The saved state is restored after drawing so the turn and the row translation do
+            // not carry over to the next page.
+            System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
             if (rbLandscape.Checked && !e.PageSettings.Landscape)
             {
                 TurnPortraitPage(e);
@@ -1341,6 +1346,7 @@ namespace oblavia.PipeMarking
                     e.Graphics.DrawString(Convert.ToString(txtText.Text[txtText.Text.Length - m_LetterIndex]), m_Font, Brushes.Black, x, format);
                 }
             }
+            e.Graphics.Restore(state);
         }
 
         private void frmMain_Load(object sender, EventArgs e)

@@ -150,6 +150,10 @@ namespace oblavia.Tests.Pipe
             Assert.Equal(3, cols);
             Assert.Equal(rows * cols, pages.Count);
             Assert.All(pages, p => Assert.True(H.Inked(p) > 0));
+            // Mono's printer takes the whole job's page size from the document's page settings.
+            PaperSize paper = doc.DefaultPageSettings.PaperSize;
+            Assert.Equal(DocHeight, paper.Width);
+            Assert.All(pages, p => Assert.Equal(new Size(paper.Width, paper.Height), p.Size));
         }
 
         [Fact]
