@@ -171,9 +171,14 @@ namespace oblavia.Tests.Pipe
         }
 
         [Fact]
-        public void SignDialogWithPagePerLetterPrintsLetterPages()
+        public void SignDialogAfterAPreviewPrintsLetterPages()
         {
             C<TextBox>("txtText").Text = "AIR";
+            int previewed = 0;
+            H.WithDialog<frmPrintPreview>(p => previewed = p.PageCount, () => m_Main.PrintPreview());
+            Assert.Equal(1, previewed);
+            // The preview's controller does not stay on the document, or the sign prints into it.
+            Assert.False(Document.PrintController.IsPreview);
             PreviewPrintController controller = new PreviewPrintController();
             Document.PrintController = controller;
             H.WithDialog<frmSupplySize>(d =>
