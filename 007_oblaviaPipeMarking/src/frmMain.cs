@@ -1768,10 +1768,14 @@ namespace oblavia.PipeMarking
                 }
 
                 // With Top checked, the upright copy sits in the bottom band and the turned copy
-                // in the top band; unchecked, the other way round.
+                // in the top band; unchecked, the other way round. The bottom band mirrors the
+                // top one by the capitals' height and offset: the font's line is taller than half
+                // the label, so a line set on the bottom edge put the upright copy over the turned
+                // one where libgdiplus draws the capitals at the line's top.
                 if (cbTopPipe.Checked)
                 {
-                    center.Y = m_DocHeight - this.CurrentFont.Height;
+                    float capHeight = MeasureText.MeasureCharacter(g, 'M', m_Font, FontSupport.MeasureMethod).Height * (m_IsPrinting ? 1.0416666f : 1);
+                    center.Y = m_DocHeight - capHeight - 2 * m_VerticalFontOffset * (m_IsPrinting ? 1.0416666f : 1);
                 }
                 else
                 {

@@ -104,6 +104,12 @@ namespace oblavia.Tests.Pipe
 
             C<CheckBox>("cbPipeWrap").Checked = true;
             Assert.Equal(DocHeight / 3d, H.Get<double>(m_Form, "m_FontSize"), 0);
+            // The upright copy (bottom band, Top is checked) and the turned one (top band) leave
+            // the label's middle free; the label runs up the printed page.
+            H.Call(m_Form, "SetUpPrintDocument", Document.PrinterSettings.PrinterName);
+            Bitmap wrap = H.Pages(Document)[0];
+            for (int y = wrap.Height / 4; y < wrap.Height * 3 / 4; y++)
+                Assert.True(wrap.GetPixel(wrap.Width / 2, y).R > 128, "ink at " + y);
 
             C<RadioButton>("rbNone").Checked = true;
             C<TextBox>("txtLength").Text = "1000";
