@@ -985,16 +985,17 @@ namespace oblavia.AmmoniaPipeMarking
                 m_SignText = lbMarkers.Text.ToUpper();
             }
 
-            // Letters are measured in inches at the marker's font height; pages are in hundredths.
+            // Letters are measured in pixels at the marker's font height and turned into the
+            // page's hundredths of an inch by the resolution (Mono's MeasureString ignores
+            // PageUnit).
             int letterLength = 0;
             using (Bitmap bmp = new Bitmap(1, 1))
             using (Graphics g = Graphics.FromImage(bmp))
             using (Font signFont = new Font(m_Font.FontFamily, (float)(m_FontSize / 100.0 * 72), m_Font.Style, GraphicsUnit.Point))
             {
-                g.PageUnit = GraphicsUnit.Inch;
                 foreach (char c in m_SignText)
                 {
-                    letterLength = Math.Max(letterLength, (int)Math.Ceiling(g.MeasureString(c.ToString(), signFont, PointF.Empty, StringFormat.GenericTypographic).Width * 100));
+                    letterLength = Math.Max(letterLength, (int)Math.Ceiling(g.MeasureString(c.ToString(), signFont, PointF.Empty, StringFormat.GenericTypographic).Width / g.DpiX * 100));
                 }
             }
 

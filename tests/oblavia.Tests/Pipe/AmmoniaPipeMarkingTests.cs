@@ -195,6 +195,11 @@ namespace oblavia.Tests.Pipe
                 List<Bitmap> pages = H.Pages(letters);
                 Assert.Equal("HSD AMMONIA".Length, pages.Count);
                 Assert.Equal(pages.Count - 1, pages.FindAll(p => H.Inked(p) > 0).Count);
+                // Each page is the supply width by the widest letter, in hundredths of an inch.
+                PaperSize paper = letters.DefaultPageSettings.PaperSize;
+                Assert.Equal(I("m_DocHeight"), paper.Width);
+                Assert.InRange(paper.Height, I("m_FontSize") / 2, I("m_FontSize") * 2);
+                pages.ForEach(p => Assert.Equal(new Size(paper.Width, paper.Height), p.Size));
                 tiles = d.SetupPrintMaxLength(I("m_DocHeight"), I("m_DocWidth") / 2 + 50, 50, d.PrinterSettings, out rows, out tileCols);
                 H.Pages(tiles).ForEach(p => Assert.True(H.Inked(p) > 0));
                 d.DialogResult = DialogResult.Cancel;
