@@ -1198,12 +1198,13 @@ namespace oblavia.AmmoniaPipeMarking
 
         /// <summary>
         /// Draws the preview in priority order: an instruction screen while any required size is
-        /// zero or less, a size warning for labels too large, a warning when the pipe body cannot
+        /// zero or less (the arrow width only for a pipe marker with arrows; a component marker
+        /// has none), a size warning for labels too large, a warning when the pipe body cannot
         /// fit its bands, and otherwise the marker itself.
         /// </summary>
         private void DrawLabel(Graphics g, RectangleF destRect)
         {
-            if (m_DocHeight <= 0 || m_BodyWidth <= 0 || m_BandWidth <= 0 || m_FontSize <= 0 || (m_ArrowWidth <= 0 && !rbBaseArrowsNone.Checked))
+            if (m_DocHeight <= 0 || m_BodyWidth <= 0 || m_BandWidth <= 0 || m_FontSize <= 0 || (m_ArrowWidth <= 0 && !rbBaseArrowsNone.Checked && rbMarkerPipe.Checked))
             {
                 StringFormat format = new StringFormat();
                 format.LineAlignment = StringAlignment.Center;
@@ -1440,14 +1441,9 @@ namespace oblavia.AmmoniaPipeMarking
                     }
                 }
 
-                // Clipping to the label applies only on screen. The Mono branch moves the clip
-                // down by rect.Y because the clip is not translated with the preview offset there.
-                if (MonoSupport.IsRunningOnMono && !m_IsPrinting)
-                {
-                    g.Clip = new Region(new Rectangle(0, 0, m_DocWidth, m_DocHeight));
-                    g.TranslateClip(0f, rect.Y);
-                }
-                else if (!MonoSupport.IsRunningOnMono && !m_IsPrinting)
+                // Clipping to the label applies only on screen. The clip is given in the label's
+                // units, so it follows the preview's offset and scale (libgdiplus too).
+                if (!m_IsPrinting)
                 {
                     g.Clip = new Region(new Rectangle(0, 0, m_DocWidth, m_DocHeight));
                 }
@@ -1546,12 +1542,7 @@ namespace oblavia.AmmoniaPipeMarking
                     g.FillRectangle(backBrush, new Rectangle(0, 0, m_DocWidth, m_DocHeight));
                 }
 
-                if (MonoSupport.IsRunningOnMono && !m_IsPrinting)
-                {
-                    g.Clip = new Region(new Rectangle(0, 0, m_DocWidth, m_DocHeight));
-                    g.TranslateClip(0f, rect.Y);
-                }
-                else if (!MonoSupport.IsRunningOnMono && !m_IsPrinting)
+                if (!m_IsPrinting)
                 {
                     g.Clip = new Region(new Rectangle(0, 0, m_DocWidth, m_DocHeight));
                 }

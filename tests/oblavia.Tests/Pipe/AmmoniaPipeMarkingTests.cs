@@ -124,6 +124,18 @@ namespace oblavia.Tests.Pipe
             Assert.DoesNotContain(C<TabPage>("tabArrowWrapping"), C<TabControl>("tcSteps").TabPages.Cast());
             C<ListBox>("lbMarkers").SelectedIndex = 0;
             Assert.Equal(I("m_BodyWidth"), I("m_DocWidth"));
+            // The preview draws the marker, not the grey screen asking for sizes, and a label
+            // set low in the panel keeps the top half of its name.
+            using (Bitmap shown = new Bitmap(200, 220))
+            using (Graphics g = Graphics.FromImage(shown))
+            {
+                H.Call(m_Form, "DrawLabel", g, new RectangleF(0, 200, 200, 20));
+                Assert.NotEqual(SystemColors.GrayText.ToArgb(), shown.GetPixel(1, 100).ToArgb());
+                int ink = 0;
+                for (int y = 200; y < 210; y++)
+                    for (int x = 0; x < 180; x++) if (shown.GetPixel(x, y).R < 100) ink++;
+                Assert.True(ink > 0);
+            }
             m_Form.SetUpPrintDocumentForBaseLabel(Document.PrinterSettings.PrinterName);
             List<Bitmap> pages = H.Pages(Document);
             Assert.True(H.Inked(pages[0]) > 0);
