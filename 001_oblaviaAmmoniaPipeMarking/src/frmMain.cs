@@ -528,7 +528,7 @@ namespace oblavia.AmmoniaPipeMarking
             {
                 if (MonoSupport.IsRunningOnMono && !m_IsPreview)
                 {
-                    e.Graphics.SetTranslateFactor(0.72f);
+                    e.Graphics.SetTranslateFactor(MonoSupport.TranslateCorrection);
                     e.Graphics.TranslateTransform(0, e.PageBounds.Height * MonoSupport.TranslateCorrection, MatrixOrder.Prepend);
                 }
                 else

@@ -546,7 +546,7 @@ namespace oblavia
                 m_IsPreview = ((PrintDocument)sender).PrintController.IsPreview;
                 if (MonoSupport.IsRunningOnMono && !m_IsPreview)
                 {
-                    e.Graphics.SetTranslateFactor(0.72f);
+                    e.Graphics.SetTranslateFactor(MonoSupport.TranslateCorrection);
                 }
 
                 DrawArrowWrap(e.Graphics, e.PageBounds);
@@ -873,7 +873,7 @@ namespace oblavia
                 m_IsPreview = ((PrintDocument)sender).PrintController.IsPreview;
                 if (MonoSupport.IsRunningOnMono && !m_IsPreview)
                 {
-                    e.Graphics.SetTranslateFactor(0.72f);
+                    e.Graphics.SetTranslateFactor(MonoSupport.TranslateCorrection);
                 }
 
                 DrawArrowWrap(e.Graphics, new Rectangle(0, 0, m_WrapLength, m_WrapWidth));
@@ -900,7 +900,7 @@ namespace oblavia
                 m_IsPreview = ((PrintDocument)sender).PrintController.IsPreview;
                 if (MonoSupport.IsRunningOnMono && !m_IsPreview)
                 {
-                    e.Graphics.SetTranslateFactor(0.72f);
+                    e.Graphics.SetTranslateFactor(MonoSupport.TranslateCorrection);
                 }
 
                 DrawArrowWrap(e.Graphics, new Rectangle(0, 0, m_WrapWidth, m_WrapLength));
@@ -1111,7 +1111,8 @@ namespace oblavia
                 colorMap[1].NewColor = m_WrapForeColor;
             }
             // The offset goes through GetTranslateFactor, which pairs with the
-            // SetTranslateFactor(0.72f) calls made before drawing to a Mono printer.
+            // SetTranslateFactor(MonoSupport.TranslateCorrection) calls made before drawing to a
+            // Mono printer.
             g.TranslateTransform(rect.X * g.GetTranslateFactor(),
                 rect.Y * g.GetTranslateFactor());
             
