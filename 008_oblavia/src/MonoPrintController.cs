@@ -46,6 +46,9 @@ namespace oblavia
 
         public override void OnEndPage(PrintDocument document, PrintPageEventArgs e)
         {
+            // A page's handler may have stored a translate factor for its Graphics; the page's
+            // Graphics ends here, so the factor goes with it.
+            m_PageGraphics.UnsetTranslateFactor(1);
             m_PageGraphics.Dispose();
             m_PrinterGraphics.DrawImage(m_Page, new Rectangle(0, 0, e.PageBounds.Width, e.PageBounds.Height));
             m_Page.Dispose();
