@@ -639,8 +639,9 @@ namespace EditModule
 		}
 
 		/// <summary>
-		/// Replace empties each field's items before adding, and Append adds after the existing
-		/// ones. Every assigned field receives exactly one item per data row.
+		/// Replace empties each field's items before adding and starts the field again at its
+		/// first record, and Append adds after the existing ones. Every assigned field receives
+		/// exactly one item per data row.
 		/// </summary>
 		private void ImportData()
 		{
@@ -659,6 +660,10 @@ namespace EditModule
 					else
 					{
 						((iIncrementable)ctl.Tag).AddItems(this.GetTextBoxArray((string)((Control)ctl.Tag).Tag, null));
+					}
+					if (this.rbReplaceData.Checked)
+					{
+						((iIncrementable)ctl.Tag).GoToFirstIndex();
 					}
 				}
 			}

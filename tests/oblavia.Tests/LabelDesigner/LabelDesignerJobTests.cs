@@ -117,16 +117,17 @@ namespace oblavia.Tests.LabelDesigner
         public void ImportCsv_FillsItemsThenStepsThroughRecords()
         {
             string csv = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".csv");
+            string other = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllText(csv, "Name,Code\nAlpha,1\nBeta,2\nGamma,3\n");
+            File.WriteAllText(other, "Name\nOne\nTwo\nThree\nFour\n");
             MainControl module = Start();
             frmLabelDesigner form = MainControl.m_Form;
-            try
+            Func<string, bool, cTransparentLabel> import = (file, replace) =>
             {
-                AddText(form);
                 Action check = WhenShown<frmImportData>(dlg =>
                 {
                     cCSVReader reader = new cCSVReader();
-                    typeof(cDataSource).GetProperty("DataSource").SetValue(reader, csv, null);
+                    typeof(cDataSource).GetProperty("DataSource").SetValue(reader, file, null);
                     reader.loadData(true);
                     dlg.GetType().GetField("m_DataSource", Private).SetValue(dlg, reader);
                     foreach (Control c in dlg.Label.Controls)
@@ -136,19 +137,22 @@ namespace oblavia.Tests.LabelDesigner
                             c.Tag = "[Name]";
                         }
                     }
+                    ((RadioButton)Get(dlg, "rbReplaceData")).Checked = replace;
                     Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty);
                 });
                 Call(form, "tsbImportData_Click", form, EventArgs.Empty);
                 check();
-
-                cTransparentLabel item = null;
+                cTransparentLabel imported = null;
                 foreach (Control c in Label(form).Controls)
                 {
-                    if (c is cTransparentLabel)
-                    {
-                        item = (cTransparentLabel)c;
-                    }
+                    imported = imported ?? c as cTransparentLabel;
                 }
+                return imported;
+            };
+            try
+            {
+                AddText(form);
+                cTransparentLabel item = import(csv, false);
                 Assert.Equal(new[] { "Alpha", "Beta", "Gamma" }, item.ItemArray);
 
                 module.GoToFirstRecord();
@@ -159,11 +163,19 @@ namespace oblavia.Tests.LabelDesigner
                 Assert.Equal("Gamma", item.PrintText);
                 module.GoToPreviousRecord();
                 Assert.Equal("Beta", item.PrintText);
+
+                // A second source replacing the first starts again at its first record.
+                item = import(other, true);
+                Assert.Equal(new[] { "One", "Two", "Three", "Four" }, item.ItemArray);
+                Assert.Equal("One", item.PrintText);
+                module.GoToNextRecord();
+                Assert.Equal("Two", item.PrintText);
             }
             finally
             {
                 form.Dispose();
                 File.Delete(csv);
+                File.Delete(other);
             }
         }
 
