@@ -757,9 +757,9 @@ namespace EditModule
 		}
 
 		/// <summary>
-		/// Sets the print document up for a sign: the label is cut into rows across the supply
-		/// width and columns along the usable length (length less margin); neighbouring tiles
-		/// share the overlap. All values are in 1/100 inch.
+		/// Sets a print document of its own up for a sign, so the label's document keeps its page:
+		/// the label is cut into rows across the supply width and columns along the usable length
+		/// (length less margin); neighbouring tiles share the overlap. All values are in 1/100 inch.
 		/// </summary>
 		public PrintDocument SetupPrintSign(int width, int height, int margin, int offset, int overlap, PrinterSettings settings)
 		{
@@ -774,11 +774,11 @@ namespace EditModule
 			m_CurrentPrintRow = m_CurrentPrintCol = 0;
 			m_PrintSignHasMoreRows = m_NumRows > 1;
 
-			UnregisterAllPrintPageHandlers();
-			m_PrintDocument.PrinterSettings = settings;
-			m_PrintDocument.DefaultPageSettings = settings.DefaultPageSettings;
-			m_PrintDocument.PrintPage += DoPrintSign;
-			return m_PrintDocument;
+			PrintDocument sign = new PrintDocument();
+			sign.PrinterSettings = settings;
+			sign.DefaultPageSettings = settings.DefaultPageSettings;
+			sign.PrintPage += DoPrintSign;
+			return sign;
 		}
 
 		/// <summary>

@@ -334,11 +334,18 @@ namespace oblavia.Tests.LabelDesigner
             frmLabelDesigner form = MainControl.m_Form;
             try
             {
-                AddText(form);
-                PrintDocument doc = PreviewDocument(form);
-                int pages = 0;
-                doc.PrintPage += (s, e) => pages++;
-                // A 4 x 2 inch label on 1 inch wide media, 2.5 inches a page: 2 rows of 2 columns.
+                // Blocks at the top left and the bottom right of the 4 x 2 inch label.
+                foreach (Point at in new[] { new Point(220, 220), new Point(500, 340) })
+                {
+                    cTransparentShape block = (cTransparentShape)Call(form, "CreateNewControl", DragTool.DragToolType.Shape, at.X, at.Y, 60, 40);
+                    block.CurrentShapeIndex = 1;
+                    Label(form).Controls.Add(block);
+                }
+                PrintDocument label = (PrintDocument)Get(form, "m_PrintDocument");
+                PaperSize paper = label.DefaultPageSettings.PaperSize;
+                // On 1 inch wide media, 2.5 inches a page: 2 rows of 2 columns, seen in the
+                // dialog's preview, then the dialog is left.
+                PrintDocument sign = null;
                 Action check = WhenShown<frmVynlWidth>(dlg =>
                 {
                     dlg.NewWidth = 100;
@@ -346,20 +353,74 @@ namespace oblavia.Tests.LabelDesigner
                     dlg.NewMargin = 0;
                     dlg.NewOffset = 0;
                     dlg.NewOverlap = 0;
-                    Call(dlg, "btnOK_Click", dlg, EventArgs.Empty);
+                    // The sign's paper, as a sign printed before leaves it.
+                    dlg.PrinterSettings.DefaultPageSettings.PaperSize = new PaperSize("DS_SignPrint", 250, 100);
+                    Action previewed = WhenShown<PrintPreviewDialog>(p =>
+                    {
+                        sign = p.Document;
+                        p.Close();
+                    });
+                    Call(dlg, "btnPrintPreview_Click", dlg, EventArgs.Empty);
+                    previewed();
+                    ((Button)Get(dlg, "btnCancel")).PerformClick();
                 });
                 module.PrintSign();
                 check();
-                Assert.Equal(4, pages);
 
-                // Printed again (as a preview does), it starts over at the first tile.
-                pages = 0;
-                doc.Print();
-                Assert.Equal(4, pages);
+                // Printed again (as a preview does), it starts over at the first tile; each page
+                // holds its own tile: the first block on page 1, the second on page 4.
+                PreviewPrintController tiles = new PreviewPrintController();
+                sign.PrintController = tiles;
+                sign.Print();
+                PreviewPageInfo[] pages = tiles.GetPreviewPageInfo();
+                Assert.Equal(4, pages.Length);
+                Rectangle first = Ink(pages[0]);
+                Assert.Equal(new Rectangle(23, 23, 57, 36), first);
+                Assert.Equal(Rectangle.Empty, Ink(pages[1]));
+                Assert.Equal(Rectangle.Empty, Ink(pages[2]));
+                // The second block lies 292 x 125 hundredths of an inch from the first; its tile
+                // starts 250 x 100 into the label.
+                first.Offset(292 - 250, 125 - 100);
+                Assert.Equal(first, Ink(pages[3]));
+
+                // The label keeps its own page, and its preview shows it.
+                Assert.Equal(paper.Width, label.DefaultPageSettings.PaperSize.Width);
+                Assert.Equal(paper.Height, label.DefaultPageSettings.PaperSize.Height);
+                int shown = 0;
+                check = WhenShown<frmPrintPreview>(p =>
+                {
+                    shown = p.PageCount;
+                    p.Close();
+                });
+                module.PrintPreview();
+                check();
+                Assert.Equal(1, shown);
             }
             finally
             {
                 form.Dispose();
+            }
+        }
+
+        /// <summary>The bounds of a page's dark pixels, in hundredths of an inch.</summary>
+        private static Rectangle Ink(PreviewPageInfo page)
+        {
+            using (Bitmap image = new Bitmap(page.Image))
+            {
+                float scale = image.Width / (float)page.PhysicalSize.Width;
+                Rectangle ink = Rectangle.Empty;
+                for (int x = 0; x < image.Width; x++)
+                {
+                    for (int y = 0; y < image.Height; y++)
+                    {
+                        if (image.GetPixel(x, y).GetBrightness() < 0.5f)
+                        {
+                            Rectangle dot = new Rectangle((int)Math.Round(x / scale), (int)Math.Round(y / scale), 1, 1);
+                            ink = ink.IsEmpty ? dot : Rectangle.Union(ink, dot);
+                        }
+                    }
+                }
+                return ink;
             }
         }
 
