@@ -82,27 +82,6 @@ namespace EditModule
             OnGotFocus(e);
         }
 
-        public override void Print(Graphics printTarget)
-        {
-            // Need to scale the font up on Mono
-            if (oblavia.MonoSupport.IsRunningOnMono && printTarget.DpiX == 96)
-            {
-                Font tempFont = PrintFont;
-
-                PrintFont = new Font(PrintFont.FontFamily, PrintFont.Size * 1.0416666667F, PrintFont.Style, PrintFont.Unit);
-
-                base.Print(printTarget);
-
-                // Restores the original font so the temporary enlargement affects only this print
-                // pass.
-                PrintFont = tempFont;
-            }
-            else
-            {
-                base.Print(printTarget);
-            }
-        }
-
         void m_OverText_TextChanged(object sender, EventArgs e)
         {
             // Guard stops a loop, since setting Text or PrintText also writes the TextBox text

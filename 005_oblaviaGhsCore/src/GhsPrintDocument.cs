@@ -74,6 +74,10 @@ namespace oblavia.Ghs.Core
 			DefaultPageSettings.PaperSize = new PaperSize("GHS Label", printLabel.PrintWidth, printLabel.PrintHeight);
 			DefaultPageSettings.Landscape = false;
 			DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
+			// Handlers rather than overrides: a copy that carries the document's events (as
+			// frmPrintPreview prints on Mono) checks and draws the same label.
+			BeginPrint += new PrintEventHandler(GhsPrintDocument_BeginPrint);
+			PrintPage += new PrintPageEventHandler(GhsPrintDocument_PrintPage);
 		}
 
 		public GhsLabel Label
@@ -84,9 +88,8 @@ namespace oblavia.Ghs.Core
 		/// <summary>
 		/// Runs the checks in order of severity; the first cancelled one stops the print.
 		/// </summary>
-		protected override void OnBeginPrint(PrintEventArgs e)
+		private void GhsPrintDocument_BeginPrint(object sender, PrintEventArgs e)
 		{
-			base.OnBeginPrint(e);
 			if (e.Cancel)
 			{
 				return;
@@ -147,9 +150,8 @@ namespace oblavia.Ghs.Core
 		/// Draws the layout at the page origin plus the offset. The layout's elements sit at 0.96
 		/// of their print size on screen, hence the 1/0.96 scale.
 		/// </summary>
-		protected override void OnPrintPage(PrintPageEventArgs e)
+		private void GhsPrintDocument_PrintPage(object sender, PrintPageEventArgs e)
 		{
-			base.OnPrintPage(e);
 			e.Graphics.TranslateTransform(m_Offset.X, m_Offset.Y);
 			e.Graphics.ScaleTransform(1.0416666f, 1.0416666f);
 			m_PrintLabel.Print(e.Graphics);

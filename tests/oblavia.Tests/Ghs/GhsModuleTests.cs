@@ -8,6 +8,7 @@ using cPanel = EditModule.cPanel;
 using oblavia.Ghs.Core;
 using oblavia.Ghs.Osha;
 using oblavia.Ghs.Osha.Properties;
+using oblavia.Tests.Print;
 using Xunit;
 
 namespace oblavia.Tests.Ghs
@@ -409,11 +410,15 @@ namespace oblavia.Tests.Ghs
 				{
 					PreviewPageInfo[] pages = null;
 					GhsPrintDocument doc = null;
+					PreviewPrintController printed = new PreviewPrintController();
 					// Without an installed printer Mono's preview says so in a message box: answered, the test fails instead of waiting.
 					using (DialogDriver.MessageBoxes(DialogResult.OK))
 					using (DialogDriver preview = new DialogDriver("frmPrintPreview", f =>
 					{
 						doc = (GhsPrintDocument)((frmPrintPreview)f).Document;
+						// The preview's Print button prints the form's own copy of the document.
+						Priv.Get<PrintDocument>(f, "m_PrintDocument").PrintController = printed;
+						Priv.Get<ToolStripButton>(f, "tsbtnPrint").PerformClick();
 						f.Close();
 					}))
 					{
@@ -424,7 +429,13 @@ namespace oblavia.Tests.Ghs
 					Assert.Equal("Acetone", doc.Label.ProductName);
 					Assert.Equal(400, doc.DefaultPageSettings.PaperSize.Width);
 					Assert.Single(pages);
-					Assert.True(CountInk((Bitmap)pages[0].Image) > 300);
+					Bitmap page = (Bitmap)pages[0].Image;
+					Assert.True(CountInk(page) > 300);
+					// The name and the signal word, sized to fit their boxes, are on the page.
+					cPanel label = Priv.Get<cPanel>(doc, "m_PrintLabel");
+					Assert.True(CountInk(page, PageRect(label, "ProductIdentifier")) > 100);
+					Assert.True(CountInk(page, PageRect(label, "SignalWord")) > 50);
+					Assert.Equal(CountInk(page), CountInk((Bitmap)printed.GetPreviewPageInfo().Single().Image));
 				}
 				finally
 				{
@@ -466,20 +477,64 @@ namespace oblavia.Tests.Ghs
 			}
 		}
 
+		/// <summary>Takes a page as MonoPrintController draws it: a white bitmap at 300 dpi, in 1/100 inch.</summary>
+		private class PrinterPages : PrintController
+		{
+			public Bitmap Page;
+
+			public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+			{
+				Page = new Bitmap(e.PageBounds.Width * 3, e.PageBounds.Height * 3);
+				Page.SetResolution(300, 300);
+				Graphics g = Graphics.FromImage(Page);
+				g.Clear(Color.White);
+				g.ScaleTransform(3, 3);
+				return g;
+			}
+
+			public override void OnEndPage(PrintDocument document, PrintPageEventArgs e)
+			{
+				e.Graphics.Dispose();
+			}
+		}
+
+		/// <summary>Where a layout element lands on the printed page (1/100 inch).</summary>
+		private static Rectangle PageRect(cPanel label, string name)
+		{
+			Rectangle r = ((EditModule.iPrintableControl)label.Controls[name]).ActualPosition;
+			return Rectangle.Round(new RectangleF((r.X - 200) / 0.96f, (r.Y - 200) / 0.96f, r.Width / 0.96f, r.Height / 0.96f));
+		}
+
 		private static int CountInk(Bitmap bmp)
 		{
-			int ink = 0;
-			for (int y = 0; y < bmp.Height; y += 2)
+			return CountInk(bmp, new Rectangle(Point.Empty, bmp.Size));
+		}
+
+		private static int CountInk(Bitmap bmp, Rectangle area)
+		{
+			return Count(bmp, area, c => c.GetBrightness() < 0.5f);
+		}
+
+		private static int CountRed(Bitmap bmp, Rectangle area)
+		{
+			return Count(bmp, area, c => c.R > 200 && c.G < 80 && c.B < 80);
+		}
+
+		/// <summary>Every second pixel of every second row of the area that matches.</summary>
+		private static int Count(Bitmap bmp, Rectangle area, Func<Color, bool> match)
+		{
+			int found = 0;
+			for (int y = area.Top; y < area.Bottom; y += 2)
 			{
-				for (int x = 0; x < bmp.Width; x += 2)
+				for (int x = area.Left; x < area.Right; x += 2)
 				{
-					if (bmp.GetPixel(x, y).GetBrightness() < 0.5f)
+					if (match(bmp.GetPixel(x, y)))
 					{
-						ink++;
+						found++;
 					}
 				}
 			}
-			return ink;
+			return found;
 		}
 	}
 }
