@@ -3122,6 +3122,8 @@ namespace oblavia.Ghs.Osha
 				cPictureBox border = (cPictureBox)pair.Ui.Clone();
 				border.Name = "HazardBorder";
 				border.PrintImage = new SvgImage(oblavia.Ghs.Core.Properties.Resources.Blank);
+				// Without a background of its own, so the symbol beneath stays in sight.
+				border.Transparent = true;
 				template.Controls.Add(border);
 				border.BringToFront();
 				pair.Ui.PrintImage = pair.Data.PrintSymbol;

@@ -380,8 +380,18 @@ namespace oblavia.Tests.Ghs
 					Assert.Equal("Acetone", exported.Controls["ProductIdentifier"].Text);
 					Assert.Equal("DANGER", exported.Controls["SignalWord"].Text);
 					Assert.Equal(new Point(400, 600), exported.PrintSize);
-					// Full colour: each pictogram comes with a border overlay of its own.
+					// Full colour: each pictogram comes with a border overlay of its own, and the
+					// overlay leaves the pictogram beneath in sight.
 					Assert.Equal(2, exported.Controls.Cast<Control>().Count(c => c.Name == "HazardBorder"));
+					using (Bitmap bmp = new Bitmap(400, 600))
+					using (Graphics g = Graphics.FromImage(bmp))
+					{
+						g.Clear(Color.White);
+						g.ScaleTransform(1 / 0.96f, 1 / 0.96f);
+						exported.Print(g);
+						Assert.True(CountRed(bmp, PageRect(exported, "HazardSymbol1")) > 50);
+						Assert.True(CountRed(bmp, PageRect(exported, "HazardSymbol2")) > 50);
+					}
 				}
 				finally
 				{
