@@ -2683,6 +2683,9 @@ namespace oblavia.Ghs.Osha
 			}
 			// The handler is detached while the list is rebound.
 			cmbSuppliers.SelectedIndexChanged -= new EventHandler(cmbCompanies_SelectedIndexChanged);
+			// The dialog adds to the very list the box is bound to, so the box is unbound first
+			// and binding it again lists the new suppliers.
+			cmbSuppliers.DataSource = null;
 			cmbSuppliers.DataSource = supplierForm.Suppliers;
 			cmbSuppliers.SelectedItem = m_GhsLabel.Supplier;
 			cmbSuppliers.SelectedIndexChanged += new EventHandler(cmbCompanies_SelectedIndexChanged);

@@ -185,13 +185,29 @@ namespace oblavia.Tests.Ghs
 						Assert.False(mc.SaveRecord());
 						Assert.Single(answers.Answered);
 					}
-					Find<ComboBox>(mc.MainForm, "cmbSuppliers").SelectedIndex = 0;
+					// A supplier added in the supplier dialog joins the form's list and is chosen.
+					using (DialogDriver add = new DialogDriver("frmSupplierInfo", f =>
+					{
+						Find<Button>(f, "btnNew").PerformClick();
+						f.Controls.Find("tlpFields", true).Single().Controls.OfType<TextBox>().First().Text = "Acme Solvents";
+						Find<Button>(f, "btnSave").PerformClick();
+						Find<Button>(f, "btnOK").PerformClick();
+					}))
+					{
+						Find<Button>(mc.MainForm, "btnEditSuppliers").PerformClick();
+						Assert.Null(add.Error);
+					}
+					ComboBox suppliers = Find<ComboBox>(mc.MainForm, "cmbSuppliers");
+					Assert.Equal(new[] { "Example Chemical Supply Co.", "Acme Solvents" }, suppliers.Items.Cast<GhsSupplier>().Select(s => s.Name));
+					Assert.Equal("Acme Solvents", suppliers.Text);
 					Assert.True(mc.SaveRecord());
 					Assert.True(mc.SetMode(DisplayMode.Display));
 
 					Assert.Equal(3, mc.RecordTotal);
 					Assert.Equal("Toluene", mc.RecordName);
-					Assert.Equal("108-88-3", t.Db.GetGhsLabel(t.ProductId("Toluene"), t.English).CASNumber);
+					GhsLabel stored = t.Db.GetGhsLabel(t.ProductId("Toluene"), t.English);
+					Assert.Equal("108-88-3", stored.CASNumber);
+					Assert.Equal("Acme Solvents", stored.Supplier.Name);
 				}
 				finally
 				{
