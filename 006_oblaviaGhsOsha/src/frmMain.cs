@@ -2487,6 +2487,8 @@ namespace oblavia.Ghs.Osha
                     // After deleting the last row, the index moves back one. When the list becomes
                     // empty, the index drops to -1 and an empty label is shown.
                     m_ProductIds.DefaultView.Delete(m_RecordIndex);
+                    // The deleted row leaves the table, so Print All and Records no longer count it.
+                    m_ProductIds.AcceptChanges();
                     // This handles deleting the last row.
                     if (m_RecordIndex > m_ProductIds.DefaultView.Count - 1)
                     {

@@ -261,6 +261,13 @@ namespace oblavia.Tests.Ghs
 					Assert.Equal(1, mc.RecordTotal);
 					Assert.Equal("Methanol", mc.RecordName);
 					Assert.Single(t.Db.GetProducts().Rows.Cast<DataRow>());
+					// Print All counts the products left.
+					string question = null;
+					using (new DialogDriver("MessageBox", f => { question = Priv.Get<string>(f, "msgbox_text"); f.DialogResult = DialogResult.No; }))
+					{
+						mc.PrintAll();
+					}
+					Assert.EndsWith(" 1 labels?", question);
 				}
 				finally
 				{
