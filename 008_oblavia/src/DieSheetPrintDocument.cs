@@ -62,8 +62,10 @@ namespace oblavia  {
                         e.Graphics.TranslateTransform(die.X * e.Graphics.GetTranslateFactor(), die.Y * e.Graphics.GetTranslateFactor());
                         e.Graphics.RotateTransform(-die.Rotation);
                         // Set after the transforms, so the clip is in the die's own rotated
-                        // coordinates.
-                        e.Graphics.SetClip(new RectangleF(0, 0, die.Width, die.Height));
+                        // coordinates. Not on Mono for a turned die: there the clip becomes a
+                        // path, and at a printer's resolution libgdiplus fails (OutOfMemory) to
+                        // intersect it with the clip each label element sets.
+                        if (die.Rotation % 180 == 0 || !MonoSupport.IsRunningOnMono) e.Graphics.SetClip(new RectangleF(0, 0, die.Width, die.Height));
                         // Record number is the cell index less the disabled cells passed so far.
                         this.RecordIndex = index - m_SkipCount;
                         base.OnPrintPage(e);

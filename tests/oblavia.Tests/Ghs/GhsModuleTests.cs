@@ -293,6 +293,31 @@ namespace oblavia.Tests.Ghs
 						g.Clear(Color.White);
 						mc.PrintDie((DataRecord)mc.Records[1], g);
 						Assert.True(CountInk(bmp) > 500);
+						cPanel label = Priv.Get<cPanel>(mc.MainForm, "m_PrintLabel");
+						Rectangle name = PageRect(label, "ProductIdentifier");
+						Assert.True(CountInk(bmp, name) > 100);
+						Assert.True(CountInk(bmp, PageRect(label, "SignalWord")) > 50);
+
+						// Both labels on the turned sheet, printed on a page at a printer's resolution.
+						using (frmPrintSheet form = new frmPrintSheet(DieSheetCollection.Load(DieSheetTests.SheetFolder)) { Module = mc })
+						{
+							ComboBox models = Priv.Get<ComboBox>(form, "cmbModel");
+							DieSheet turned = models.Items.Cast<DieSheet>().Single(s => s.Model.EndsWith("(turned)"));
+							models.SelectedItem = turned;
+							Priv.Get<RadioButton>(form, "rbAll").Checked = true;
+							Priv.Call(form, "ConfigureDieSheetPrintDocument");
+							PrinterPages printer = new PrinterPages();
+							DieSheetPrintDocument document = Priv.Get<DieSheetPrintDocument>(form, "m_PrintDocument");
+							document.PrintController = printer;
+							document.Print();
+							// A die turned by 90 degrees holds its label's x across the page from
+							// its bottom up.
+							foreach (Die die in turned.Dies)
+							{
+								Rectangle onPage = new Rectangle((int)die.X + name.Y, (int)die.Y - name.Right, name.Height, name.Width);
+								Assert.True(CountInk(printer.Page, new Rectangle(onPage.X * 3, onPage.Y * 3, onPage.Width * 3, onPage.Height * 3)) > 900);
+							}
+						}
 					}
 					// The label on screen stays.
 					Assert.Equal("Acetone", mc.RecordName);

@@ -32,7 +32,7 @@ namespace oblavia.Tests.Print
             }
         }
 
-        private static string SheetFolder
+        internal static string SheetFolder
         {
             get { return Path.Combine(Path.GetDirectoryName(new Uri(typeof(DieSheetTests).Assembly.CodeBase).LocalPath), "DieSheets"); }
         }
