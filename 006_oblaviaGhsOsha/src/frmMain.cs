@@ -2487,6 +2487,8 @@ namespace oblavia.Ghs.Osha
                     // After deleting the last row, the index moves back one. When the list becomes
                     // empty, the index drops to -1 and an empty label is shown.
                     m_ProductIds.DefaultView.Delete(m_RecordIndex);
+                    // The deleted row leaves the table, so Print All and Records no longer count it.
+                    m_ProductIds.AcceptChanges();
                     // This handles deleting the last row.
                     if (m_RecordIndex > m_ProductIds.DefaultView.Count - 1)
                     {
@@ -2683,6 +2685,9 @@ namespace oblavia.Ghs.Osha
 			}
 			// The handler is detached while the list is rebound.
 			cmbSuppliers.SelectedIndexChanged -= new EventHandler(cmbCompanies_SelectedIndexChanged);
+			// The dialog adds to the very list the box is bound to, so the box is unbound first
+			// and binding it again lists the new suppliers.
+			cmbSuppliers.DataSource = null;
 			cmbSuppliers.DataSource = supplierForm.Suppliers;
 			cmbSuppliers.SelectedItem = m_GhsLabel.Supplier;
 			cmbSuppliers.SelectedIndexChanged += new EventHandler(cmbCompanies_SelectedIndexChanged);
@@ -3122,6 +3127,8 @@ namespace oblavia.Ghs.Osha
 				cPictureBox border = (cPictureBox)pair.Ui.Clone();
 				border.Name = "HazardBorder";
 				border.PrintImage = new SvgImage(oblavia.Ghs.Core.Properties.Resources.Blank);
+				// Without a background of its own, so the symbol beneath stays in sight.
+				border.Transparent = true;
 				template.Controls.Add(border);
 				border.BringToFront();
 				pair.Ui.PrintImage = pair.Data.PrintSymbol;

@@ -8,6 +8,7 @@ using cPanel = EditModule.cPanel;
 using oblavia.Ghs.Core;
 using oblavia.Ghs.Osha;
 using oblavia.Ghs.Osha.Properties;
+using oblavia.Tests.Print;
 using Xunit;
 
 namespace oblavia.Tests.Ghs
@@ -184,13 +185,29 @@ namespace oblavia.Tests.Ghs
 						Assert.False(mc.SaveRecord());
 						Assert.Single(answers.Answered);
 					}
-					Find<ComboBox>(mc.MainForm, "cmbSuppliers").SelectedIndex = 0;
+					// A supplier added in the supplier dialog joins the form's list and is chosen.
+					using (DialogDriver add = new DialogDriver("frmSupplierInfo", f =>
+					{
+						Find<Button>(f, "btnNew").PerformClick();
+						f.Controls.Find("tlpFields", true).Single().Controls.OfType<TextBox>().First().Text = "Acme Solvents";
+						Find<Button>(f, "btnSave").PerformClick();
+						Find<Button>(f, "btnOK").PerformClick();
+					}))
+					{
+						Find<Button>(mc.MainForm, "btnEditSuppliers").PerformClick();
+						Assert.Null(add.Error);
+					}
+					ComboBox suppliers = Find<ComboBox>(mc.MainForm, "cmbSuppliers");
+					Assert.Equal(new[] { "Example Chemical Supply Co.", "Acme Solvents" }, suppliers.Items.Cast<GhsSupplier>().Select(s => s.Name));
+					Assert.Equal("Acme Solvents", suppliers.Text);
 					Assert.True(mc.SaveRecord());
 					Assert.True(mc.SetMode(DisplayMode.Display));
 
 					Assert.Equal(3, mc.RecordTotal);
 					Assert.Equal("Toluene", mc.RecordName);
-					Assert.Equal("108-88-3", t.Db.GetGhsLabel(t.ProductId("Toluene"), t.English).CASNumber);
+					GhsLabel stored = t.Db.GetGhsLabel(t.ProductId("Toluene"), t.English);
+					Assert.Equal("108-88-3", stored.CASNumber);
+					Assert.Equal("Acme Solvents", stored.Supplier.Name);
 				}
 				finally
 				{
@@ -244,6 +261,13 @@ namespace oblavia.Tests.Ghs
 					Assert.Equal(1, mc.RecordTotal);
 					Assert.Equal("Methanol", mc.RecordName);
 					Assert.Single(t.Db.GetProducts().Rows.Cast<DataRow>());
+					// Print All counts the products left.
+					string question = null;
+					using (new DialogDriver("MessageBox", f => { question = Priv.Get<string>(f, "msgbox_text"); f.DialogResult = DialogResult.No; }))
+					{
+						mc.PrintAll();
+					}
+					Assert.EndsWith(" 1 labels?", question);
 				}
 				finally
 				{
@@ -269,6 +293,31 @@ namespace oblavia.Tests.Ghs
 						g.Clear(Color.White);
 						mc.PrintDie((DataRecord)mc.Records[1], g);
 						Assert.True(CountInk(bmp) > 500);
+						cPanel label = Priv.Get<cPanel>(mc.MainForm, "m_PrintLabel");
+						Rectangle name = PageRect(label, "ProductIdentifier");
+						Assert.True(CountInk(bmp, name) > 100);
+						Assert.True(CountInk(bmp, PageRect(label, "SignalWord")) > 50);
+
+						// Both labels on the turned sheet, printed on a page at a printer's resolution.
+						using (frmPrintSheet form = new frmPrintSheet(DieSheetCollection.Load(DieSheetTests.SheetFolder)) { Module = mc })
+						{
+							ComboBox models = Priv.Get<ComboBox>(form, "cmbModel");
+							DieSheet turned = models.Items.Cast<DieSheet>().Single(s => s.Model.EndsWith("(turned)"));
+							models.SelectedItem = turned;
+							Priv.Get<RadioButton>(form, "rbAll").Checked = true;
+							Priv.Call(form, "ConfigureDieSheetPrintDocument");
+							PrinterPages printer = new PrinterPages();
+							DieSheetPrintDocument document = Priv.Get<DieSheetPrintDocument>(form, "m_PrintDocument");
+							document.PrintController = printer;
+							document.Print();
+							// A die turned by 90 degrees holds its label's x across the page from
+							// its bottom up.
+							foreach (Die die in turned.Dies)
+							{
+								Rectangle onPage = new Rectangle((int)die.X + name.Y, (int)die.Y - name.Right, name.Height, name.Width);
+								Assert.True(CountInk(printer.Page, new Rectangle(onPage.X * 3, onPage.Y * 3, onPage.Width * 3, onPage.Height * 3)) > 900);
+							}
+						}
 					}
 					// The label on screen stays.
 					Assert.Equal("Acetone", mc.RecordName);
@@ -379,8 +428,18 @@ namespace oblavia.Tests.Ghs
 					Assert.Equal("Acetone", exported.Controls["ProductIdentifier"].Text);
 					Assert.Equal("DANGER", exported.Controls["SignalWord"].Text);
 					Assert.Equal(new Point(400, 600), exported.PrintSize);
-					// Full colour: each pictogram comes with a border overlay of its own.
+					// Full colour: each pictogram comes with a border overlay of its own, and the
+					// overlay leaves the pictogram beneath in sight.
 					Assert.Equal(2, exported.Controls.Cast<Control>().Count(c => c.Name == "HazardBorder"));
+					using (Bitmap bmp = new Bitmap(400, 600))
+					using (Graphics g = Graphics.FromImage(bmp))
+					{
+						g.Clear(Color.White);
+						g.ScaleTransform(1 / 0.96f, 1 / 0.96f);
+						exported.Print(g);
+						Assert.True(CountRed(bmp, PageRect(exported, "HazardSymbol1")) > 50);
+						Assert.True(CountRed(bmp, PageRect(exported, "HazardSymbol2")) > 50);
+					}
 				}
 				finally
 				{
@@ -409,11 +468,15 @@ namespace oblavia.Tests.Ghs
 				{
 					PreviewPageInfo[] pages = null;
 					GhsPrintDocument doc = null;
+					PreviewPrintController printed = new PreviewPrintController();
 					// Without an installed printer Mono's preview says so in a message box: answered, the test fails instead of waiting.
 					using (DialogDriver.MessageBoxes(DialogResult.OK))
 					using (DialogDriver preview = new DialogDriver("frmPrintPreview", f =>
 					{
 						doc = (GhsPrintDocument)((frmPrintPreview)f).Document;
+						// The preview's Print button prints the form's own copy of the document.
+						Priv.Get<PrintDocument>(f, "m_PrintDocument").PrintController = printed;
+						Priv.Get<ToolStripButton>(f, "tsbtnPrint").PerformClick();
 						f.Close();
 					}))
 					{
@@ -424,7 +487,13 @@ namespace oblavia.Tests.Ghs
 					Assert.Equal("Acetone", doc.Label.ProductName);
 					Assert.Equal(400, doc.DefaultPageSettings.PaperSize.Width);
 					Assert.Single(pages);
-					Assert.True(CountInk((Bitmap)pages[0].Image) > 300);
+					Bitmap page = (Bitmap)pages[0].Image;
+					Assert.True(CountInk(page) > 300);
+					// The name and the signal word, sized to fit their boxes, are on the page.
+					cPanel label = Priv.Get<cPanel>(doc, "m_PrintLabel");
+					Assert.True(CountInk(page, PageRect(label, "ProductIdentifier")) > 100);
+					Assert.True(CountInk(page, PageRect(label, "SignalWord")) > 50);
+					Assert.Equal(CountInk(page), CountInk((Bitmap)printed.GetPreviewPageInfo().Single().Image));
 				}
 				finally
 				{
@@ -466,20 +535,64 @@ namespace oblavia.Tests.Ghs
 			}
 		}
 
+		/// <summary>Takes a page as MonoPrintController draws it: a white bitmap at 300 dpi, in 1/100 inch.</summary>
+		private class PrinterPages : PrintController
+		{
+			public Bitmap Page;
+
+			public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+			{
+				Page = new Bitmap(e.PageBounds.Width * 3, e.PageBounds.Height * 3);
+				Page.SetResolution(300, 300);
+				Graphics g = Graphics.FromImage(Page);
+				g.Clear(Color.White);
+				g.ScaleTransform(3, 3);
+				return g;
+			}
+
+			public override void OnEndPage(PrintDocument document, PrintPageEventArgs e)
+			{
+				e.Graphics.Dispose();
+			}
+		}
+
+		/// <summary>Where a layout element lands on the printed page (1/100 inch).</summary>
+		private static Rectangle PageRect(cPanel label, string name)
+		{
+			Rectangle r = ((EditModule.iPrintableControl)label.Controls[name]).ActualPosition;
+			return Rectangle.Round(new RectangleF((r.X - 200) / 0.96f, (r.Y - 200) / 0.96f, r.Width / 0.96f, r.Height / 0.96f));
+		}
+
 		private static int CountInk(Bitmap bmp)
 		{
-			int ink = 0;
-			for (int y = 0; y < bmp.Height; y += 2)
+			return CountInk(bmp, new Rectangle(Point.Empty, bmp.Size));
+		}
+
+		private static int CountInk(Bitmap bmp, Rectangle area)
+		{
+			return Count(bmp, area, c => c.GetBrightness() < 0.5f);
+		}
+
+		private static int CountRed(Bitmap bmp, Rectangle area)
+		{
+			return Count(bmp, area, c => c.R > 200 && c.G < 80 && c.B < 80);
+		}
+
+		/// <summary>Every second pixel of every second row of the area that matches.</summary>
+		private static int Count(Bitmap bmp, Rectangle area, Func<Color, bool> match)
+		{
+			int found = 0;
+			for (int y = area.Top; y < area.Bottom; y += 2)
 			{
-				for (int x = 0; x < bmp.Width; x += 2)
+				for (int x = area.Left; x < area.Right; x += 2)
 				{
-					if (bmp.GetPixel(x, y).GetBrightness() < 0.5f)
+					if (match(bmp.GetPixel(x, y)))
 					{
-						ink++;
+						found++;
 					}
 				}
 			}
-			return ink;
+			return found;
 		}
 	}
 }
