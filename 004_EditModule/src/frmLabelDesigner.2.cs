@@ -905,7 +905,7 @@ namespace EditModule
                         catch
                         {
                             Undo();
-                            MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Localizable.NotAnImageFormatted, f.FileName));
+                            MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Localizable.NotAnImageFormatted, f.FileName, oblavia.ImageFormatFilters.Extensions));
                         }
                     }
                 }

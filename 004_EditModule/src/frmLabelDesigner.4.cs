@@ -576,7 +576,7 @@ namespace EditModule
                         // unreadable file. Undo is called before the message so the controls
                         // return to the last saved state.
                         Undo();
-                        MessageBox.Show(String.Format(CultureInfo.CurrentCulture, Localizable.NotAnImageFormatted, dlgOpen.FileName));
+                        MessageBox.Show(String.Format(CultureInfo.CurrentCulture, Localizable.NotAnImageFormatted, dlgOpen.FileName, ImageFormatFilters.Extensions));
                     }
                 }
             }
@@ -625,7 +625,7 @@ namespace EditModule
                             // On failure the last saved state is restored before the message names
                             // the file.
                             Undo();
-                            MessageBox.Show(String.Format(CultureInfo.CurrentCulture, Localizable.NotAnImageFormatted, dlgOpen.FileName));
+                            MessageBox.Show(String.Format(CultureInfo.CurrentCulture, Localizable.NotAnImageFormatted, dlgOpen.FileName, ImageFormatFilters.Extensions));
                         }
                     }
                     dlgOpen.Dispose();

@@ -28,6 +28,23 @@ namespace oblavia
             get { return BuildFilter(true); }
         }
 
+        /// <summary>The extensions of every format, for a message: "svg, png, jpg, ...".</summary>
+        public static string Extensions
+        {
+            get
+            {
+                string list = string.Empty;
+                foreach (string[] category in s_Categories)
+                {
+                    for (int i = 1; i < category.Length; i++)
+                    {
+                        list += (list.Length > 0 ? ", " : string.Empty) + category[i];
+                    }
+                }
+                return list;
+            }
+        }
+
         private static string BuildFilter(bool upperCaseToo)
         {
             string all = string.Empty;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using EditModule;
@@ -129,6 +130,52 @@ namespace oblavia.Tests.LabelDesigner
             finally
             {
                 form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AFileThatIsNotAnImage_IsNamedWithTheImageTypes_AndTheBackgroundAndPictureStay()
+        {
+            StartModule(null);
+            frmLabelDesigner form = MainControl.m_Form;
+            string file = Path.Combine(Path.GetTempPath(), "notimage.png");
+            File.WriteAllText(file, "This is text.");
+            try
+            {
+                Label(form).EditingSurfaceBackgroundImage = new Bitmap(20, 10);
+                Control picture = AddItem(form, DragTool.DragToolType.Image, 220, 220, 60, 30);
+                Rectangle bounds = ((cPictureBox)picture).ActualPosition;
+                Call(form, "SelectControl", picture);
+                List<string> messages = new List<string>();
+                // Mono's file dialog takes the name typed into it; the message box is read and closed.
+                using (Ghs.DialogDriver driver = new Ghs.DialogDriver("System.Windows.Forms.", f =>
+                {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        messages.Add(Print.Priv.Get<string>(f, "msgbox_text"));
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                    f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    ((Button)f.AcceptButton).PerformClick();
+                }))
+                {
+                    foreach (string item in new[] { "setBackgroundToolStripMenuItem", "setImageToolStripMenuItem", "tsbImage" })
+                    {
+                        Call(form, item + "_Click", Field<ToolStripItem>(form, item), EventArgs.Empty);
+                    }
+                    Assert.Null(driver.Error);
+                }
+                Assert.Equal(3, messages.Count);
+                Assert.All(messages, m => Assert.Contains("\"" + file + "\" is not an image", m));
+                Assert.All(messages, m => Assert.Contains("svg, png, jpg", m));
+                Assert.Equal(new Size(20, 10), Label(form).EditingSurfaceBackgroundImage.Size);
+                Assert.Equal(bounds, Label(form).Controls.OfType<cPictureBox>().Single().ActualPosition);
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(file);
             }
         }
 
