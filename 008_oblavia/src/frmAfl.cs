@@ -666,7 +666,10 @@ namespace oblavia
             temp = grfx.MeasureString(lblFlashProtBoundary.Text, lblFlashProtBoundary.Font);
             if (maxWidth < temp.Width)
                 maxWidth = temp.Width;
-            // One tab stop for all three rows makes the values line up in a single column, 10 px
+            temp = grfx.MeasureString(lblWorkingDistance.Text, lblWorkingDistance.Font);
+            if (label.ShowCategory == 0 && maxWidth < temp.Width)
+                maxWidth = temp.Width;
+            // One tab stop for all the rows makes the values line up in a single column, 10 px
             // past the widest label.
             tabStops[0] = maxWidth + 10;
             sf.SetTabStops(0, tabStops);

@@ -138,6 +138,7 @@ namespace oblavia.Tests.ArcFlash
         {
             using (AflTestDb db = new AflTestDb(ThreeRecords))
             {
+                db.Scalar("UPDATE equipment SET working_distance = '0.5 in'");
                 mcArcFlash mc = db.Open();
                 int pages = 0;
                 Bitmap page = null;
@@ -148,6 +149,15 @@ namespace oblavia.Tests.ArcFlash
                 PreviewPageInfo[] info = ((PreviewPrintController)doc.PrintController).GetPreviewPageInfo();
                 page = new Bitmap(info[0].Image);
                 Assert.True(CountInk(page) > 0, "the label page is blank");
+                // The working-distance value starts past its caption, the widest of its group (the
+                // label lies turned a quarter on the portrait page).
+                Bitmap label = new Bitmap(page);
+                label.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                System.Windows.Forms.Label caption = Control<System.Windows.Forms.Label>("lblWorkingDistance");
+                float captionEnd;
+                using (Graphics g = Graphics.FromImage(label))
+                    captionEnd = caption.Left + g.MeasureString(caption.Text, caption.Font).Width;
+                Assert.Equal(0, CountInk(label.Clone(new RectangleF(captionEnd, caption.Top, 8, caption.Height), label.PixelFormat)));
 
                 // Print: the print dialog answered OK prints the label on the document it set up.
                 var dialogs = new System.Collections.Generic.List<Form>();
