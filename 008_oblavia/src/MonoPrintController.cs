@@ -10,7 +10,9 @@ namespace oblavia
     /// as in a preview, and draws that bitmap onto the printer's page when the page ends. On a
     /// Mono printer's Graphics text comes out at 100/72 of its size and distance from the page's
     /// corner; on the bitmap it stands where the preview shows it, and every page starts from a
-    /// clean Graphics.
+    /// clean Graphics. Given a preview's controller in place of the printer's, it draws the
+    /// preview's pages the same way: libgdiplus lays text out at the resolution it draws at, and
+    /// Mono's preview pages have 100 pixels an inch.
     /// </summary>
     public class MonoPrintController : PrintController
     {
@@ -18,10 +20,24 @@ namespace oblavia
         private const double MAX_PAGE_PIXELS = 40e6;
         private const int DEFAULT_DPI = 300;
 
-        private readonly StandardPrintController m_Printer = new StandardPrintController();
+        private readonly PrintController m_Printer;
         private Graphics m_PrinterGraphics;
         private Bitmap m_Page;
         private Graphics m_PageGraphics;
+
+        public MonoPrintController() : this(new StandardPrintController())
+        {
+        }
+
+        public MonoPrintController(PrintController target)
+        {
+            m_Printer = target;
+        }
+
+        public override bool IsPreview
+        {
+            get { return m_Printer.IsPreview; }
+        }
 
         public override void OnStartPrint(PrintDocument document, PrintEventArgs e)
         {

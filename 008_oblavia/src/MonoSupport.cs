@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using System.Reflection;
 using System.Text;
 
 namespace oblavia
@@ -55,7 +57,27 @@ namespace oblavia
             {
                 document.PrintController = new MonoPrintController();
             }
+            UsePrinterDefaultResolution(document);
             document.Print();
+        }
+
+        /// <summary>
+        /// Gives the document its printer's default resolution. Mono reads it from the printer's
+        /// PPD only when it first loads the printer in a run and keeps those settings; later
+        /// documents get "Medium" (200 dpi). libgdiplus lays text out at the resolution, so a
+        /// text fitted on screen could wrap on every print but the first. The resolution comes
+        /// from the settings Mono kept.
+        /// </summary>
+        public static void UsePrinterDefaultResolution(PrintDocument document)
+        {
+            Type services = typeof(PrinterSettings).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix");
+            FieldInfo printers = services == null ? null : services.GetField("installed_printers", BindingFlags.NonPublic | BindingFlags.Static);
+            object printer = printers == null ? null : ((IDictionary)printers.GetValue(null))[document.PrinterSettings.PrinterName ?? string.Empty];
+            PrinterSettings loaded = printer == null ? null : printer.GetType().GetField("Settings").GetValue(printer) as PrinterSettings;
+            if (loaded != null)
+            {
+                document.DefaultPageSettings.PrinterResolution = loaded.DefaultPageSettings.PrinterResolution;
+            }
         }
 
         /// <summary>Selects the preferred printer when it is installed; otherwise the default stays.</summary>

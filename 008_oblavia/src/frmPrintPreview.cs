@@ -54,6 +54,7 @@ namespace oblavia
 				// Elsewhere both refer to the same object.
 				if (MonoSupport.IsRunningOnMono)
 				{
+					MonoSupport.UsePrinterDefaultResolution(value);
 					m_PrintDocument = (PrintDocument)ClonePrintDocument(value);
 				}
 				else
@@ -62,6 +63,13 @@ namespace oblavia
 				}
 				m_DocumentController = value.PrintController;
 				ppcPreview.Document = value;
+				if (MonoSupport.IsRunningOnMono)
+				{
+					// The preview's pages are drawn at the printer's resolution, as printed pages
+					// are; Mono's preview keeps a controller that shows a status dialog.
+					PreviewPrintController preview = (PreviewPrintController)typeof(PrintPreviewControl).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ppcPreview);
+					value.PrintController = new PrintControllerWithStatusDialog(new MonoPrintController(preview));
+				}
 			}
 		}
 

@@ -469,13 +469,21 @@ namespace oblavia.Tests.Ghs
 					PreviewPageInfo[] pages = null;
 					GhsPrintDocument doc = null;
 					PreviewPrintController printed = new PreviewPrintController();
+					// Mono has loaded the printer before, so these are not the run's first documents;
+					// they still print at the queue's default 300 dpi, as the first does.
+					new PrintDocument().Dispose();
+					int printedDpi = 0;
+					Bitmap shown = null;
 					// Without an installed printer Mono's preview says so in a message box: answered, the test fails instead of waiting.
 					using (DialogDriver.MessageBoxes(DialogResult.OK))
 					using (DialogDriver preview = new DialogDriver("frmPrintPreview", f =>
 					{
 						doc = (GhsPrintDocument)((frmPrintPreview)f).Document;
+						Priv.Call(f, "NumberOfPages");
+						shown = new Bitmap(Priv.Get<PreviewPageInfo[]>(((frmPrintPreview)f).PrintPreviewControl, "page_infos")[0].Image);
 						// The preview's Print button prints the form's own copy of the document.
 						Priv.Get<PrintDocument>(f, "m_PrintDocument").PrintController = printed;
+						Priv.Get<PrintDocument>(f, "m_PrintDocument").PrintPage += (s, e) => printedDpi = e.PageSettings.PrinterResolution.X;
 						Priv.Get<ToolStripButton>(f, "tsbtnPrint").PerformClick();
 						f.Close();
 					}))
@@ -483,6 +491,8 @@ namespace oblavia.Tests.Ghs
 						mc.PrintPreview();
 						Assert.Null(preview.Error);
 					}
+					Assert.Equal(300, doc.DefaultPageSettings.PrinterResolution.X);
+					Assert.Equal(300, printedDpi);
 					pages = PrintToPreview(doc);
 					Assert.Equal("Acetone", doc.Label.ProductName);
 					Assert.Equal(400, doc.DefaultPageSettings.PaperSize.Width);
@@ -493,6 +503,9 @@ namespace oblavia.Tests.Ghs
 					cPanel label = Priv.Get<cPanel>(doc, "m_PrintLabel");
 					Assert.True(CountInk(page, PageRect(label, "ProductIdentifier")) > 100);
 					Assert.True(CountInk(page, PageRect(label, "SignalWord")) > 50);
+					// The preview lays the supplier out as the printer does: the phone number ends its second line.
+					Rectangle supplier = PageRect(label, "SupplierIdentification");
+					Assert.True(CountInk(shown, new Rectangle(supplier.Right - supplier.Width / 7, supplier.Y + supplier.Height / 2, supplier.Width / 7, supplier.Height / 2)) > 0);
 					Assert.Equal(CountInk(page), CountInk((Bitmap)printed.GetPreviewPageInfo().Single().Image));
 				}
 				finally
