@@ -66,7 +66,8 @@ namespace oblavia
 				if (MonoSupport.IsRunningOnMono)
 				{
 					// The preview's pages are drawn at the printer's resolution, as printed pages
-					// are; Mono's preview keeps a controller that shows a status dialog.
+					// are. Mono's preview replaces a document's controller unless it shows a status
+					// dialog, as its own does.
 					PreviewPrintController preview = (PreviewPrintController)typeof(PrintPreviewControl).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ppcPreview);
 					value.PrintController = new PrintControllerWithStatusDialog(new MonoPrintController(preview));
 				}
