@@ -924,9 +924,10 @@ namespace oblavia.AmmoniaPipeMarking
 
             int pipeWrapLength = m_DocWidth;
             int pipeWrapWidth = m_DocHeight;
-            // Columns run along the label length and rows across its height. In the example there
-            // are ceil(4000 / 1075) = 4 columns, and a 400 high label on 400 wide stock has 1 row.
-            m_NumColumns = (int)Math.Ceiling((double)pipeWrapLength / (double)m_SupplyHeight);
+            // Columns run along the label length and rows across its height. Each column after the
+            // first adds the piece length less the overlap. In the example there are
+            // ceil((4000 - 100) / 975) = 4 columns, and a 400 high label on 400 wide stock has 1 row.
+            m_NumColumns = (int)Math.Ceiling((double)(pipeWrapLength - m_PrintSignOverlap) / (double)(m_SupplyHeight - m_PrintSignOverlap));
             m_NumRows = (int)Math.Ceiling((double)pipeWrapWidth / (double)m_SupplyWidth);
 
             m_SupplyHeight = newLength;
@@ -2700,7 +2701,6 @@ namespace oblavia.AmmoniaPipeMarking
             if (File.Exists(liqPath))
             {
                 m_SvgLiquid = new SvgImage(liqPath);
-                pbLiquid.Image = m_SvgLiquid;
             }
             // Each progress report runs Refresh on the UI thread, so parts that have loaded appear
             // as they arrive.
@@ -2708,19 +2708,16 @@ namespace oblavia.AmmoniaPipeMarking
             if (File.Exists(vapPath))
             {
                 m_SvgVapor = new SvgImage(vapPath);
-                pbVapor.Image = m_SvgVapor;
             }
             bgwLoadSymbols.ReportProgress(20);
             if (File.Exists(highPath))
             {
                 m_SvgHigh = new SvgImage(highPath);
-                pbHigh.Image = m_SvgHigh;
             }
             bgwLoadSymbols.ReportProgress(30);
             if (File.Exists(lowPath))
             {
                 m_SvgLow = new SvgImage(lowPath);
-                pbLow.Image = m_SvgLow;
             }
             bgwLoadSymbols.ReportProgress(40);
 
@@ -2748,19 +2745,23 @@ namespace oblavia.AmmoniaPipeMarking
             if (File.Exists(leftPhPath))
             {
                 m_SvgLeftPh = new SvgImage(leftPhPath);
-                pbFlowLeftPH.Image = m_SvgLeftPh;
             }
             bgwLoadSymbols.ReportProgress(90);
             if (File.Exists(rightPhPath))
             {
                 m_SvgRightPh = new SvgImage(rightPhPath);
-                pbFlowRightPH.Image = m_SvgRightPh;
             }
             bgwLoadSymbols.ReportProgress(100);
         }
 
         private void bgwLoadSymbols_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
+            pbLiquid.Image = m_SvgLiquid;
+            pbVapor.Image = m_SvgVapor;
+            pbHigh.Image = m_SvgHigh;
+            pbLow.Image = m_SvgLow;
+            pbFlowLeftPH.Image = m_SvgLeftPh;
+            pbFlowRightPH.Image = m_SvgRightPh;
             Refresh();
         }
 
