@@ -194,6 +194,7 @@ namespace oblavia.DraleZo
 
 		private void btnDownload_Click(object sender, System.EventArgs e)
 		{
+			btnDownload.Enabled = false;
 			pbDownload.Style = ProgressBarStyle.Marquee;
 			pbDownload.MarqueeAnimationSpeed = 100;
 			Cursor = Cursors.WaitCursor;
