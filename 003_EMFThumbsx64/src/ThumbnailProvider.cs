@@ -47,30 +47,32 @@ namespace EMFThumbs_x64
 
             try
             {
-                Image src = Image.FromStream(GetStreamContents());
-                int width, height;
-
-                // The longer side is scaled to cx and the shorter one in proportion; square
-                // pictures take the else branch.
-                if (src.Width > src.Height)
+                using (Image src = Image.FromStream(GetStreamContents()))
                 {
-                    width = cx;
-                    height = src.Height * cx / src.Width;
+                    int width, height;
+
+                    // The longer side is scaled to cx and the shorter one in proportion; square
+                    // pictures take the else branch.
+                    if (src.Width > src.Height)
+                    {
+                        width = cx;
+                        height = src.Height * cx / src.Width;
+                    }
+                    else
+                    {
+                        height = cx;
+                        // Integer division truncates: a 300x200 source with cx 256 gives 256x170 in
+                        // the branch above, and 200x300 gives 170x256 here.
+                        width = src.Width * cx / src.Height;
+                    }
+
+                    using (Image resized = src.GetThumbnailImage(width, height, abortCallback, IntPtr.Zero))
+                    using (Bitmap bmp = new Bitmap(resized))
+                    {
+                        // Transparent areas are filled with white before the GDI bitmap is created.
+                        hBitmap = bmp.GetHbitmap(Color.White);
+                    }
                 }
-                else
-                {
-                    height = cx;
-                    // Integer division truncates: a 300x200 source with cx 256 gives 256x170 in
-                    // the branch above, and 200x300 gives 170x256 here.
-                    width = src.Width * cx / src.Height;
-                }
-
-                Image resized = src.GetThumbnailImage(width, height, abortCallback, IntPtr.Zero);
-
-                Bitmap bmp = new Bitmap(resized);
-
-                // Transparent areas are filled with white before the GDI bitmap is created.
-                hBitmap = bmp.GetHbitmap(Color.White);
             }
             catch { }
         }
