@@ -8,7 +8,9 @@ namespace EditModule
 	{
 		#region Variables
 
-		private int m_LineWidth = 3;
+		private const int c_BaseLineWidth = 3;
+
+		private int m_LineWidth = c_BaseLineWidth;
 
 		#endregion
 
@@ -21,7 +23,7 @@ namespace EditModule
 				base.CurrentScale = value;
 				// The line width is rescaled and rounded to whole pixels whenever the scale
 				// changes.
-				m_LineWidth = Convert.ToInt32(m_LineWidth * CurrentScale);
+				m_LineWidth = Convert.ToInt32(c_BaseLineWidth * CurrentScale);
 			}
 		}
 
