@@ -8,7 +8,8 @@ namespace EditModule
 	{
 		#region Variables
 
-		private int m_LineWidth = 3;
+		private const int BaseLineWidth = 3;
+		private int m_LineWidth = BaseLineWidth;
 
 		#endregion
 
@@ -21,7 +22,7 @@ namespace EditModule
 				base.CurrentScale = value;
 				// The line width is rescaled and rounded to whole pixels whenever the scale
 				// changes.
-				m_LineWidth = Convert.ToInt32(m_LineWidth * CurrentScale);
+				m_LineWidth = Convert.ToInt32(BaseLineWidth * CurrentScale);
 			}
 		}
 
