@@ -201,9 +201,10 @@ namespace EditModule
 				// the scaled font.
 				if (m_CurrentScale != value)
 				{
+					float factor = m_CurrentScale == 0 ? value : value / m_CurrentScale;
 					m_CurrentScale = value;
-					ScaleControl(new SizeF(m_CurrentScale, m_CurrentScale), BoundsSpecified.Size);
-					MockFont = new Font(MockFont.FontFamily, MockFont.Size * m_CurrentScale,
+					ScaleControl(new SizeF(factor, factor), BoundsSpecified.Size);
+					MockFont = new Font(MockFont.FontFamily, MockFont.Size * factor,
 						MockFont.Style, MockFont.Unit);
 				}
 			}
