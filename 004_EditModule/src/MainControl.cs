@@ -256,10 +256,10 @@ namespace EditModule
                     }
                     else
                     {
-                        // A save since the last mode change makes this VIEW request fail once and
-                        // clears the flag. The caller gets false, m_CurrentMode stays as it was,
-                        // and the next VIEW request goes through the unsaved path.
-                        m_Saved = bRetVal = false;
+                        // A save since the last mode change clears the flag and switches input off.
+                        // The next VIEW request goes through the unsaved path.
+                        m_Saved = false;
+                        m_Form.SetInputMode(false);
                     }
                     break;
 
