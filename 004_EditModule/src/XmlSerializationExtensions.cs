@@ -191,7 +191,7 @@ namespace EditModule
 			}
 			else 
 			{
-				// Metafiles keep their vector data as raw EMF or WMF bytes; any other image is
+				// Metafiles keep their vector data as raw EMF bytes; any other image is
 				// stored as PNG, so its original encoding is not kept.
 				if (image.RawFormat.Equals(ImageFormat.Emf) || image.RawFormat.Equals(ImageFormat.Wmf))
 				{
@@ -383,9 +383,9 @@ namespace EditModule
 				{
 					if (image.RawFormat.Equals(ImageFormat.Wmf)) 
 					{
-						bufSize = GetMetaFileBitsEx(hemf, 0, null);
+						bufSize = GetEnhMetaFileBits(hemf, 0, null);
 						emfData = new byte[bufSize];
-						GetMetaFileBitsEx(hemf, bufSize, emfData);
+						GetEnhMetaFileBits(hemf, bufSize, emfData);
 					}
 				}
 				
