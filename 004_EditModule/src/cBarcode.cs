@@ -136,6 +136,7 @@ namespace EditModule
             m_BarcodeDataIndex = (int)info.GetValue("BarcodeDataArrayIndex", typeof(int));
             m_Barcode.SizeMode = (SizeMode)info.GetValue("BarcodeSizeMode", typeof(SizeMode));
             m_Barcode.ModuleWidth = (float)info.GetValue("BarcodeModuleWidth", typeof(float));
+            CalcMinBarcodeSize();
             RedrawBarcodeImage();
             this.Bounds = m_PrintableControl.ActualPosition;
         }
@@ -205,6 +206,7 @@ namespace EditModule
             {
                 this.ScaletoFit = reader.ReadElementContentAsBoolean("scale_to_fit", string.Empty);
             }
+            CalcMinBarcodeSize();
             RedrawBarcodeImage();
             this.Bounds = m_PrintableControl.ActualPosition;
             // Skips any remaining child elements up to the closing barcode tag, so that
@@ -484,6 +486,7 @@ namespace EditModule
                 {
                     if (m_Barcode.IsDataValid(out ex))
                     {
+                        m_Svg = new Svg.SvgDocument();
                         m_BarcodeImage = m_Barcode.DrawMetafile();
                     }
                 }
@@ -531,6 +534,8 @@ namespace EditModule
             bobj.m_Barcode.TextAlignment = m_Barcode.TextAlignment;
             bobj.m_Barcode.Font = m_Barcode.Font;
             bobj.DataAtEnd = DataAtEnd;
+            bobj.m_Align = m_Align;
+            bobj.ScaletoFit = ScaletoFit;
             bobj.Bounds = this.Bounds;
             bobj.m_Barcode.Data = m_Barcode.Data;
             bobj.m_Barcode.Dpi = m_Barcode.Dpi;
@@ -565,6 +570,7 @@ namespace EditModule
             {
                 // The image is redrawn from the current data, so each item in a series prints its
                 // own value.
+                m_Svg = new Svg.SvgDocument();
                 m_BarcodeImage = m_Barcode.DrawMetafile();
                 if (m_Scaleable != true)
                 {
@@ -612,6 +618,7 @@ namespace EditModule
             {
                 if (m_Barcode.IsDataValid(out e))
                 {
+                    m_Svg = new Svg.SvgDocument();
                     m_BarcodeImage = m_Barcode.DrawMetafile();
                     if (m_Scaleable != true)
                     {
@@ -794,26 +801,28 @@ namespace EditModule
                 // when the Barcode property is assigned. A leftover from one axis therefore
                 // carries into the other after a rotation.
                 m_CumulativeChange += widthChange;
+                // Width changes are held in m_CumulativeChange and only applied in whole steps. A
+                // step is the minimum width less the left and right quiet zones times 96, and at
+                // least one pixel, as a small 2D symbol can be narrower than its quiet zones. With
+                // the default 0.25 + 0.25 quiet zone and a 200 pixel minimum, a step is
+                // 200 - 48 = 152. A drag of +100 changes nothing and stays in the total. A further
+                // +60 brings the total to 160, so the width grows by 152 and 8 carries over. The
+                // loop lets one large drag add several steps at once.
+                int step = Math.Max(1, m_MinBarcodeSize.Width - (int)((this.m_Barcode.QuietZoneLeft + this.m_Barcode.QuietZoneRight) * 96));
                 if (m_CumulativeChange > 0)
                 {
-                    // Width changes are held in m_CumulativeChange and only applied in whole
-                    // steps. A step is the minimum width less the left and right quiet zones times
-                    // 96. With the default 0.25 + 0.25 quiet zone and a 200 pixel minimum, a step
-                    // is 200 - 48 = 152. A drag of +100 changes nothing and stays in the total. A
-                    // further +60 brings the total to 160, so the width grows by 152 and 8 carries
-                    // over. The loop lets one large drag add several steps at once.
-                    while (m_CumulativeChange >= (this.m_MinBarcodeSize.Width - (int)((this.m_Barcode.QuietZoneLeft + this.m_Barcode.QuietZoneRight) * 96)))
+                    while (m_CumulativeChange >= step)
                     {
-                        newWidth += m_MinBarcodeSize.Width - (int)((this.m_Barcode.QuietZoneLeft + this.m_Barcode.QuietZoneRight) * 96);
-                        m_CumulativeChange -= (m_MinBarcodeSize.Width - (int)((this.m_Barcode.QuietZoneLeft + this.m_Barcode.QuietZoneRight) * 96));
+                        newWidth += step;
+                        m_CumulativeChange -= step;
                     }
                 }
                 else if (m_CumulativeChange < 0)
                 {
-                    while (m_CumulativeChange <= (-1 * (this.m_MinBarcodeSize.Width - (int)((this.m_Barcode.QuietZoneLeft + this.m_Barcode.QuietZoneRight) * 96))))
+                    while (m_CumulativeChange <= -step)
                     {
-                        m_CumulativeChange += (this.MinimumBarcodeSize.Width - (int)((this.m_Barcode.QuietZoneLeft + this.m_Barcode.QuietZoneRight) * 96));
-                        newWidth -= (m_MinBarcodeSize.Width - (int)((this.m_Barcode.QuietZoneLeft + this.m_Barcode.QuietZoneRight) * 96));
+                        m_CumulativeChange += step;
+                        newWidth -= step;
                     }
                 }
             }
@@ -1149,8 +1158,8 @@ namespace EditModule
 
         public void GoToLastIndex()
         {
-            // On an empty list this compares against -1 and then reads index -1.
-            if (m_BarcodeDataIndex != this.m_BarcodeData.Count - 1)
+            // On an empty list nothing changes.
+            if (this.m_BarcodeData.Count > 0 && m_BarcodeDataIndex != this.m_BarcodeData.Count - 1)
             {
                 string oldData = m_Barcode.Data;
                 m_BarcodeDataIndex = this.m_BarcodeData.Count - 1;
