@@ -117,6 +117,8 @@ namespace EditModule
 
             m_NumericUpDown = new NumericUpDown();
             Controls.Add(m_NumericUpDown);
+            m_NumericUpDown.Enabled = false;
+            m_NumericUpDown.ValueChanged += new System.EventHandler(m_NumericUpDown_ValueChanged);
 
             m_NumericUpDown.Minimum = (decimal)info.GetValue("Minimum", typeof(decimal));
             m_NumericUpDown.Maximum = (decimal)info.GetValue("Maximum", typeof(decimal));
@@ -691,8 +693,8 @@ namespace EditModule
         }
         public int MaximumIndex
         {
-            // For example, Min 0, Max 10 and Increment 3 gives 3.33, which rounds to 3.
-            get { return Convert.ToInt32((m_NumericUpDown.Maximum - m_NumericUpDown.Minimum) / m_NumericUpDown.Increment); }
+            // For example, Min 0, Max 10 and Increment 3 gives 3.33, which rounds down to 3.
+            get { return Convert.ToInt32(decimal.Floor((m_NumericUpDown.Maximum - m_NumericUpDown.Minimum) / m_NumericUpDown.Increment)); }
         }
         #endregion
 
