@@ -367,7 +367,7 @@ namespace EditModule
                     n = this.MakeChildMouseEventArgs((Control)(InputFocus), e);
                     // A press outside the element that holds focus drops focus; this press is not
                     // forwarded.
-                    if (!((Control)InputFocus).Bounds.Contains(n.Location))
+                    if (!((Control)InputFocus).Bounds.Contains(e.Location))
                     {
                         InputFocus = null;
                     }
@@ -494,7 +494,7 @@ namespace EditModule
         {
             if (InputFocus == this)
             {
-                base.OnClick(e);
+                base.OnMouseClick(e);
             }
             else
             {
@@ -834,6 +834,7 @@ namespace EditModule
                                 break;
                             }
                         case "printable_control":
+                            reader.Skip();
                             break;
                     }
                 }
@@ -883,7 +884,7 @@ namespace EditModule
 
             newPanel.m_PrintSize = this.m_PrintSize;
             newPanel.m_EditingSurface = new Rectangle(this.m_EditingSurface.Location, this.m_EditingSurface.Size);
-            newPanel.m_EditingSurfaceBackgroundImage = this.m_EditingSurfaceBackgroundImage;
+            newPanel.m_EditingSurfaceBackgroundImage = this.m_EditingSurfaceBackgroundImage == null ? null : (Image)this.m_EditingSurfaceBackgroundImage.Clone();
             newPanel.CumulativeScale = this.m_CumulativeScale;
 
             newPanel.BorderStyle = BorderStyle;
