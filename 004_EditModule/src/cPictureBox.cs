@@ -137,6 +137,17 @@ namespace EditModule
 
             this.SizeMode = (PictureBoxSizeMode)info.GetValue("SizeMode", typeof(PictureBoxSizeMode));
 
+            // Rotation and flip values are optional, so data written without them still loads.
+            foreach (SerializationEntry entry in info)
+            {
+                if (entry.Name == "Rotation")
+                    m_Rotation = info.GetInt32("Rotation");
+                else if (entry.Name == "FlipHorizontally")
+                    m_FlipHorizontally = info.GetBoolean("FlipHorizontally");
+                else if (entry.Name == "FlipVertically")
+                    m_FlipVertically = info.GetBoolean("FlipVertically");
+            }
+
         }
 
         #endregion Constructors
@@ -151,6 +162,9 @@ namespace EditModule
 
             info.AddValue("Image", this.Image);
             info.AddValue("SizeMode", this.SizeMode);
+            info.AddValue("Rotation", m_Rotation);
+            info.AddValue("FlipHorizontally", m_FlipHorizontally);
+            info.AddValue("FlipVertically", m_FlipVertically);
         }
 
         #endregion ISerializable Members
