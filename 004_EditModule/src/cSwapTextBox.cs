@@ -150,7 +150,7 @@ namespace EditModule
 
             try
             {
-                m_Format = (StringFormat)info.GetValue("Format", typeof(StringFormat));
+                m_Format.Alignment = (StringAlignment)info.GetValue("Format", typeof(StringAlignment));
             }
             catch
             {
