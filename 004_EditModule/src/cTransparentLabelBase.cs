@@ -419,9 +419,9 @@ namespace EditModule
                             g.DrawText(Text, font, brush, new RectangleF(PointF.Empty, s), form);
                         }
 
-                        // The adjusted copy replaces m_Format, so its NoWrap and FitBlackBox flags
-                        // remain for later layout, measuring and saving.
-                        m_Format = form;
+                        // The adjusted copy is released here, so m_Format keeps its own flags
+                        // for later layout, measuring and saving.
+                        form.Dispose();
 
                     }
                 }
@@ -642,10 +642,10 @@ namespace EditModule
             cTransparentLabelBase r = new cTransparentLabelBase();
             m_PrintableControl.CloneParentControl(r);
             r.Alignment = this.Alignment;
+            r.m_Rotation = m_Rotation;
             // The Scaleable setter resizes ActualPosition from the text and print font, so it runs
             // after the parent properties are copied.
             r.Scaleable = this.Scaleable;
-            r.m_Rotation = m_Rotation;
             r.m_ItemList = new System.Collections.Generic.List<string>(m_ItemList);
             r.m_Index = this.m_Index;
 
