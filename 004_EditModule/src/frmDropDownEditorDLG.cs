@@ -127,7 +127,7 @@ namespace EditModule
                         return true;
                     break;
                 case Keys.X | Keys.Control://ctrl+X
-                    if (dgvData.SelectedCells.Count > 0)
+                    if (dgvData.SelectedCells.Count > 0 && !dgvData.SelectedCells[0].IsInEditMode)
                     {
                         if (dgvData.SelectedCells.Count > 1)
                         {
@@ -136,12 +136,16 @@ namespace EditModule
                             // so the cut text pastes back as one entry per line.
                             for (int i = 0;  i < dgvData.Rows.Count; i++)
                                 if (dgvData.SelectedCells.Contains(dgvData.Rows[i].Cells[0]))
-                                    text += dgvData.Rows[i].Cells[0].Value.ToString() + Environment.NewLine;
+                                    text += System.Convert.ToString(dgvData.Rows[i].Cells[0].Value) + Environment.NewLine;
 
                             Clipboard.SetText(text);
                         }
                         else
-                            Clipboard.SetText(dgvData.SelectedCells[0].Value.ToString());
+                        {
+                            string text = System.Convert.ToString(dgvData.SelectedCells[0].Value);
+                            if (text.Length > 0)
+                                Clipboard.SetText(text);
+                        }
 
                         deleteSelectedDGVRows();
                         // Returning true stops further handling of the key.
