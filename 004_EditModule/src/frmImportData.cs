@@ -214,13 +214,15 @@ namespace EditModule
 		{
 			// The key is the list item's Text. An unmatched key yields null, and the method
 			// returns without doing anything.
-			m_DataSource = CreateDataReader(lvDataTypes.SelectedItems[0].Text);
-			if (m_DataSource == null) return;
+			if (lvDataTypes.SelectedItems.Count == 0) return;
+			cDataSource dataSource = CreateDataReader(lvDataTypes.SelectedItems[0].Text);
+			if (dataSource == null) return;
 
 			m_LoadingData = true;
 			this.Cursor = Cursors.WaitCursor;
-			if (m_DataSource.PickDataSource() == DialogResult.OK)
+			if (dataSource.PickDataSource() == DialogResult.OK)
 			{
+				m_DataSource = dataSource;
 				m_frmProgress = new frmProgressBar();
 				m_frmProgress.Text = Localizable.ExaminingDataSource;
 				m_frmProgress.Caption = Localizable.PleaseWait;
