@@ -379,7 +379,11 @@ namespace EditModule
         }
         private void ToggleAutoIncrement(Control c)
         {
-            (c as iIncrementable).AutoIncrement = !(c as iIncrementable).AutoIncrement;
+            iIncrementable inc = c as iIncrementable;
+            if (inc != null)
+            {
+                inc.AutoIncrement = !inc.AutoIncrement;
+            }
         }
 
         private void incrementToolToolStripMenuItem_Click(object sender, EventArgs e)
