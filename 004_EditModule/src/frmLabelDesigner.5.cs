@@ -125,7 +125,7 @@ namespace EditModule {
             // ShowDialog is called without an owner here, and the result is read from DialogResult
             // afterwards.
             dlg.ShowDialog();
-            if (dlg.DialogResult == DialogResult.OK) {
+            if (dlg.DialogResult == DialogResult.OK && ctrl != null) {
                 SaveAction();
                 ClearSelection();
                 // The 200 offset removed before showing the dialog is added back here. Width and
@@ -391,9 +391,10 @@ namespace EditModule {
                     dlg.Input = ((cTransparentShape)source).LineWidth.ToString(System.Globalization.CultureInfo.CurrentCulture);
                 }
                 dlg.Caption = Localizable.InputLineWidth;
-                // The only condition checked is that the input is not empty.
+                // The only condition checked is that the input is a whole number.
                 dlg.Condition = checkString => {
-                    if (checkString.Length == 0) {
+                    int parsedWidth;
+                    if (!int.TryParse(checkString, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture, out parsedWidth)) {
                         MessageBox.Show(Localizable.EnterNumberWarning);
                         return false;
                     }
@@ -436,7 +437,8 @@ namespace EditModule {
                 }
                 dlg.Caption = Localizable.InputLineWidth;
                 dlg.Condition = checkString => {
-                    if (checkString.Length == 0) {
+                    int parsedWidth;
+                    if (!int.TryParse(checkString, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture, out parsedWidth)) {
                         MessageBox.Show(Localizable.EnterNumberWarning);
                         return false;
                     }
