@@ -733,8 +733,8 @@ namespace EditModule
             return 0;
         }
         /// <summary>
-        /// Returns 1 when saved or already saved, 0 on failure or when there is no label, and -1
-        /// when a fallback Save As is cancelled.
+        /// Returns 1 when saved or already saved, 0 when there is no label, and -1 when writing
+        /// fails or a fallback Save As is cancelled.
         /// </summary>
         public int Save()
         {
@@ -752,11 +752,14 @@ namespace EditModule
 						m_Saved = true;
 						retVal = 1;
 					}
-					catch
+					catch (Exception ex)
 					{
-						// Any serialization error returns 0 without a message, and m_Saved stays
-						// false.
-						retVal = 0;
+						// Any serialization error is shown and returns -1, and m_Saved stays
+						// false. serializeControl has shown its own message for an XmlSerializer
+						// failure.
+						if (!(ex is InvalidOperationException))
+							MessageBox.Show(ex.Message);
+						retVal = -1;
 					}
 				}
                 else return this.SaveAs();
