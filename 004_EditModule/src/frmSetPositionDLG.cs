@@ -367,11 +367,11 @@ namespace EditModule
 			if(cbUnits.SelectedIndex != -1)
 			{
 				this.lblConversion.Text = ((MeasurementUnit)cbUnits.SelectedItem).GetPointsPerInchText();
-				// A zero value is reparsed as inches, which also covers the first call, when
-				// m_PreviousUnit is still null.
+				// A zero value is reparsed in the previous unit, or as inches on the first call,
+				// when m_PreviousUnit is still null.
 				if(m_NewHeight == 0)
 				{
-					ConvertHeight((MeasurementUnit)cbUnits.Items[0]);
+					ConvertHeight(m_PreviousUnit != null ? m_PreviousUnit : (MeasurementUnit)cbUnits.Items[0]);
 				}
 				else
 				{
@@ -385,7 +385,7 @@ namespace EditModule
 
 				if(m_NewWidth == 0)
 				{
-					ConvertWidth((MeasurementUnit)cbUnits.Items[0]);
+					ConvertWidth(m_PreviousUnit != null ? m_PreviousUnit : (MeasurementUnit)cbUnits.Items[0]);
 				}
 				else
 				{
@@ -397,7 +397,7 @@ namespace EditModule
 
 				if(m_NewX == 0)
 				{
-					ConvertX((MeasurementUnit)cbUnits.Items[0]);
+					ConvertX(m_PreviousUnit != null ? m_PreviousUnit : (MeasurementUnit)cbUnits.Items[0]);
 				}
 				else
 				{
@@ -409,7 +409,7 @@ namespace EditModule
 
 				if(m_NewY == 0)
 				{
-					ConvertY((MeasurementUnit)cbUnits.Items[0]);
+					ConvertY(m_PreviousUnit != null ? m_PreviousUnit : (MeasurementUnit)cbUnits.Items[0]);
 				}
 				else
 				{
