@@ -810,6 +810,7 @@ namespace EditModule
 					{
 						float pointSize;
 						float.TryParse(cmbSizes.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out pointSize);
+						pointSize = pointSize / (this.cbUnits.SelectedItem as MeasurementUnit).PointsPerInch * 72F;
 						m_Font = pointSize <= 0 ? null : new Font(m_FontFamily, pointSize, m_FontStyle);
 					}
 				}
@@ -877,6 +878,15 @@ namespace EditModule
 			}
 			private void btnOK_Click(object sender, System.EventArgs e)
 			{
+				// Repaint now so m_Font is rebuilt from the current choices; the preview only
+				// paints while its tab is shown.
+				tabProperties.SelectedTab = tpFont;
+				pnlPreview.Refresh();
+				if(m_Font == null)
+				{
+					cmbSizes.Focus();
+					return;
+				}
 				// Setting DialogResult closes a dialog shown with ShowDialog.
 				DialogResult = DialogResult.OK;
 			}
