@@ -71,6 +71,7 @@ namespace EditModule
             // 
             resources.ApplyResources(this.txtWidth, "txtWidth");
             this.txtWidth.Name = "txtWidth";
+            this.txtWidth.TextChanged += new System.EventHandler(this.txtWidth_TextChanged);
             // 
             // cbUnits
             // 
@@ -102,6 +103,7 @@ namespace EditModule
             // 
             resources.ApplyResources(this.txtMaxLen, "txtMaxLen");
             this.txtMaxLen.Name = "txtMaxLen";
+            this.txtMaxLen.TextChanged += new System.EventHandler(this.txtMaxLen_TextChanged);
             // 
             // cbPrinters
             // 
@@ -131,7 +133,7 @@ namespace EditModule
             // 
             resources.ApplyResources(this.txtOffset, "txtOffset");
             this.txtOffset.Name = "txtOffset";
-            this.txtOffset.Click += new System.EventHandler(this.txtOffset_TextChanged);
+            this.txtOffset.TextChanged += new System.EventHandler(this.txtOffset_TextChanged);
             // 
             // btnPrintPreview
             // 
