@@ -67,7 +67,7 @@ namespace oblavia.Ghs.Core
                     MatchCollection matchesStatement = Regex.Matches(hState.Statement, "<[^>]+>");
                     // Saved data is a run of "<value>" pieces. The i-th piece fills the i-th
                     // placeholder, so the pieces are matched by position, not by name.
-                    MatchCollection matchesAlreadySavedStatementData = Regex.Matches((hState.StatementData == null ? string.Empty : hState.StatementData), "<[^>]+>");
+                    MatchCollection matchesAlreadySavedStatementData = Regex.Matches((hState.StatementData == null ? string.Empty : hState.StatementData), "<[^>]*>");
 
                     int currentpos = 0;
 
@@ -104,6 +104,11 @@ namespace oblavia.Ghs.Core
                         // Moves past the placeholder, so the next gap starts right after its
                         // closing '>'.
                         currentpos = matchesStatement[i].Index + matchesStatement[i].Length;
+                    }
+
+                    if (currentpos < hState.Statement.Length)
+                    {
+                        p.Controls.Add(new Label() { Text = hState.Statement.Substring(currentpos), Anchor = AnchorStyles.Left, AutoSize = true });
                     }
                 }
                 else
@@ -177,7 +182,7 @@ namespace oblavia.Ghs.Core
         }
 
         /// <summary>
-        /// Moves each control up into the last empty row seen above it, then shrinks RowCount by
+        /// Moves each control up into the first free row above it, then shrinks RowCount by
         /// the number of empty rows. For example, with four rows and row 1 empty, the control in
         /// row 2 moves to row 1 and RowCount drops from 4 to 3.
         /// </summary>
@@ -194,15 +199,15 @@ namespace oblavia.Ghs.Core
                 {
                     // Track the hole
                     totalMoved += 1;
-                    hole = r;
+                    if (hole == -1) hole = r;
                 }
                 else if (hole != -1)
                 {
                     // Shift the control
                     tlpHazardStatements.SetRow(control, hole);
 
-                    // Reset the hole
-                    hole = -1;
+                    // Advance the hole
+                    hole += 1;
                 }
             }
 
