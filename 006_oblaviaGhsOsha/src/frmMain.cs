@@ -1649,7 +1649,6 @@ namespace oblavia.Ghs.Osha
 
 		public void Print()
 		{
-			SelectPrintLabel();
             if (m_ViewLabel != null && m_GhsLabel != null)
             {
                 if (string.IsNullOrEmpty(m_GhsLabel.ProductName))
@@ -1664,6 +1663,7 @@ namespace oblavia.Ghs.Osha
                     MessageBox.Show(SELECT_SUPPLIER, MISSING_REQUIRED, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
                 }
+                SelectPrintLabel();
                 m_PrintDocument = new GhsPrintDocument(m_GhsLabel, m_PrintLabel, new PointF(m_Main.XOffset, m_Main.YOffset));
                 m_PrintDocument.Validating += new GhsPrintDocument.ValidationEventHandler(m_PrintDocument_Validating);
                 // The dialog starts from the document's page settings.
@@ -2844,9 +2844,9 @@ namespace oblavia.Ghs.Osha
 			else
 			{
 				frmGhsHazardCategories hsForm = new frmGhsHazardCategories(m_GhsLabel, m_GhsDatabase);
-				// Simple mode limits categories by the family's MaxSymbols. This requires a family
-				// template to be selected.
-				hsForm.MaximumSymbols = m_SelectedTemplate.Family.MaxSymbols;
+				// Simple mode limits categories by the family's MaxSymbols, or by the template's
+				// slot count when a single template is selected.
+				hsForm.MaximumSymbols = m_SelectedTemplate.Family != null ? m_SelectedTemplate.Family.MaxSymbols : HazardSymbols.Length;
 				if (hsForm.ShowDialog() == DialogResult.OK)
 				{
 					// Categories replaced.
