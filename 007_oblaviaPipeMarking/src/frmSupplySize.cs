@@ -48,8 +48,9 @@ namespace oblavia.PipeMarking {
                 return m_PrinterSettings;
             }
             set {
-                if (cbPrinters.Items.IndexOf(value) >= 0) {
-                    cbPrinters.SelectedIndex = cbPrinters.Items.IndexOf(value);
+                m_PrinterSettings = value;
+                if (cbPrinters.Items.IndexOf(value.PrinterName) >= 0) {
+                    cbPrinters.SelectedIndex = cbPrinters.Items.IndexOf(value.PrinterName);
                 }
             }
         }
