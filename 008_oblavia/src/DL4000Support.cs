@@ -34,6 +34,7 @@ namespace oblavia
                 {
                     // Level 2 info carries the driver name.
                     IntPtr phPrinterInfo = GetHPrinterInfo(phPrinter, 2);
+                    WinSpool.WinSpoolFunctions.ClosePrinter(phPrinter);
                     WinSpool.PrinterInfo2 sPrinterInfo =
                       (WinSpool.PrinterInfo2)Marshal.PtrToStructure(phPrinterInfo, typeof(WinSpool.PrinterInfo2));
                     // PtrToStructure has already copied the fields, strings included, into managed
