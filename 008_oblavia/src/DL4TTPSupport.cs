@@ -31,19 +31,26 @@ namespace oblavia
                 pd.DesiredAccess = WinSpool.PrinterAccessFlags.Use;
                 if (WinSpool.WinSpoolFunctions.OpenPrinter(printerName, out phPrinter, ref pd))
                 {
-                    // Level 2 printer info holds the driver name.
-                    IntPtr phPrinterInfo = GetHPrinterInfo(phPrinter, 2);
-                    WinSpool.PrinterInfo2 sPrinterInfo =
-                      (WinSpool.PrinterInfo2)Marshal.PtrToStructure(phPrinterInfo, typeof(WinSpool.PrinterInfo2));
-                    // The structure copy, strings included, is made before the unmanaged buffer is
-                    // released.
-                    Marshal.FreeHGlobal(phPrinterInfo);
-                    // Substring match, case-sensitive. Any driver name containing this text
-                    // counts, including a 4000 driver name.
-                    if (sPrinterInfo.pDriverName.Contains("JallaVo DuraLabel 4"))
-                        return true;
-                    else
-                        return false;
+                    try
+                    {
+                        // Level 2 printer info holds the driver name.
+                        IntPtr phPrinterInfo = GetHPrinterInfo(phPrinter, 2);
+                        WinSpool.PrinterInfo2 sPrinterInfo =
+                          (WinSpool.PrinterInfo2)Marshal.PtrToStructure(phPrinterInfo, typeof(WinSpool.PrinterInfo2));
+                        // The structure copy, strings included, is made before the unmanaged buffer is
+                        // released.
+                        Marshal.FreeHGlobal(phPrinterInfo);
+                        // Substring match, case-sensitive. Any driver name containing this text
+                        // counts, including a 4000 driver name.
+                        if (sPrinterInfo.pDriverName.Contains("JallaVo DuraLabel 4"))
+                            return true;
+                        else
+                            return false;
+                    }
+                    finally
+                    {
+                        WinSpool.WinSpoolFunctions.ClosePrinter(phPrinter);
+                    }
                 }
             }
             catch
