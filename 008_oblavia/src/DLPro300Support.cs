@@ -31,18 +31,25 @@ namespace oblavia
                 pd.DesiredAccess = WinSpool.PrinterAccessFlags.Use;
                 if (WinSpool.WinSpoolFunctions.OpenPrinter(printerName, out phPrinter, ref pd))
                 {
-                    // Level 2 is the info level that includes the driver name.
-                    IntPtr phPrinterInfo = GetHPrinterInfo(phPrinter, 2);
-                    WinSpool.PrinterInfo2 sPrinterInfo =
-                      (WinSpool.PrinterInfo2)Marshal.PtrToStructure(phPrinterInfo, typeof(WinSpool.PrinterInfo2));
-                    // Freed after PtrToStructure has copied every field, strings included, into
-                    // managed memory.
-                    Marshal.FreeHGlobal(phPrinterInfo);
-                    // Case-sensitive substring test on the driver name.
-                    if (sPrinterInfo.pDriverName.Contains("JallaVo DuraLabel Pro 300"))
-                        return true;
-                    else
-                        return false;
+                    try
+                    {
+                        // Level 2 is the info level that includes the driver name.
+                        IntPtr phPrinterInfo = GetHPrinterInfo(phPrinter, 2);
+                        WinSpool.PrinterInfo2 sPrinterInfo =
+                          (WinSpool.PrinterInfo2)Marshal.PtrToStructure(phPrinterInfo, typeof(WinSpool.PrinterInfo2));
+                        // Freed after PtrToStructure has copied every field, strings included, into
+                        // managed memory.
+                        Marshal.FreeHGlobal(phPrinterInfo);
+                        // Case-sensitive substring test on the driver name.
+                        if (sPrinterInfo.pDriverName.Contains("JallaVo DuraLabel Pro 300"))
+                            return true;
+                        else
+                            return false;
+                    }
+                    finally
+                    {
+                        WinSpool.WinSpoolFunctions.ClosePrinter(phPrinter);
+                    }
                 }
             }
             catch
