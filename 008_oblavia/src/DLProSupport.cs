@@ -31,19 +31,26 @@ namespace oblavia
                 pd.DesiredAccess = WinSpool.PrinterAccessFlags.Use;
                 if (WinSpool.WinSpoolFunctions.OpenPrinter(printerName, out phPrinter, ref pd))
                 {
-                    // Level 2 info is the level carrying the driver name.
-                    IntPtr phPrinterInfo = GetHPrinterInfo(phPrinter, 2);
-                    WinSpool.PrinterInfo2 sPrinterInfo =
-                      (WinSpool.PrinterInfo2)Marshal.PtrToStructure(phPrinterInfo, typeof(WinSpool.PrinterInfo2));
-                    // Fields, strings included, are copied to managed memory before the buffer is
-                    // freed.
-                    Marshal.FreeHGlobal(phPrinterInfo);
-                    // Case-sensitive, so a driver name spelled "Pro" rather than "PRO" does not
-                    // match.
-                    if (sPrinterInfo.pDriverName.Contains("JallaVo DuraLabel PRO"))
-                        return true;
-                    else
-                        return false;
+                    try
+                    {
+                        // Level 2 info is the level carrying the driver name.
+                        IntPtr phPrinterInfo = GetHPrinterInfo(phPrinter, 2);
+                        WinSpool.PrinterInfo2 sPrinterInfo =
+                          (WinSpool.PrinterInfo2)Marshal.PtrToStructure(phPrinterInfo, typeof(WinSpool.PrinterInfo2));
+                        // Fields, strings included, are copied to managed memory before the buffer is
+                        // freed.
+                        Marshal.FreeHGlobal(phPrinterInfo);
+                        // Case-sensitive, so a driver name spelled "Pro" rather than "PRO" does not
+                        // match.
+                        if (sPrinterInfo.pDriverName.Contains("JallaVo DuraLabel PRO"))
+                            return true;
+                        else
+                            return false;
+                    }
+                    finally
+                    {
+                        WinSpool.WinSpoolFunctions.ClosePrinter(phPrinter);
+                    }
                 }
             }
             catch
