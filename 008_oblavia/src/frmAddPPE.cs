@@ -269,6 +269,7 @@ namespace oblavia
 
             if (ppeName.Length > 0)
             {
+                m_PPEChanged = true;
 
                 txtPPEName.Text = lbPPE.SelectedItem.ToString();
                 cQueryBuilder builder = new cQueryBuilder();
