@@ -549,7 +549,15 @@ namespace oblavia
 
         private void bgwCommitRecords_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if (!e.Cancelled)
+            if (e.Error != null)
+            {
+                tsslSteps.Text = "Commit failed: " + e.Error.Message;
+                // The transaction was not committed, so no record was saved.
+                m_CommitRecordCount = 0;
+                MessageBox.Show(e.Error.Message, "Commit failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DialogResult = DialogResult.Cancel;
+            }
+            else if (!e.Cancelled)
             {
                 tsslSteps.Text = "Commit finished successfully. Import Data completed.";
                 tspbConflict.Value = tspbConflict.Maximum;
