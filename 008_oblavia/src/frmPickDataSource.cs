@@ -422,6 +422,7 @@ namespace oblavia
                 }
 
                 m_LoadThread = new System.Threading.Thread(this.LoadData);
+                cDataSource previousDataSource = m_DataSource;
 
                 // The case labels must match the item texts added in frmPickDataSource_Load
                 // ("MDB", "CSV", "XLS", "ODBC"). A text with no matching case leaves m_DataSource
@@ -468,6 +469,8 @@ namespace oblavia
                     }
                     else
                     {
+                        if (previousDataSource != null)
+                            m_DataSource = previousDataSource;
                         this.Cursor = Cursors.Default;
                     }
                 }
