@@ -90,7 +90,7 @@ namespace oblavia
         /// <returns>A clone of the original printDocument.</returns>
         protected object ClonePrintDocument(PrintDocument printDocument)
         {
-            PrintDocument result = new PrintDocument();
+            PrintDocument result = new DieSheetPrintDocument();
 
             result.PrinterSettings = (PrinterSettings)printDocument.PrinterSettings.Clone();
             result.DefaultPageSettings = (PageSettings)printDocument.DefaultPageSettings.Clone();
