@@ -675,7 +675,8 @@ namespace oblavia
 
                 case Keys.Delete:
 
-                    deleteSelectedDGVRows();
+                    if (dgvBarcodeData.Focused)
+                        deleteSelectedDGVRows();
                     break;
 
                 // The paste is handled here and the key marked as processed.
@@ -684,7 +685,7 @@ namespace oblavia
                     return true;
 
                 case Keys.Control | Keys.X:
-                    if (dgvBarcodeData.SelectedCells.Count > 0)
+                    if (dgvBarcodeData.SelectedCells.Count > 0 && dgvBarcodeData.Focused)
                     {
                         if (dgvBarcodeData.SelectedCells.Count > 1)
                         {
@@ -694,13 +695,17 @@ namespace oblavia
                             for (int cntr = 0; cntr < dgvBarcodeData.Rows.Count; cntr++)
                             {
                                 if (dgvBarcodeData.SelectedCells.Contains(dgvBarcodeData.Rows[cntr].Cells[0]))
-                                    copyText += dgvBarcodeData.Rows[cntr].Cells[0].Value.ToString() + Environment.NewLine;
+                                    copyText += Convert.ToString(dgvBarcodeData.Rows[cntr].Cells[0].Value) + Environment.NewLine;
                             }
 
                             Clipboard.SetText(copyText);
                         }
                         else
-                            Clipboard.SetText(dgvBarcodeData.SelectedCells[0].Value.ToString());
+                        {
+                            string cutText = Convert.ToString(dgvBarcodeData.SelectedCells[0].Value);
+                            if (cutText.Length > 0)
+                                Clipboard.SetText(cutText);
+                        }
 
                         // Cut means copy to the clipboard, then the same delete as the Delete key.
                         deleteSelectedDGVRows();
@@ -716,10 +721,10 @@ namespace oblavia
         {
             switch (keyData)
             {
-                // ProcessCmdKey runs before ProcessDialogKey, so with cells selected Delete is
-                // consumed here.
+                // ProcessCmdKey runs before ProcessDialogKey, so with cells selected and the grid
+                // itself focused Delete is consumed here.
                 case Keys.Delete:
-                    if (dgvBarcodeData.SelectedCells.Count > 0)
+                    if (dgvBarcodeData.SelectedCells.Count > 0 && dgvBarcodeData.Focused)
                     {
                         deleteSelectedDGVRows();
                         return true;
