@@ -31,6 +31,7 @@ namespace oblavia
                 if (WinSpool.WinSpoolFunctions.OpenPrinter(printerName, out hPrinter, ref defaults))
                 {
                     IntPtr ptrPrinterInfo = GetHPrinterInfo(hPrinter, 2);
+                    WinSpool.WinSpoolFunctions.ClosePrinter(hPrinter);
                     if (ptrPrinterInfo == IntPtr.Zero)
                         return false;
                     WinSpool.PrinterInfo2 printerInfo =
