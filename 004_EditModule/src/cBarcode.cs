@@ -1130,7 +1130,8 @@ namespace EditModule
 
         public void GoToFirstIndex()
         {
-            if (m_BarcodeDataIndex != 0)
+            // On an empty list nothing changes.
+            if (this.m_BarcodeData.Count > 0 && m_BarcodeDataIndex != 0)
             {
                 string oldData = m_Barcode.Data;
                 m_BarcodeDataIndex = 0;
