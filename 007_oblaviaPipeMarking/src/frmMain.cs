@@ -883,16 +883,17 @@ namespace oblavia.PipeMarking
             int docHeight = this.m_DocHeight;
 
             // In landscape the tile length runs along the label and the supply width across it;
-            // portrait swaps them. Example: a 1000 by 200 label with 367-long tiles on 100-wide
-            // stock gives 3 columns and 2 rows in landscape.
+            // portrait swaps them. Each tile after the first adds its length less the overlap.
+            // Example: a 1000 by 200 label with 367-long tiles, overlap 50, on 100-wide stock
+            // gives ceil(950 / 317) = 3 columns and 2 rows in landscape.
             if (rbLandscape.Checked)
             {
-                m_NumColumns = (int)Math.Ceiling((double)(docWidth) / m_SupplyHeight);
+                m_NumColumns = (int)Math.Ceiling((double)(docWidth - m_PrintSignOverlap) / (m_SupplyHeight - m_PrintSignOverlap));
                 m_NumRows = (int)Math.Ceiling((double)(docHeight) / m_SupplyWidth);
             }
             else
             {
-                m_NumRows = (int)Math.Ceiling((double)(docWidth) / m_SupplyHeight);
+                m_NumRows = (int)Math.Ceiling((double)(docWidth - m_PrintSignOverlap) / (m_SupplyHeight - m_PrintSignOverlap));
                 m_NumColumns = (int)Math.Ceiling((double)(docHeight) / m_SupplyWidth);
             }
 

@@ -741,14 +741,15 @@ namespace oblavia
             int wrapWidth = m_WrapWidth;
             if (m_PrintDocument.DefaultPageSettings.Landscape)
             {
-                m_NumColumns = (int)Math.Ceiling((double)wrapLength / (double)m_SupplyHeight);
+                m_NumColumns = (int)Math.Ceiling((double)(wrapLength - m_PrintSignOverlap) / (double)(m_SupplyHeight - m_PrintSignOverlap));
                 m_NumRows = (int)Math.Ceiling((double)wrapWidth / (double)m_SupplyWidth);
             }
             else
             {
                 // In portrait, rows run along the wrap length and columns along its width.
-                // Landscape swaps them. With 5000 / 1734, this gives 3 rows.
-                m_NumRows = (int)Math.Ceiling((double)wrapLength / (double)m_SupplyHeight);
+                // Landscape swaps them. Each page after the first adds its length less the
+                // overlap: with (5000 - 100) / 1634, this gives 3 rows.
+                m_NumRows = (int)Math.Ceiling((double)(wrapLength - m_PrintSignOverlap) / (double)(m_SupplyHeight - m_PrintSignOverlap));
                 m_NumColumns = (int)Math.Ceiling((double)wrapWidth / (double)m_SupplyWidth);
             }
 
