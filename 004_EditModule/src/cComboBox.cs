@@ -206,6 +206,11 @@ namespace EditModule
 			this.UpdateStyles();
 			this.m_PrintableControl = new PrintableControl(this);
 			m_ComboBox = new ComboBox ();
+			this.Controls.Add (m_ComboBox);
+			m_ComboBox.Enabled = false;
+			m_ComboBox.DropDownClosed += new EventHandler(m_ComboBox_DropDownClosed);
+			m_ComboBox.TextChanged += new EventHandler(m_ComboBox_TextChanged);
+			m_ComboBox.SelectedIndexChanged += new EventHandler(m_ComboBox_SelectedIndexChanged);
 			
 			m_PrintableControl.DeserializeControlProperties(info);
 			m_ComboBox.DropDownStyle = (System.Windows.Forms.ComboBoxStyle)info.GetValue("DropDownStyle", typeof(System.Windows.Forms.ComboBoxStyle));
