@@ -48,6 +48,36 @@ namespace oblavia.Tests.Ghs
 		}
 
 		[Fact]
+		public void EmptyPlaceholderAndRemovedStatementKeepTheOthersInPlace()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				GhsLabel label = t.Db.GetGhsLabel(t.ProductId("Methanol"), t.English);
+				using (frmGhsHazardStatements form = new frmGhsHazardStatements(label, t.Db))
+				{
+					form.Show();
+					// Unticking the first of five statements moves each one after it up a row.
+					Find<ListView>(form, "lvHazardStatements").Items.Cast<ListViewItem>().Single(i => i.Text == "H225").Checked = false;
+					TableLayoutPanel panels = Find<TableLayoutPanel>(form, "tlpHazardStatements");
+					Assert.Equal(new[] { 0, 1, 2, 3 }, panels.Controls.Cast<Control>().Select(c => panels.GetRow(c)).OrderBy(r => r));
+					Assert.Equal(4, panels.RowCount);
+
+					// The organs are left empty, the route filled in.
+					Control h370 = panels.Controls.Cast<Control>().Single(p => ((GhsHazardStatement)p.Tag).Code == "H370");
+					h370.Controls.OfType<TextBox>().First().Text = "";
+					h370.Controls.OfType<TextBox>().Last().Text = "by inhalation";
+					Find<Button>(form, "btnOK").PerformClick();
+					label.HazardStatements = form.HazardStatements;
+				}
+				using (frmGhsHazardStatements again = new frmGhsHazardStatements(label, t.Db))
+				{
+					Control h370 = Find<TableLayoutPanel>(again, "tlpHazardStatements").Controls.Cast<Control>().Single(p => ((GhsHazardStatement)p.Tag).Code == "H370");
+					Assert.Equal(new[] { "", "by inhalation" }, h370.Controls.OfType<TextBox>().Select(b => b.Text));
+				}
+			}
+		}
+
+		[Fact]
 		public void PrecautionaryStatementsAreAppendedFromTheList()
 		{
 			using (GhsTestDb t = new GhsTestDb())

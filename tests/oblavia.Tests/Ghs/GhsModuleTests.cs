@@ -366,6 +366,44 @@ namespace oblavia.Tests.Ghs
 		}
 
 		[Fact]
+		public void HazardCategoriesOpenWithASingleStyleTemplate()
+		{
+			using (GhsTestDb t = new GhsTestDb())
+			{
+				MainControl mc = Load(t);
+				try
+				{
+					// A single style, as the form lists a "Single" template: it has no family.
+					ToolStripDropDownButton styles = (ToolStripDropDownButton)Tool(mc.MainForm, "tsddbtnStyle");
+					ToolStripMenuItem single = new ToolStripMenuItem("OSHA-Single-4x6", null, (s, e) => Priv.Call(mc.MainForm, "ChooseStyle", s, e));
+					single.Tag = new GhsTemplate("OSHA-Single-4x6", "OSHA_4x6_2", null);
+					styles.DropDownItems.Add(single);
+					single.PerformClick();
+					Assert.True(mc.SetMode(DisplayMode.Edit));
+					int maximum = 0;
+					using (DialogDriver edit = new DialogDriver("frmGhsHazardCategories", f =>
+					{
+						maximum = ((frmGhsHazardCategories)f).MaximumSymbols;
+						Find<Button>(f, "btnCancel").PerformClick();
+					}))
+					{
+						Find<Button>(mc.MainForm, "btnEditHazards").PerformClick();
+						Assert.Null(edit.Error);
+					}
+					// The template's two pictogram places limit the categories.
+					Assert.Equal(2, maximum);
+				}
+				finally
+				{
+					using (DialogDriver.MessageBoxes(DialogResult.No))
+					{
+						mc.MainForm.Dispose();
+					}
+				}
+			}
+		}
+
+		[Fact]
 		public void ALabelWithElementsTheAuthorityLacksIsListedAndCannotBeEdited()
 		{
 			using (GhsTestDb t = new GhsTestDb())

@@ -219,6 +219,18 @@ namespace oblavia.Tests.Pipe
             Assert.Equal("HSD AMMONIA".Length, letterCols);
             Assert.Equal(2, tileCols);
         }
+
+        [Fact]
+        public void SignTilesWithALargeOverlapCoverTheWholeLabel()
+        {
+            PipeMarker(2, "HSD");
+            int length = I("m_DocWidth"), overlap = length * 3 / 10, rows, cols;
+            // Pieces of 0.6 of the label overlapping by 0.3 need three columns.
+            PrintDocument tiles = m_Form.SetupPrintMaxLength(I("m_DocHeight"), length * 6 / 10, overlap, Document.PrinterSettings, out rows, out cols);
+            int piece = tiles.DefaultPageSettings.PaperSize.Height;
+            Assert.True((cols - 1) * (piece - overlap) + piece >= length, cols + " tiles of " + piece + " for " + length);
+            Assert.Equal(3, cols);
+        }
     }
 
     internal static class CollectionExtensions

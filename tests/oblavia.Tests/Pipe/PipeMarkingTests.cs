@@ -177,6 +177,18 @@ namespace oblavia.Tests.Pipe
         }
 
         [Fact]
+        public void SignTilesWithALargeOverlapCoverTheWholeLabel()
+        {
+            C<TextBox>("txtText").Text = "OXYGEN";
+            int rows, cols, overlap = DocWidth * 3 / 10;
+            // Landscape: pieces of 0.6 of the label overlapping by 0.3 need three columns.
+            PrintDocument doc = m_Form.SetupPrintMaxLength(DocHeight, DocWidth * 6 / 10, overlap, Document.PrinterSettings, out rows, out cols);
+            int piece = doc.DefaultPageSettings.PaperSize.Height;
+            Assert.True((cols - 1) * (piece - overlap) + piece >= DocWidth, cols + " tiles of " + piece + " for " + DocWidth);
+            Assert.Equal(3, cols);
+        }
+
+        [Fact]
         public void SignDialogAfterAPreviewPrintsLetterPages()
         {
             C<TextBox>("txtText").Text = "AIR";
