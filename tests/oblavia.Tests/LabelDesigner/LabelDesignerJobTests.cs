@@ -462,6 +462,25 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
+        public void PrintSignDialog_KeepsTypedValuesAcrossAUnitChange()
+        {
+            using (frmVynlWidth dlg = new frmVynlWidth(new PrinterSettings()))
+            {
+                dlg.Show();
+                dlg.NewWidth = 100;
+                dlg.NewLength = 300;
+                // Typed in inches, the first unit, then shown in millimeters before OK.
+                ((Control)Get(dlg, "txtWidth")).Text = "2";
+                ((Control)Get(dlg, "txtOffset")).Text = "1";
+                ((ComboBox)Get(dlg, "cbUnits")).SelectedIndex = 2;
+                Call(dlg, "btnOK_Click", dlg, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+                Assert.Equal(200, dlg.NewWidth);
+                Assert.Equal(100, dlg.NewOffset);
+            }
+        }
+
+        [Fact]
         public void DieCutSheets_PrintEachCellThroughPrintDie()
         {
             MainControl module = Start();
@@ -546,17 +565,26 @@ namespace oblavia.Tests.LabelDesigner
             try
             {
                 cTransparentLabel item = AddText(form);
+                item.PrintFont = new Font(item.PrintFont.FontFamily, 10);
+                // The dialog takes the ruler's unit, so its size box shows the 10 pt in 1/100 inch.
+                Call(form, "ConfigureRulers", 400, 200, "1/100 Inch");
                 Call(form, "SelectControl", item);
+                DialogResult result = DialogResult.None;
                 Action check = WhenShown<frmToolSettings>(dlg =>
                 {
-                    dlg.Refresh();
-                    Application.DoEvents();
                     dlg.SettingForeColor = Color.Red;
-                    dlg.DialogResult = DialogResult.OK;
+                    // OK pressed on the Position tab right after picking Millimeters.
+                    ((TabControl)Get(dlg, "tabProperties")).SelectedTab = (TabPage)Get(dlg, "tabPosition");
+                    ((ComboBox)Get(dlg, "cbUnits")).SelectedIndex = 2;
+                    Call(dlg, "btnOK_Click", dlg, EventArgs.Empty);
+                    result = dlg.DialogResult;
                 });
                 Call(form, "propertiesToolStripMenuItem_Click", form, EventArgs.Empty);
                 check();
+                Assert.Equal(DialogResult.OK, result);
                 Assert.Equal(Color.Red.ToArgb(), item.ForeColor.ToArgb());
+                Assert.NotNull(item.PrintFont);
+                Assert.InRange(item.PrintFont.SizeInPoints, 9.5f, 10.5f);
             }
             finally
             {
@@ -608,6 +636,24 @@ namespace oblavia.Tests.LabelDesigner
             finally
             {
                 form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SetPositionDialog_ReadsAZeroFieldInTheUnitItWasTypedIn()
+        {
+            using (frmSetPositionDLG dlg = new frmSetPositionDLG())
+            {
+                dlg.Show();
+                dlg.NewUnit = "Millimeters";
+                Control x = (Control)Get(dlg, "txtXPosition");
+                x.Text = "10";
+                dlg.NewUnit = "Centimeters";
+                // 10 mm is 39 hundredths of an inch, shown as 0.99 cm.
+                Assert.Equal(1, float.Parse(x.Text, System.Globalization.CultureInfo.CurrentCulture), 1);
+                Call(dlg, "btnOK_Click", dlg, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+                Assert.Equal(39, (int)Get(dlg, "m_NewX"));
             }
         }
 
