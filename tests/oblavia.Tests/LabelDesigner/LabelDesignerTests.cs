@@ -179,6 +179,106 @@ namespace oblavia.Tests.LabelDesigner
             }
         }
 
+        [Fact]
+        public void LineWidth_NotANumber_IsWarnedAndTheDialogStays()
+        {
+            StartModule(null);
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cTransparentShape shape = (cTransparentShape)AddItem(form, DragTool.DragToolType.Shape, 220, 220, 60, 30);
+                int width = shape.LineWidth;
+                Call(form, "SelectControl", shape);
+                List<string> messages = new List<string>();
+                bool stayed = false;
+                using (Ghs.DialogDriver driver = new Ghs.DialogDriver("frmTextInputDLG", f =>
+                {
+                    ((frmTextInputDLG)f).Input = "abc";
+                    // The warning opens from the OK click, so a second driver reads and closes it.
+                    using (new Ghs.DialogDriver("MessageBoxForm", m =>
+                    {
+                        messages.Add(Print.Priv.Get<string>(m, "msgbox_text"));
+                        m.DialogResult = DialogResult.OK;
+                    }))
+                    {
+                        Print.Priv.Get<Button>(f, "btnOK").PerformClick();
+                    }
+                    stayed = f.Visible && f.DialogResult == DialogResult.None;
+                    if (stayed)
+                    {
+                        f.DialogResult = DialogResult.Cancel;
+                    }
+                }))
+                {
+                    Call(form, "tsbLineWidth_Click", form, EventArgs.Empty);
+                    Assert.Null(driver.Error);
+                }
+                Assert.True(stayed, "the line width dialog closed on \"abc\"");
+                Assert.Equal(new[] { "Please enter a number." }, messages);
+                Assert.Equal(width, shape.LineWidth);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SmallQrCode_WidenedByDragging_Grows()
+        {
+            cBarcode barcode = new cBarcode();
+            barcode.Barcode.BarcodeType = TECIT.TBarCode.BarcodeType.QRCode;
+            barcode.Refresh();
+            int width = barcode.ActualPosition.Width;
+            // The designer hands the dragged width to SetScaledWidth; a hang fails the wait.
+            System.Threading.Tasks.Task drag = System.Threading.Tasks.Task.Run(() => barcode.SetScaledWidth(1f, width + 60));
+            Assert.True(drag.Wait(5000), "widening the QR code hung");
+            Assert.True(barcode.ActualPosition.Width > width, "width " + width + " became " + barcode.ActualPosition.Width + ", min " + barcode.MinimumBarcodeSize);
+        }
+
+        [Fact]
+        public void DropDownEditor_CtrlXOnTheEmptyNewRow_LeavesTheItems()
+        {
+            using (frmDropDownEditorDLG dlg = new frmDropDownEditorDLG())
+            {
+                dlg.Items = new[] { "one", "two" };
+                dlg.Show();
+                DataGridView data = Print.Priv.Get<DataGridView>(dlg, "dgvData");
+                data.CurrentCell = data.Rows[data.Rows.Count - 1].Cells[0];
+                Assert.False(data.CurrentCell.IsInEditMode);
+                Assert.True((bool)Print.Priv.Call(dlg, "ProcessDialogKey", Keys.Control | Keys.X));
+                Assert.Equal(new[] { "one", "two" }, dlg.Items);
+                dlg.Close();
+            }
+        }
+
+        [Fact]
+        public void SaveInEditMode_ThenDisplay_SwitchesInputOff()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".dlpx");
+            StartModule(null);
+            frmLabelDesigner form = MainControl.m_Form;
+            Call(form, "serializeControl", typeof(cPanel), Label(form), path);
+            form.Dispose();
+            MainControl module = StartModule(new[] { path });
+            form = MainControl.m_Form;
+            try
+            {
+                Assert.True(module.SetMode(DisplayMode.Edit));
+                Label(form).PrintSize = new Point(300, 150);
+                Assert.True(module.SaveRecord());
+                // The shell asks for the display mode right after a save.
+                Assert.True(module.SetMode(DisplayMode.Display));
+                Assert.False(Label(form).InputMode);
+                Assert.False(Field<bool>(form, "m_InputMode"));
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(path);
+            }
+        }
+
         private static int CountItems(cPanel label)
         {
             int n = 0;
