@@ -521,17 +521,17 @@ namespace EditModule
 					
 					// The location is read before ScaleControl, which may move the control. The
 					// offset must come from the stored position.
-					Point cSize = sView.Location;
+					Point storedLocation = sView.Location;
 
 					((iPrintableControl)sView).ScaleControl(m_CurrentLabel.CumulativeScale);
 					
 					// The offset from the copy point is converted to the current zoom. For
 					// example, an offset of 30 copied at scale 1.0 and pasted at 2.0 lands 60
 					// pixels from pasteLocation.
-					float scaleF = (cSize.X - m_ClipBoardCollectionPoint.X) * 1.0f / m_ClipBoardScale * m_CurrentLabel.CumulativeScale;
+					float scaleF = (storedLocation.X - m_ClipBoardCollectionPoint.X) * 1.0f / m_ClipBoardScale * m_CurrentLabel.CumulativeScale;
 					sView.Left = pasteLocation.X + (int)Convert.ToInt32(scaleF);
 
-					scaleF = (cSize.Y - m_ClipBoardCollectionPoint.Y) * 1.0f / m_ClipBoardScale * m_CurrentLabel.CumulativeScale;
+					scaleF = (storedLocation.Y - m_ClipBoardCollectionPoint.Y) * 1.0f / m_ClipBoardScale * m_CurrentLabel.CumulativeScale;
 					sView.Top = pasteLocation.Y + (int)Convert.ToInt32(scaleF);
 					
 					((iPrintableControl)sView).SetScaledLocation(m_CurrentLabel.CumulativeScale, sView.Location);
@@ -896,12 +896,12 @@ namespace EditModule
 				MenuStrip ms = (MenuStrip)TopLevelControl.Controls["menuStrip1"];
 				if (ms != null)
 				{
-					ToolStripMenuItem fs = (ToolStripMenuItem)ms.Items["editToolStripMenuItem"];
-					if (fs != null)
+					ToolStripMenuItem editMenu = (ToolStripMenuItem)ms.Items["editToolStripMenuItem"];
+					if (editMenu != null)
 					{
-						fs.DropDownItems["cutToolStripMenuItem"].Enabled = false;
-						fs.DropDownItems["copyToolStripMenuItem"].Enabled = false;
-						fs.DropDownItems["pasteToolStripMenuItem"].Enabled = false;
+						editMenu.DropDownItems["cutToolStripMenuItem"].Enabled = false;
+						editMenu.DropDownItems["copyToolStripMenuItem"].Enabled = false;
+						editMenu.DropDownItems["pasteToolStripMenuItem"].Enabled = false;
 					}
 				}
 				// In input mode, the edit actions are disabled here and also blocked in the key
@@ -913,12 +913,12 @@ namespace EditModule
 				MenuStrip ms = (MenuStrip)TopLevelControl.Controls["menuStrip1"];
 				if (ms != null)
 				{
-					ToolStripMenuItem fs = (ToolStripMenuItem)ms.Items["editToolStripMenuItem"];
-					if (fs != null)
+					ToolStripMenuItem editMenu = (ToolStripMenuItem)ms.Items["editToolStripMenuItem"];
+					if (editMenu != null)
 					{
-						fs.DropDownItems["cutToolStripMenuItem"].Enabled = true;
-						fs.DropDownItems["copyToolStripMenuItem"].Enabled = true;
-						fs.DropDownItems["pasteToolStripMenuItem"].Enabled = true;
+						editMenu.DropDownItems["cutToolStripMenuItem"].Enabled = true;
+						editMenu.DropDownItems["copyToolStripMenuItem"].Enabled = true;
+						editMenu.DropDownItems["pasteToolStripMenuItem"].Enabled = true;
 					}
 				}
 				if (UseClickDragAdd)

@@ -532,17 +532,17 @@ namespace EditModule {
 
         private void editBarcode(cBarcode barcode) {
             if (EnableBarcodes) {
-                frmBarcodeConfig mybfc = new frmBarcodeConfig();
-                mybfc.DataAtEnd = barcode.DataAtEnd;
+                frmBarcodeConfig barcodeDialog = new frmBarcodeConfig();
+                barcodeDialog.DataAtEnd = barcode.DataAtEnd;
                 // The dialog receives a clone's barcode, so changes made in the dialog reach the
                 // live control only when OK is pressed.
-                mybfc.Barcode = ((cBarcode)barcode.Clone()).Barcode;
-                mybfc.BarcodeData = barcode.BarcodeData;
-                if (mybfc.ShowDialog() == DialogResult.OK) {
+                barcodeDialog.Barcode = ((cBarcode)barcode.Clone()).Barcode;
+                barcodeDialog.BarcodeData = barcode.BarcodeData;
+                if (barcodeDialog.ShowDialog() == DialogResult.OK) {
                     SaveAction();
-                    barcode.Barcode = mybfc.Barcode;
-                    barcode.BarcodeData = mybfc.BarcodeData;
-                    barcode.DataAtEnd = mybfc.DataAtEnd;
+                    barcode.Barcode = barcodeDialog.Barcode;
+                    barcode.BarcodeData = barcodeDialog.BarcodeData;
+                    barcode.DataAtEnd = barcodeDialog.DataAtEnd;
                     // After the new data is assigned, the barcode returns to its first index so it
                     // starts from the beginning of the new data.
                     barcode.GoToFirstIndex();
@@ -553,7 +553,7 @@ namespace EditModule {
                     PerformControlsAction(c => {
                         iPrintableControl ipc = c as iPrintableControl;
                         if (ipc != null) {
-                            ipc.PrintFont = mybfc.Barcode.Font;
+                            ipc.PrintFont = barcodeDialog.Barcode.Font;
                             ipc.ScaleControl(m_CurrentLabel.CumulativeScale);
                         }
                     });

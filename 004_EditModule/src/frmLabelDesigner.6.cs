@@ -334,15 +334,15 @@ namespace EditModule
             Point screenPosition = Cursor.Position;
             if (dt != null)
             {
-                Point described = m_CurrentLabel.PointToClient(screenPosition);
-                Point scrollwindow = pScrollWindow.PointToClient(screenPosition);
-                Point dtMidPoint = described; // get the location and offset by half width
+                Point labelPoint = m_CurrentLabel.PointToClient(screenPosition);
+                Point scrollWindowPoint = pScrollWindow.PointToClient(screenPosition);
+                Point dtMidPoint = labelPoint; // get the location and offset by half width
                 dtMidPoint.Offset(-dt.Width / 2, -dt.Height / 2);
                 if (m_CurrentLabel != null)
                 {
-                    if (pScrollWindow.ClientRectangle.Contains(scrollwindow))
+                    if (pScrollWindow.ClientRectangle.Contains(scrollWindowPoint))
                     {
-                        if (m_CurrentLabel.ClientRectangle.Contains(described))
+                        if (m_CurrentLabel.ClientRectangle.Contains(labelPoint))
                         {
                             SaveAction();
                             Control ctrl = CreateNewControl(dt.Type, dtMidPoint.X, dtMidPoint.Y, dt.Width, dt.Height);
