@@ -634,9 +634,9 @@ namespace oblavia.AmmoniaPipeMarking
             }
             else
             {
-                using (PrintDialog pdoc = new PrintDialog())
+                using (PrintDialog printDialog = new PrintDialog())
                 {
-                    pdoc.UseEXDialog = true;
+                    printDialog.UseEXDialog = true;
 
                     if (tcSteps.SelectedTab == tabBaseLabel)
                     {
@@ -647,17 +647,17 @@ namespace oblavia.AmmoniaPipeMarking
                         SetUpPrintDocumentForParts(m_PrintDocument.PrinterSettings.PrinterName);
                     }
 
-                    pdoc.Document = m_PrintDocument;
+                    printDialog.Document = m_PrintDocument;
                     
                     // The dialog's default paper is set to the label size so it opens with the
                     // custom page already chosen.
-                    pdoc.PrinterSettings.DefaultPageSettings.PaperSize = new PaperSize(m_PrintDocument.DefaultPageSettings.PaperSize.PaperName, m_PrintDocument.DefaultPageSettings.PaperSize.Width, m_PrintDocument.DefaultPageSettings.PaperSize.Height);
+                    printDialog.PrinterSettings.DefaultPageSettings.PaperSize = new PaperSize(m_PrintDocument.DefaultPageSettings.PaperSize.PaperName, m_PrintDocument.DefaultPageSettings.PaperSize.Width, m_PrintDocument.DefaultPageSettings.PaperSize.Height);
                     
                     // If the dialog leaves the printer's first paper size unchanged, the document
                     // takes the dialog's default paper size. The next line copies that size so the
                     // dialog starts with the label size.
                     PaperSize oldSize = m_PrintDocument.PrinterSettings.PaperSizes[0];
-                    if (pdoc.ShowDialog(this) == DialogResult.OK)
+                    if (printDialog.ShowDialog(this) == DialogResult.OK)
                     {
                         if (oldSize.Width == m_PrintDocument.PrinterSettings.PaperSizes[0].Width && oldSize.Height == m_PrintDocument.PrinterSettings.PaperSizes[0].Height)
                         {
@@ -682,7 +682,7 @@ namespace oblavia.AmmoniaPipeMarking
                                 m_DocHeight,
                                 ExtendedPrint.DefaultMaxLength,
                                 ExtendedPrint.DefaultOverlap,
-                                pdoc.PrinterSettings);
+                                printDialog.PrinterSettings);
                             ExtendedPrint.ConfigureForExtendedPrint(m_PrintDocument.PrinterSettings);
 
                             // If printer supports extended print, enable loop print
@@ -1341,13 +1341,13 @@ namespace oblavia.AmmoniaPipeMarking
                 float detailW = bodyW * COMPONENTS_SIZE;
                 float mbodyW = bodyW * MARKERBODY_SIZE;
 
-                GlyphMetrics tH = MeasureText.MeasureCharacter(g, 'M', m_Font, FontSupport.MeasureMethod);
+                GlyphMetrics capMetrics = MeasureText.MeasureCharacter(g, 'M', m_Font, FontSupport.MeasureMethod);
                 // 1.0416666 is 100/96. When printing, the measured height is scaled by this ratio
                 // because the page is laid out in hundredths of an inch rather than 96-per-inch
                 // screen units.
-                float textH = tH.Height * (m_IsPrinting ? 1.0416666f : 1);
-                float ascent = tH.Ascent;
-                float textIn = tH.HorizontalBearingY;
+                float textH = capMetrics.Height * (m_IsPrinting ? 1.0416666f : 1);
+                float ascent = capMetrics.Ascent;
+                float textIn = capMetrics.HorizontalBearingY;
                 // Text is centred vertically on the height of "M" and then raised by the font's
                 // vertical offset, so capital letters sit in the middle of the label.
                 float textY = ((m_DocHeight - textH) / 2) - (m_VerticalFontOffset * (m_IsPrinting ? 1.0416666f : 1));
@@ -1516,8 +1516,8 @@ namespace oblavia.AmmoniaPipeMarking
                 g.TranslateTransform(rect.X * GraphicsExtensions.GetTranslateFactor(g), rect.Y * GraphicsExtensions.GetTranslateFactor(g), MatrixOrder.Prepend);
                 g.ScaleTransform(rect.Width / m_DocWidth, rect.Height / m_DocHeight, MatrixOrder.Prepend);
 
-                GlyphMetrics tH = MeasureText.MeasureCharacter(g, 'M', m_Font, FontSupport.MeasureMethod);
-                float textH = tH.Height * (m_IsPrinting ? 1.0416666f : 1);
+                GlyphMetrics capMetrics = MeasureText.MeasureCharacter(g, 'M', m_Font, FontSupport.MeasureMethod);
+                float textH = capMetrics.Height * (m_IsPrinting ? 1.0416666f : 1);
                 float textY = ((m_DocHeight - textH) / 2) - (m_VerticalFontOffset * (m_IsPrinting ? 1.0416666f : 1));
                 if (MonoSupport.IsRunningOnMono && m_IsPrinting && !m_IsPreview)
                 {
