@@ -1342,9 +1342,9 @@ namespace oblavia.PipeMarking
                 else
                 {
                     location.Y = Convert.ToInt32((e.PageSettings.PaperSize.Height - m_FontSize) / 2) + Convert.ToInt32((e.PageBounds.Height - m_LetterSize.Height) / 2);
-                    Rectangle x = new Rectangle(location, new Size(m_DocHeight, Convert.ToInt32(m_LetterSize.Height)));
+                    Rectangle letterBounds = new Rectangle(location, new Size(m_DocHeight, Convert.ToInt32(m_LetterSize.Height)));
                     // Portrait reads the text from its end, so slot 1 prints the final letter.
-                    e.Graphics.DrawString(Convert.ToString(txtText.Text[txtText.Text.Length - m_LetterIndex]), m_Font, Brushes.Black, x, format);
+                    e.Graphics.DrawString(Convert.ToString(txtText.Text[txtText.Text.Length - m_LetterIndex]), m_Font, Brushes.Black, letterBounds, format);
                 }
             }
             e.Graphics.Restore(state);
