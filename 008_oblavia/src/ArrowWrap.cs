@@ -1852,13 +1852,13 @@ namespace oblavia
 
             protected override void OnPaint(PaintEventArgs e)
             {
-                Brush font = new SolidBrush(this.ForeColor);
+                Brush textBrush = new SolidBrush(this.ForeColor);
                 if (m_orientation == LabelOrientation.Vertical)
                 {
                     e.Graphics.TranslateTransform(this.Width, 0);
                     e.Graphics.RotateTransform(90);
 
-                    e.Graphics.DrawString(this.Text, this.Font, font, 0, 0);
+                    e.Graphics.DrawString(this.Text, this.Font, textBrush, 0, 0);
                 }
                 else
                 {

@@ -19,7 +19,7 @@ namespace oblavia
         int PerformNonQuery(string query);
         List<Hashtable> PerformMultiRowQueryHT(string query);
         DataTable PerformMultiRowQueryDT(string query);
-        DbDataReader PerformQueryReading(string qb);
+        DbDataReader PerformQueryReading(string query);
         bool CheckConnection();
         void DisconnectDatabase();
     }

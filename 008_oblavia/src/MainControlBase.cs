@@ -33,8 +33,8 @@ namespace oblavia {
             SetStatus(new ModuleArgs(statusString));
         }
 
-        protected internal void setRecordCount(int ttl, int i) {
-            SetRecordCount(new ModuleArgs(ttl, i));
+        protected internal void setRecordCount(int total, int index) {
+            SetRecordCount(new ModuleArgs(total, index));
         }
     }
 }

@@ -156,9 +156,9 @@ namespace oblavia
         /// <summary>
         /// The returned reader belongs to the caller, who must close it.
         /// </summary>
-        public virtual DbDataReader PerformQueryReading(string qb)
+        public virtual DbDataReader PerformQueryReading(string query)
         {
-            return m_DBManager.QueryReader(qb.ToString());
+            return m_DBManager.QueryReader(query.ToString());
         }
 
         public virtual bool CheckConnection()

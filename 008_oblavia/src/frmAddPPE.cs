@@ -102,8 +102,8 @@ namespace oblavia
 
                 cQueryBuilder builder = new cQueryBuilder();
 
-                string m_cfgFilePath = Path.Combine(Application.StartupPath, "sqlSymbols.cfg");
-                builder.BuildSymbolTable(m_cfgFilePath);
+                string cfgFilePath = Path.Combine(Application.StartupPath, "sqlSymbols.cfg");
+                builder.BuildSymbolTable(cfgFilePath);
                 builder.AddDelete("ppe");
 
                 cQueryExpression expression = new cQueryExpression();
@@ -219,8 +219,8 @@ namespace oblavia
                 txtPPEName.Text = lbPPE.SelectedItem.ToString();
                 cQueryBuilder builder = new cQueryBuilder();
 
-                string m_cfgFilePath = Path.Combine(Application.StartupPath, "sqlSymbols.cfg");
-                builder.BuildSymbolTable(m_cfgFilePath);
+                string cfgFilePath = Path.Combine(Application.StartupPath, "sqlSymbols.cfg");
+                builder.BuildSymbolTable(cfgFilePath);
 
                 builder.AddColumn("string_names", "string_id");
                 cQueryExpression expression = new cQueryExpression();
@@ -273,8 +273,8 @@ namespace oblavia
 
                 txtPPEName.Text = lbPPE.SelectedItem.ToString();
                 cQueryBuilder builder = new cQueryBuilder();
-                string m_cfgFilePath = Path.Combine(Application.StartupPath, "sqlSymbols.cfg");
-                builder.BuildSymbolTable(m_cfgFilePath);
+                string cfgFilePath = Path.Combine(Application.StartupPath, "sqlSymbols.cfg");
+                builder.BuildSymbolTable(cfgFilePath);
 
                 builder.AddUpdateField("ppe", "ppe_name", ppeName);
                 cQueryExpression expression = new cQueryExpression();

@@ -29,7 +29,7 @@ namespace oblavia {
                 // Hashtable order is not insertion order. Slot j, and so its rectangle, follows
                 // that order, not the list view's.
                 while (symbols.MoveNext()) {
-                    ((Symbol)symbols.Value).SetBounds(fm.getSymbolRect(j));
+                    ((Symbol)symbols.Value).SetBounds(m_NfpaForm.getSymbolRect(j));
                     imgs[j++] = (Symbol)symbols.Value;
                 }
 
@@ -52,7 +52,7 @@ namespace oblavia {
 
         private Hashtable selection;
         private Hashtable available;
-        private frmNfpa fm;
+        private frmNfpa m_NfpaForm;
         /// <summary>
         /// Defaults to 8, which is the number the first constructor puts into its warning text.
         /// </summary>
@@ -63,14 +63,14 @@ namespace oblavia {
 
         public frmImagePickBox(Symbol[] imgSelected,
                                Symbol[] imgAvailable,
-                               frmNfpa fm) {
+                               frmNfpa nfpaForm) {
             MAX_IMG_WARNING = "The maximum number of symbols per label is 8\n" +
                               "To add the selected symbol(s), first remove a symbol from the selection.";
             InitializeComponent();
 
             available = new Hashtable();
             selection = new Hashtable();
-            this.fm = fm;
+            this.m_NfpaForm = nfpaForm;
 
             if (imgAvailable != null) {
                 LoadAvailableImages(imgAvailable);
@@ -108,7 +108,7 @@ namespace oblavia {
         }
         public frmImagePickBox(Symbol[] imgSelected,
                                Symbol[] imgAvailable,
-                               frmNfpa fm,
+                               frmNfpa nfpaForm,
                                int maxImageNumber)
         {
           this.m_MAX_IMG = maxImageNumber;
@@ -118,7 +118,7 @@ namespace oblavia {
 
           available = new Hashtable();
           selection = new Hashtable();
-          this.fm = fm;
+          this.m_NfpaForm = nfpaForm;
 
           if (imgAvailable != null)
           {
@@ -247,16 +247,16 @@ namespace oblavia {
                         lvAvailable.Items.Add(sKey, sKey);
                         // The available symbol keeps the original path. The symbol reported in
                         // NewSymbols points at the copy in SymbolDir.
-                        available.Add(sKey, Symbol.SymbolFactory.CreateSymbol(sKey, importFilesNamesList[i], fm.getSymbolRect(iIndex)));
+                        available.Add(sKey, Symbol.SymbolFactory.CreateSymbol(sKey, importFilesNamesList[i], m_NfpaForm.getSymbolRect(iIndex)));
                         // Copy File to Symbol directory if it's not there.
-                        if (!System.IO.File.Exists(System.IO.Path.Combine(fm.SymbolDir, System.IO.Path.GetFileName(importFilesNamesList[i]))))
+                        if (!System.IO.File.Exists(System.IO.Path.Combine(m_NfpaForm.SymbolDir, System.IO.Path.GetFileName(importFilesNamesList[i]))))
                         {
                             // An existing file of the same name in SymbolDir is kept, not
                             // overwritten.
-                            System.IO.File.Copy(importFilesNamesList[i], System.IO.Path.Combine(fm.SymbolDir, System.IO.Path.GetFileName(importFilesNamesList[i])));
+                            System.IO.File.Copy(importFilesNamesList[i], System.IO.Path.Combine(m_NfpaForm.SymbolDir, System.IO.Path.GetFileName(importFilesNamesList[i])));
                         }
                         m_NewSymbols.Add(Symbol.SymbolFactory.CreateSymbol(sKey,
-                                             System.IO.Path.Combine(fm.SymbolDir, System.IO.Path.GetFileName(importFilesNamesList[i]))));
+                                             System.IO.Path.Combine(m_NfpaForm.SymbolDir, System.IO.Path.GetFileName(importFilesNamesList[i]))));
                     }
                 }
             }

@@ -290,17 +290,17 @@ namespace oblavia
                     pPPE.Controls.Add(t);
                     pPPE.Controls.Add(l);
 
-                    PpeItem cb = new PpeItem(name);
+                    PpeItem ppeItem = new PpeItem(name);
 
                     // The English name is the string-table key; the checked list shows its
                     // translation.
-                    cb.Text = m_MainControl.StringTable[name].ToString(); // name is English, text is the translated strings
+                    ppeItem.Text = m_MainControl.StringTable[name].ToString(); // name is English, text is the translated strings
 
-                    cb.Required = false;
+                    ppeItem.Required = false;
                     // clbPPE items, the pPPE controls and m_PPEBoxes are all filled in this same
                     // order, one entry per PPE item.
-                    clbPPE.Items.Add(cb);
-                    l.Text = cb.Text;
+                    clbPPE.Items.Add(ppeItem);
+                    l.Text = ppeItem.Text;
 
                     left += 22;
 

@@ -52,16 +52,16 @@ namespace oblavia
 		/// Text is not set in this overload and stays null, so ToString returns null until Text is
 		/// assigned.
 		/// </summary>
-		public PpeItem(string name, bool tf)
+		public PpeItem(string name, bool required)
 		{
 			this.name=name;
-			required=tf;
+			this.required=required;
 		}
 
-		public PpeItem(string name, bool tf, string text)
+		public PpeItem(string name, bool required, string text)
 		{
 			this.name=name;
-			this.required=tf;
+			this.required=required;
 			this.text=text;
 		}
 	}
