@@ -32,9 +32,9 @@ namespace oblavia
         protected ImcAfl m_MainControl = null;
 
         #region DataTable
-        // This datatable will contain rows that have a conflict in dummy1, or dummy2.
+        // For each imported row whose equipmentid is already in the database, the database's row.
         protected DataTable m_AflDatabaseConflicts = null;
-        // This datatable will contain rows that have a conflict in dummy1, or dummy2.
+        // For each imported row whose equipmentid is already in the database, the imported row.
         protected DataTable m_InputDataConflicts = null;
 
         // This datatable contains the data from database
