@@ -356,15 +356,15 @@ namespace EditModule
             GraphicsState gState = printTarget.Save();
 			GraphicsExtensions.TranslateTransform(printTarget, ActualPosition.X, ActualPosition.Y);
             printTarget.SetClip(new Region(new Rectangle(new Point(0, 0), ActualPosition.Size)), CombineMode.Replace);
-			Color backColoArgb = this.Negative ? this.BackColor.Negative() : this.BackColor;
-            Color textColoArgb = this.Negative ? this.ForeColor.Negative() : this.ForeColor;
+			Color backColor = this.Negative ? this.BackColor.Negative() : this.BackColor;
+            Color textColor = this.Negative ? this.ForeColor.Negative() : this.ForeColor;
             Rectangle rText = new Rectangle(Point.Empty, ActualPosition.Size);
 			if (!this.Transparent) 
 			{
-				printTarget.Clear (backColoArgb);
+				printTarget.Clear (backColor);
 			}
 
-			using (Brush b = new SolidBrush (textColoArgb))
+			using (Brush b = new SolidBrush (textColor))
 				printTarget.DrawText (m_ComboBox.Text, this.PrintFont, b, rText);
             
 			printTarget.Restore(gState);
