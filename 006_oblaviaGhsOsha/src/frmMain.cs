@@ -357,10 +357,10 @@ namespace oblavia.Ghs.Osha
 				{
 					// Families are looked up by menu item Name. Each variant of the same family
 					// therefore reuses one menu item instead of adding a duplicate.
-					ToolStripItem[] tstms = tsddbtnStyle.DropDownItems.Find(pcName, false);
+					ToolStripItem[] styleItems = tsddbtnStyle.DropDownItems.Find(pcName, false);
 					ToolStripMenuItem tsmi = null;
 					// Add a new style family if it does not already exist
-					if (tstms.Length == 0)
+					if (styleItems.Length == 0)
 					{
 						tsmi = new ToolStripMenuItem(pcName, null, this.ChooseStyle);
 						// Example: "OSHA-4x6" gives width 4 and height 6 for the family.
@@ -395,7 +395,7 @@ namespace oblavia.Ghs.Osha
 					}
 					else
 					{
-						tsmi = (ToolStripMenuItem)tstms[0];
+						tsmi = (ToolStripMenuItem)styleItems[0];
 					}
 					// Add the variation to the family
 					int index = Convert.ToInt32(styleName.Substring(pcName.Length + 1, 1));
@@ -776,23 +776,23 @@ namespace oblavia.Ghs.Osha
         /// </summary>
         private Rectangle GetHazardSymbolsRect()
         {
-            Rectangle hsr = Rectangle.Empty;
+            Rectangle symbolsBounds = Rectangle.Empty;
 
             if (HazardSymbols.Length > 0)
             {
-                hsr = HazardSymbols[0].Bounds;
+                symbolsBounds = HazardSymbols[0].Bounds;
             }
             else
             {
-                hsr = m_ViewLabel.Controls["HazardSymbol1"].Bounds;
+                symbolsBounds = m_ViewLabel.Controls["HazardSymbol1"].Bounds;
             }
 
             for (int i = 1; i < HazardSymbols.Length; i++)
             {
-                hsr = Rectangle.Union(hsr, HazardSymbols[i].Bounds);
+                symbolsBounds = Rectangle.Union(symbolsBounds, HazardSymbols[i].Bounds);
             }
 
-            return hsr;
+            return symbolsBounds;
         }
 
 		/// <summary>
