@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace DataGrideViewColumnSelector
+namespace DataGridViewColumnSelector
 {
     /// <summary>
     /// Component that fills a checkbox popup with the grid's column headers when a header is
