@@ -1394,32 +1394,32 @@ namespace oblavia.PipeMarking
                 }
             }
 
-            addANSIISizes();
+            addAnsiSizes();
             cbDiameter.SelectedIndex = 0;
             resetCBText(null);
         }
 
         /// <summary>
-        /// Adds a list of all ANSII standard pipe sizes to the ANSII drop down list.
+        /// Adds a list of all ANSI standard pipe sizes to the ANSI drop down list.
         /// </summary>
-        private void addANSIISizes()
+        private void addAnsiSizes()
         {
             cbDiameter.DataSource = PipeMarkerSize.AnsiSizes;
             this.cbDiameter.DisplayMember = "PipeDiameterInch";
         }
 
         /// <summary>
-        /// Handles the event of a user clicking to select a new ANSII pipe size.
+        /// Handles the event of a user clicking to select a new ANSI pipe size.
         /// </summary>
         private void cbDiameter_SelectedIndexChanged(object sender, EventArgs e)
         {
-            setANSIISize();
+            setAnsiSize();
         }
 
         /// <summary>
-        /// Finds the currently selected ANSII size using defined rules and sets the length and font to its values.
+        /// Finds the currently selected ANSI size using defined rules and sets the length and font to its values.
         /// </summary>
-        private void setANSIISize()
+        private void setAnsiSize()
         {
             if (cbDiameter.SelectedIndex != -1)
             {
@@ -2591,12 +2591,12 @@ namespace oblavia.PipeMarking
         /// </summary>
         private void cbPipeWrap_CheckedChanged(object sender, EventArgs e)
         {
-            // With a pipe size chosen (index above 0), setANSIISize derives the height again.
+            // With a pipe size chosen (index above 0), setAnsiSize derives the height again.
             // Otherwise the font becomes a third of the label height, and the earlier size is kept
             // in m_NonPipeWrapHeight for unchecking. Example: a height of 300 gives 100.
             if (cbDiameter.SelectedIndex > 0)
             {
-                setANSIISize();
+                setAnsiSize();
                 pnlPreview.Refresh();
             }
             else
@@ -2644,7 +2644,7 @@ namespace oblavia.PipeMarking
         private void Reset()
         {
             rbLabelToText.Checked = true;
-            setANSIISize();
+            setAnsiSize();
             txtText.Clear();
             cbTopPipe.Checked = false;
             rbLabelToText.Checked = true;
@@ -2944,7 +2944,7 @@ namespace oblavia.PipeMarking
                 {
                     if (cbDiameter.SelectedIndex > 0)
                     {
-                        setANSIISize();
+                        setAnsiSize();
                     }
                     pnlPreview.Refresh();
                     m_LastCheckedSizeOption = rbTextToLabel;
