@@ -48,7 +48,7 @@ namespace oblavia.DraleZo
             else
             {
                 // With no stored unit, the first standard unit becomes the default. It is held in
-                // memory here and written only by a later SaveXPlat call.
+                // memory here and written only by a later SaveMono call.
                 this.cbDefaultUnit.SelectedIndex = 0;
                 oblavia.Properties.Settings.Default.defaultUnit = (MeasurementUnit)this.cbDefaultUnit.SelectedItem;
             }
