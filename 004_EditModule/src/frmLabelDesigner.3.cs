@@ -529,10 +529,10 @@ namespace EditModule
 					// example, an offset of 30 copied at scale 1.0 and pasted at 2.0 lands 60
 					// pixels from pasteLocation.
 					float scaleF = (storedLocation.X - m_ClipBoardCollectionPoint.X) * 1.0f / m_ClipBoardScale * m_CurrentLabel.CumulativeScale;
-					sView.Left = pasteLocation.X + (int)Convert.ToInt32(scaleF);
+					sView.Left = pasteLocation.X + Convert.ToInt32(scaleF);
 
 					scaleF = (storedLocation.Y - m_ClipBoardCollectionPoint.Y) * 1.0f / m_ClipBoardScale * m_CurrentLabel.CumulativeScale;
-					sView.Top = pasteLocation.Y + (int)Convert.ToInt32(scaleF);
+					sView.Top = pasteLocation.Y + Convert.ToInt32(scaleF);
 					
 					((iPrintableControl)sView).SetScaledLocation(m_CurrentLabel.CumulativeScale, sView.Location);
 					

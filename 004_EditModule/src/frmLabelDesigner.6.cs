@@ -281,7 +281,7 @@ namespace EditModule
                     dt.Dispose();
                     return;
                 }
-                dt.CurrentScale = (float)m_CurrentLabel.CumulativeScale;
+                dt.CurrentScale = m_CurrentLabel.CumulativeScale;
             }
         }
 
@@ -347,7 +347,7 @@ namespace EditModule
                             SaveAction();
                             Control ctrl = CreateNewControl(dt.Type, dtMidPoint.X, dtMidPoint.Y, dt.Width, dt.Height);
                             ctrl.Location = new Point(dtMidPoint.X, dtMidPoint.Y);
-                            ((iPrintableControl)ctrl).SetScaledLocation((float)m_CurrentLabel.CumulativeScale, ctrl.Location);
+                            ((iPrintableControl)ctrl).SetScaledLocation(m_CurrentLabel.CumulativeScale, ctrl.Location);
                             m_CurrentLabel.Controls.Add(ctrl);
                             ctrl.BringToFront();
                             this.Invalidate();

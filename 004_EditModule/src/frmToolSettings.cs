@@ -1018,7 +1018,7 @@ namespace EditModule
 			{
 				float height;
 				float.TryParse(txtHeight.Text, out height);
-				height = (Math.Abs(height) / ((float)mUnit.PointsPerInch) * 100F);
+				height = (Math.Abs(height) / mUnit.PointsPerInch * 100F);
 				try
 				{
 					m_NewHeight = Convert.ToInt32(height);
@@ -1053,7 +1053,7 @@ namespace EditModule
 			{
 				float width;
 				float.TryParse(txtWidth.Text, out width);
-				width = (Math.Abs(width) / ((float)mUnit.PointsPerInch) * 100F);
+				width = (Math.Abs(width) / mUnit.PointsPerInch * 100F);
 				try
 				{
 					m_NewWidth = Convert.ToInt32(width);
@@ -1090,7 +1090,7 @@ namespace EditModule
 				float.TryParse(txtXPosition.Text, out x);
 				// Unlike width and height, position keeps its sign, so negative offsets survive
 				// the conversion.
-				x = (x / ((float)mUnit.PointsPerInch) * 100F);
+				x = (x / mUnit.PointsPerInch * 100F);
 				try
 				{
 					m_NewX = Convert.ToInt32(x);
@@ -1125,7 +1125,7 @@ namespace EditModule
 			{
 				float y;
 				float.TryParse(txtYPosition.Text, out y);
-				y = (y / ((float)mUnit.PointsPerInch) * 100F);
+				y = (y / mUnit.PointsPerInch * 100F);
 				try
 				{
 					m_NewY = Convert.ToInt32(y);
@@ -1160,7 +1160,7 @@ namespace EditModule
 			{
 				float fontSize;
 				float.TryParse(cmbSizes.Text, out fontSize);
-				fontSize = (fontSize / ((float)mUnit.PointsPerInch) * 100F);
+				fontSize = (fontSize / mUnit.PointsPerInch * 100F);
 				try
 				{
 					// m_NewSize is a float, but it only ever holds whole hundredths because the
@@ -1181,7 +1181,7 @@ namespace EditModule
 			{
 				try
 				{
-					this.cmbSizes.Text = ((float)this.m_NewSize / 100F * ((MeasurementUnit)cbUnits.SelectedItem).PointsPerInch).ToString(CultureInfo.CurrentCulture);
+					this.cmbSizes.Text = (this.m_NewSize / 100F * ((MeasurementUnit)cbUnits.SelectedItem).PointsPerInch).ToString(CultureInfo.CurrentCulture);
 				}
 				catch
 				{

@@ -1213,7 +1213,7 @@ namespace oblavia
             // Values are kept in hundredths of an inch. For example, 12.5 in a unit with 1 per
             // inch gives 1250. Text that does not parse becomes 0, and negative values are made
             // positive.
-            length = System.Math.Abs(length) / (float)unit.PointsPerInch * 100f;
+            length = System.Math.Abs(length) / unit.PointsPerInch * 100f;
             try
             {
                 // Convert.ToInt32 rounds to the nearest integer, with ties to even. If the value
@@ -1232,7 +1232,7 @@ namespace oblavia
         {
             float length;
             float.TryParse(txtWrapWidth.Text, out length);
-            length = System.Math.Abs(length) / (float)unit.PointsPerInch * 100f;
+            length = System.Math.Abs(length) / unit.PointsPerInch * 100f;
             try
             {
                 m_WrapWidth = System.Convert.ToInt32(length);
@@ -1248,7 +1248,7 @@ namespace oblavia
         {
             float length;
             float.TryParse(txtArrowWidth.Text, out length);
-            length = System.Math.Abs(length) / (float)unit.PointsPerInch * 100f;
+            length = System.Math.Abs(length) / unit.PointsPerInch * 100f;
             try
             {
                 m_ArrowWidth = System.Convert.ToInt32(length);
@@ -1264,7 +1264,7 @@ namespace oblavia
         {
             float length;
             float.TryParse(txtArrowSpacing.Text, out length);
-            length = System.Math.Abs(length) / (float)unit.PointsPerInch * 100f;
+            length = System.Math.Abs(length) / unit.PointsPerInch * 100f;
             try
             {
                 m_ArrowSpacing = System.Convert.ToInt32(length);

@@ -150,7 +150,7 @@ namespace oblavia
         /// </summary>
         public virtual DbDataReader PerformQueryReading(string query)
         {
-            return m_DBManager.QueryReader(query.ToString());
+            return m_DBManager.QueryReader(query);
         }
 
         public virtual bool CheckConnection()
