@@ -292,8 +292,7 @@ namespace EditModule
 					return new DragBarcodeTool(type);
 
 				case DragToolType.DatePicker:
-					DragTool datePicker = new DragDatePickerTool(type);
-					return datePicker;
+					return new DragDatePickerTool(type);
 
 				case DragToolType.Image:
 					return new DragImageTool(type);

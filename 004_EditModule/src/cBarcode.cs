@@ -1475,8 +1475,7 @@ namespace EditModule
             {
                 // Sets both the library's text alignment and m_Align, so the text and the bar
                 // placement always move together.
-                StringAlignment sA = (StringAlignment)value;
-                switch (sA)
+                switch (value)
                 {
                     case StringAlignment.Center:
                         {

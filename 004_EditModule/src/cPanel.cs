@@ -323,8 +323,7 @@ namespace EditModule
         private MouseEventArgs MakeChildMouseEventArgs(Control c, MouseEventArgs e)
         {
             Point clientMouseLocation = c.PointToClient(this.PointToScreen(e.Location));
-            MouseEventArgs n = new MouseEventArgs(e.Button, e.Clicks, clientMouseLocation.X, clientMouseLocation.Y, e.Delta);
-            return n;
+            return new MouseEventArgs(e.Button, e.Clicks, clientMouseLocation.X, clientMouseLocation.Y, e.Delta);
         }
 
         /// <summary>

@@ -220,8 +220,7 @@ namespace oblavia
         {
             try
             {
-                DisplayMode mode = dm;
-                switch (mode)
+                switch (dm)
                 {
                     case DisplayMode.Display:
                         if (currentMode == DisplayMode.New || currentMode == DisplayMode.Edit)
@@ -1536,10 +1535,9 @@ namespace oblavia
                 }
                 else
                 {
-                    // temp is the same Hashtable as ht, so the caller's label gains the entry. The
-                    // value added is the PpeItem object from ppeItemList, not a copy.
-                    Hashtable temp = ht;
-                    temp.Add(ppeItemList[index].Name, ppeItemList[index]);
+                    // The caller's label gains the entry; the value added is the PpeItem object
+                    // from ppeItemList, not a copy.
+                    ht.Add(ppeItemList[index].Name, ppeItemList[index]);
                     listViewPPE.Items[index].Checked = false;
                 }
             }
