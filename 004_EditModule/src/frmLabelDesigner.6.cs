@@ -50,17 +50,17 @@ namespace EditModule
                 }
                 if (IncludesTransparentShape || m_CurrentLabel.SelectedControls[0] is cTransparentShape)
                 {
-                    rlrTop.ArtifactOrigin = (int)(m_CurrentLabel.pHighlight.Bounds.X + 1 + 6 - 200 * m_CurrentLabel.CumulativeScale);
-                    rlrTop.ArtifactSize = m_CurrentLabel.pHighlight.Bounds.Width - 12 - 2;
-                    rlrLeft.ArtifactOrigin = (int)(m_CurrentLabel.pHighlight.Bounds.Y + 1 + 6 - 200 * m_CurrentLabel.CumulativeScale);
-                    rlrLeft.ArtifactSize = m_CurrentLabel.pHighlight.Bounds.Height - 12 - 2;
+                    rlrTop.ArtifactOrigin = (int)(m_CurrentLabel.pHighlight.Bounds.X + 1 + BORDER_WIDTH - 200 * m_CurrentLabel.CumulativeScale);
+                    rlrTop.ArtifactSize = m_CurrentLabel.pHighlight.Bounds.Width - 2 * BORDER_WIDTH - 2;
+                    rlrLeft.ArtifactOrigin = (int)(m_CurrentLabel.pHighlight.Bounds.Y + 1 + BORDER_WIDTH - 200 * m_CurrentLabel.CumulativeScale);
+                    rlrLeft.ArtifactSize = m_CurrentLabel.pHighlight.Bounds.Height - 2 * BORDER_WIDTH - 2;
                 }
                 else
                 {
-                    rlrTop.ArtifactOrigin = (int)(m_CurrentLabel.pHighlight.Bounds.X + 6 - 200 * m_CurrentLabel.CumulativeScale);
-                    rlrTop.ArtifactSize = m_CurrentLabel.pHighlight.Bounds.Width - 12;
-                    rlrLeft.ArtifactOrigin = (int)(m_CurrentLabel.pHighlight.Bounds.Y + 6 - 200 * m_CurrentLabel.CumulativeScale);
-                    rlrLeft.ArtifactSize = m_CurrentLabel.pHighlight.Bounds.Height - 12;
+                    rlrTop.ArtifactOrigin = (int)(m_CurrentLabel.pHighlight.Bounds.X + BORDER_WIDTH - 200 * m_CurrentLabel.CumulativeScale);
+                    rlrTop.ArtifactSize = m_CurrentLabel.pHighlight.Bounds.Width - 2 * BORDER_WIDTH;
+                    rlrLeft.ArtifactOrigin = (int)(m_CurrentLabel.pHighlight.Bounds.Y + BORDER_WIDTH - 200 * m_CurrentLabel.CumulativeScale);
+                    rlrLeft.ArtifactSize = m_CurrentLabel.pHighlight.Bounds.Height - 2 * BORDER_WIDTH;
                 }
 
             }
