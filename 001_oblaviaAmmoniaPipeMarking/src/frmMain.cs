@@ -1314,8 +1314,8 @@ namespace oblavia.AmmoniaPipeMarking
                  * hzSpacer: horizontal space between controls
                  * vtSpacer: vertical space between controls
                  */
-                float hzSpacer = m_BandWidth * 0.05f;
-                float vtSpacer = m_DocHeight * 0.05f;
+                float hzSpacer = m_BandWidth * BANDWIDTH_HORZ_MARGIN;
+                float vtSpacer = m_DocHeight * BANDWIDTH_VERT_MARGIN;
 
                 /*
                  * Body variables:
@@ -1524,8 +1524,8 @@ namespace oblavia.AmmoniaPipeMarking
                     textY *= MonoSupport.TranslateCorrection;
                 }
 
-                float hzSpacer = m_BandWidth * 0.05f;
-                float vtSpacer = m_DocHeight * 0.05f;
+                float hzSpacer = m_BandWidth * BANDWIDTH_HORZ_MARGIN;
+                float vtSpacer = m_DocHeight * BANDWIDTH_VERT_MARGIN;
 
                 // The name starts at x = 1 and takes the full label width less one band. Spacing
                 // inside the band comes from secondR.
