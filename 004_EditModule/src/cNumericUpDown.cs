@@ -340,7 +340,7 @@ namespace EditModule
                 {
                     // A Bitmap with zero width or height throws, so drawing is skipped for a
                     // control that has no size yet.
-                    if (Width > 0 && Height > 0) // fix for issue #26329
+                    if (Width > 0 && Height > 0)
                     {
                         // draw visual styled arrow buttons
                         using (Bitmap bmpArrows = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
@@ -348,8 +348,8 @@ namespace EditModule
                             Rectangle ownerDraw = upArrow.Bounds;
                             // DrawToBitmap is given a target rectangle clamped to non-negative X
                             // and Y.
-                            ownerDraw.X = ownerDraw.X > 0 ? ownerDraw.X : 0; // fix for issue #26324
-                            ownerDraw.Y = ownerDraw.Y > 0 ? ownerDraw.Y : 0; // fix for issue #26324
+                            ownerDraw.X = ownerDraw.X > 0 ? ownerDraw.X : 0;
+                            ownerDraw.Y = ownerDraw.Y > 0 ? ownerDraw.Y : 0;
                             upArrow.DrawToBitmap(bmpArrows, ownerDraw);
                             paintTarget.DrawImage(bmpArrows, 0, 0);
                         }
