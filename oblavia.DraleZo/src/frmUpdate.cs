@@ -194,6 +194,12 @@ namespace oblavia.DraleZo
 
 		private void btnDownload_Click(object sender, System.EventArgs e)
 		{
+			// The installer is run once downloaded, so it and the list that names it come over https only.
+			if(new Uri(Properties.Settings.Default.updateUrl).Scheme != Uri.UriSchemeHttps || new Uri(m_UpdateURL).Scheme != Uri.UriSchemeHttps)
+			{
+				DialogResult = System.Windows.Forms.DialogResult.Abort;
+				return;
+			}
 			btnDownload.Enabled = false;
 			pbDownload.Style = ProgressBarStyle.Marquee;
 			pbDownload.MarqueeAnimationSpeed = 100;

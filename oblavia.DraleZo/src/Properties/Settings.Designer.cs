@@ -48,7 +48,7 @@ namespace oblavia.DraleZo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://downloads.example/industrial-labeling-software/currentversion.txt")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://downloads.example/industrial-labeling-software/currentversion.txt")]
         public string updateUrl {
             get {
                 return ((string)(this["updateUrl"]));

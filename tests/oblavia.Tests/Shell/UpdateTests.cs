@@ -1,8 +1,10 @@
 using System;
 using System.Net;
+using System.Reflection;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using oblavia.DraleZo;
 using Xunit;
 
@@ -14,9 +16,9 @@ namespace oblavia.Tests.Shell
     {
         /// <summary>
         /// serves currentversion.txt naming the installer on 127.0.0.1 and asks frmUpdate
-        /// whether it is newer than the program (version 1.0.0.0)
+        /// whether it is newer than the program (version 1.0.0.0); then, while it still serves, runs then
         /// </summary>
-        private static bool Check(string installer)
+        private static bool Check(string installer, Action<frmUpdate> then = null)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -42,7 +44,12 @@ namespace oblavia.Tests.Shell
             try
             {
                 using (frmUpdate update = new frmUpdate())
-                    return update.CheckNewUpdates();
+                {
+                    bool available = update.CheckNewUpdates();
+                    if (then != null)
+                        then(update);
+                    return available;
+                }
             }
             finally
             {
@@ -59,6 +66,17 @@ namespace oblavia.Tests.Shell
             Assert.False(Check("Setup-1.0.0.0.exe"));
             // an older major version wins over a newer minor one
             Assert.False(Check("Setup-0.9.9.9.exe"));
+        }
+
+        [Fact]
+        public void AnInstallerNamedOverHttpIsNotDownloaded()
+        {
+            Assert.True(Check("Setup-1.0.0.1.exe", update =>
+            {
+                typeof(frmUpdate).GetMethod("btnDownload_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(update, new object[] { null, EventArgs.Empty });
+                Assert.Equal(DialogResult.Abort, update.DialogResult);
+            }));
         }
     }
 }
