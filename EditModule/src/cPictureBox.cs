@@ -244,8 +244,8 @@ namespace EditModule
             cPictureBox ctrlClone = new cPictureBox();
             m_PrintableControl.CloneParentControl(ctrlClone);
 
-            // The clone is given the same SvgImage instance, not a copy.
-            ctrlClone.Image = this.Image;
+            // The clone is given a copy of the SvgImage, since each control disposes its own.
+            ctrlClone.Image = this.Image == null ? null : this.Image.Clone();
             ctrlClone.SizeMode = this.SizeMode;
             ctrlClone.Rotation = this.Rotation;
 

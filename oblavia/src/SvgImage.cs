@@ -161,6 +161,26 @@ namespace oblavia
         #region Methods
 
         /// <summary>
+        /// A copy with data of its own, so either may be disposed without the other.
+        /// </summary>
+        public SvgImage Clone()
+        {
+            if (m_Document != null)
+            {
+                using (MemoryStream stream = new MemoryStream())
+                {
+                    m_Document.Write(stream, false);
+                    return new SvgImage(stream.ToArray());
+                }
+            }
+            if (m_ImageStream != null)
+            {
+                return new SvgImage(m_ImageStream.ToArray());
+            }
+            return new SvgImage((Image)m_Image.Clone());
+        }
+
+        /// <summary>
         /// Svg writes the SVG document; any other format writes the image (SVG art rendered at
         /// Width x Height) in that format.
         /// </summary>

@@ -107,6 +107,21 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
+        public void CopiedPicture_StillPrintsWhenTheOriginalIsDisposed()
+        {
+            cPictureBox original = new cPictureBox();
+            original.Image = (SvgImage)new Bitmap(20, 10);
+            using (cPictureBox copy = (cPictureBox)original.Clone())
+            using (Bitmap page = new Bitmap(200, 200))
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                original.Dispose();
+                Assert.Equal(new Size(20, 10), new Size(copy.Image.Width, copy.Image.Height));
+                copy.Print(g);
+            }
+        }
+
+        [Fact]
         public void ZoomScalesLabelAndRulers_BackgroundClearsAndUndoes()
         {
             StartModule(null);
