@@ -548,8 +548,9 @@ namespace EditModule {
                     barcode.GoToFirstIndex();
                     ClearSelection();
                     SelectControl(barcode);
-                    // The barcode's font is applied as PrintFont to every printable control on the
-                    // label, not only to this barcode, and each control is rescaled.
+                    // The barcode's font is applied as PrintFont to this barcode alone, made the
+                    // action's source so no other control is acted on, and it is rescaled.
+                    m_CmsControlsSource = barcode;
                     PerformControlsAction(c => {
                         iPrintableControl ipc = c as iPrintableControl;
                         if (ipc != null) {

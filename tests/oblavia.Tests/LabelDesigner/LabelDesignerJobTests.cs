@@ -714,6 +714,35 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
+        public void Barcode_EditedFromTheToolbar_LeavesTheTextFontAlone()
+        {
+            Start();
+            frmLabelDesigner form = MainControl.m_Form;
+            try
+            {
+                cTransparentLabel text = AddText(form, "Text");
+                Font font = text.PrintFont;
+                Control barcode = (Control)Call(form, "CreateNewControl", DragTool.DragToolType.Barcode, 220, 300, 150, 60);
+                Label(form).Controls.Add(barcode);
+
+                // The text's menu is opened and closed unused, then the barcode is edited from the toolbar.
+                ContextMenuStrip menu = (ContextMenuStrip)Get(form, "cmsControls");
+                typeof(ContextMenuStrip).GetMethod("SetSourceControl", Private).Invoke(menu, new object[] { text });
+                menu.Show(text, new Point(5, 5));
+                menu.Close();
+                Call(form, "SelectControl", barcode);
+                Action check = WhenShown<frmBarcodeConfig>(dlg => Call(dlg, "btnFinish_Click", dlg, EventArgs.Empty));
+                Call(form, "tsbEditBarcode_Click", form, EventArgs.Empty);
+                check();
+                Assert.Same(font, text.PrintFont);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void OpenOlderDlp_ReadsTheBinaryLabel()
         {
             string path = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N") + ".dlp");
