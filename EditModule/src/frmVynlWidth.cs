@@ -519,6 +519,7 @@ namespace EditModule
 				{
 					m_PrinterSettings.PrinterName = ps;
 				}
+				m_Printer = m_PrinterSettings.PrinterName;
 			}
 		}
 

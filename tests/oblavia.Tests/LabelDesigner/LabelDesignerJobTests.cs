@@ -462,6 +462,22 @@ namespace oblavia.Tests.LabelDesigner
         }
 
         [Fact]
+        public void PrintSignDialog_NamesThePrinterSetOnIt()
+        {
+            string printer = null;
+            foreach (string p in PrinterSettings.InstalledPrinters)
+            {
+                printer = printer ?? p;
+            }
+            Assert.NotNull(printer);
+            using (frmVynlWidth dlg = new frmVynlWidth(new PrinterSettings()))
+            {
+                dlg.Printer = printer;
+                Assert.Equal(printer, dlg.Printer);
+            }
+        }
+
+        [Fact]
         public void PrintSignDialog_KeepsTypedValuesAcrossAUnitChange()
         {
             using (frmVynlWidth dlg = new frmVynlWidth(new PrinterSettings()))
