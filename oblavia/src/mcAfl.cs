@@ -934,7 +934,7 @@ namespace oblavia
 			}
 			int i = this.m_EquipmentIds.DefaultView.Count;
 
-            Hashtable record = m_AflDataManager.SingleRowQueryHT(
+            Hashtable record = i == 0 ? null : m_AflDataManager.SingleRowQueryHT(
                 m_AflDataManager.equipment,
                 m_AflDataManager.project,
                 "equals",
@@ -962,6 +962,10 @@ namespace oblavia
 			    }
 
 			    this.setRecordCount(this.m_EquipmentIds.DefaultView.Count, this.m_RecordNumber);
+			}
+			else if (i == 0)
+			{
+				m_Form.setRecord(null);
 			}
 			// The position is always reset to 0 at the end, overriding the matched position set
 			// above.

@@ -102,6 +102,17 @@ namespace oblavia.Tests.ArcFlash
         }
 
         [Fact]
+        public void ProjectSearchMatchingNothingShowsNoRecord()
+        {
+            using (AflTestDb db = new AflTestDb(ThreeRecords))
+            {
+                mcArcFlash mc = db.Open();
+                Assert.Empty(mc.SearchDatabase("West", "project"));
+                Assert.Equal(string.Empty, mc.RecordName);
+            }
+        }
+
+        [Fact]
         public void NewEditSaveAndDeleteRecord()
         {
             using (AflTestDb db = new AflTestDb(ThreeRecords))
