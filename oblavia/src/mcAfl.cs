@@ -270,8 +270,8 @@ namespace oblavia
 		}
 
 		/// <summary>
-		/// Resets the position before filtering, so results always start at the first match. An
-		/// unknown search type returns null.
+		/// Resets the position before filtering, so results start at the first match unless the
+		/// label on screen survives the filter. An unknown search type returns null.
 		/// </summary>
 		public string[] SearchDatabase(string srchStr, string type)
 		{
@@ -967,9 +967,6 @@ namespace oblavia
 			{
 				m_Form.setRecord(null);
 			}
-			// The position is always reset to 0 at the end, overriding the matched position set
-			// above.
-			this.m_RecordNumber = 0;
 			this.setRecordCount(this.m_EquipmentIds.DefaultView.Count, this.m_RecordNumber);
 			return retVal.ToArray();
 		}

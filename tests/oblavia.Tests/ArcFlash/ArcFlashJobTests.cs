@@ -113,6 +113,21 @@ namespace oblavia.Tests.ArcFlash
         }
 
         [Fact]
+        public void ProjectSearchKeepsTheShownRecordAndItsPosition()
+        {
+            using (AflTestDb db = new AflTestDb(ThreeRecords))
+            {
+                mcArcFlash mc = db.Open();
+                mc.GoToLastRecord();
+                Assert.Equal(new[] { "South" }, mc.SearchDatabase("South", "project"));
+                Assert.Equal("B-2", mc.RecordName);
+                Assert.Equal(2, mc.RecordNumber);
+                mc.GoToPreviousRecord();
+                Assert.Equal("B-1", mc.RecordName);
+            }
+        }
+
+        [Fact]
         public void NewEditSaveAndDeleteRecord()
         {
             using (AflTestDb db = new AflTestDb(ThreeRecords))
