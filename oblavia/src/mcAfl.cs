@@ -329,9 +329,9 @@ namespace oblavia
             {
                 Hashtable record = m_AflDataManager.SingleRowQueryHT(
                     m_AflDataManager.equipment,
-                    m_AflDataManager.equipmentid,
-                    "like",
-                    this.m_EquipmentIds.DefaultView[this.m_RecordNumber][m_AflDataManager.equipmentid].ToString() + "%");
+                    m_AflDataManager.equipment_id,
+                    "equals",
+                    this.m_EquipmentIds.DefaultView[this.m_RecordNumber][m_AflDataManager.equipment_id]);
                 if (record != null)
                 {
                     fillLabelData(aflRec, record);

@@ -128,6 +128,17 @@ namespace oblavia.Tests.ArcFlash
         }
 
         [Fact]
+        public void ProjectFilterShowsTheRecordWhoseIdIsAPrefixOfAnother()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "B-10", "North", 0 }, new object[] { "B-1", "South", 1 }))
+            {
+                mcArcFlash mc = db.Open();
+                mc.SearchProject("South");
+                Assert.Equal("B-1", mc.RecordName);
+            }
+        }
+
+        [Fact]
         public void NewEditSaveAndDeleteRecord()
         {
             using (AflTestDb db = new AflTestDb(ThreeRecords))
