@@ -712,9 +712,6 @@ namespace oblavia
 
                 try
                 {
-					// Language names are read before indexing starts. A failure here clears the
-					// path and disconnects.
-					getLanguageNames();
                     if (m_IndexThread.ThreadState == ThreadState.Running)
                     {
                         Thread t = new Thread(new ThreadStart(indexData));
@@ -729,6 +726,10 @@ namespace oblavia
                     {
                         m_IndexThread.Start();
                     }
+					// Language names are read once indexing has started, so the readers waiting
+					// for the index thread are not left waiting on an unstarted one. A failure
+					// here clears the path and disconnects.
+					getLanguageNames();
                 }
                 catch
                 {

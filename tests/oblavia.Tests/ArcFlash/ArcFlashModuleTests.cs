@@ -39,6 +39,28 @@ namespace oblavia.Tests.ArcFlash
             }
         }
 
+        /// <summary>
+        /// Reading the language names fails on a database without its languages table; the
+        /// records are indexed all the same, so browsing them does not wait forever.
+        /// </summary>
+        [Fact]
+        public void IndexesRecordsWhenLanguagesCannotBeRead()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "A", "P1", 0 }))
+            {
+                string noLanguages = db.NewDb("nolang.db", new object[] { "Z-1", "P9", 0 });
+                DBManager.cDBManager edit = new DBManager.cDBManager("Sqlite", "Data Source=" + noLanguages);
+                edit.NonQuery("UPDATE equipment SET language_id = NULL");
+                edit.NonQuery("DROP TABLE languages");
+                edit.Disconnect();
+                mcArcFlash mc = db.Open();
+                Priv.Call(mc, "openConnection", noLanguages);
+                Assert.True(Priv.Get<System.Threading.Thread>(mc, "m_IndexThread").Join(10000));
+                mc.GoToFirstRecord();
+                Assert.Equal("Z-1", mc.RecordName);
+            }
+        }
+
         [Fact]
         public void BrowsesRecords()
         {
