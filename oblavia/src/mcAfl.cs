@@ -59,8 +59,8 @@ namespace oblavia
 
         /// <summary>
         /// Loads the icon and default languages, resolves the module name, then opens the database.
-        /// Opening may leave the data manager null if the user cancels, and CreateCategories then
-        /// fails.
+        /// Opening leaves the data manager null if the user cancels; construction then fails with a
+        /// DataException, which the shell reports as the module not starting.
         /// </summary>
         public mcAfl()
 		{
@@ -85,7 +85,10 @@ namespace oblavia
             }
 
             this.openConnection(m_DBPath);
-			
+			if (m_AflDataManager == null)
+			{
+				throw new DataException(DB_CON_FAIL);
+			}
 			m_AflDataManager.CreateCategories();
         }
 

@@ -22,6 +22,21 @@ namespace oblavia.Tests.ArcFlash
         }
 
         /// <summary>
+        /// The database is missing and the user declines to search for it: the module does not
+        /// start, and says the database could not be opened.
+        /// </summary>
+        [Fact]
+        public void DoesNotStartWhenTheUserDeclinesToFindTheDatabase()
+        {
+            using (AflTestDb db = new AflTestDb())
+            {
+                oblavia.ArcFlash.Properties.Settings.Default.DbPath = System.IO.Path.Combine(db.Dir, "missing.db");
+                Exception failure = Record.Exception(() => Dialogs.Answer(() => new mcArcFlash(), f => DialogResult.No));
+                Assert.IsType<System.Data.DataException>(failure);
+            }
+        }
+
+        /// <summary>
         /// With a search that matched nothing, a record asked for by its key is found in the
         /// one-row view the key filter leaves.
         /// </summary>
