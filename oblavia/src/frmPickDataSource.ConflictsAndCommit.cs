@@ -124,7 +124,7 @@ namespace oblavia
         }
 
         /// <summary>
-        /// Returns the database's integer key for an equipment id, matched with LIKE. The scalar
+        /// Returns the database's integer key for an equipment id, matched exactly. The scalar
         /// result is converted with Convert.ToInt32.
         /// </summary>
         int getEquipment_ID(string equipmentid, iAflDatabaseManager dbm)
@@ -134,7 +134,7 @@ namespace oblavia
             cQueryExpressionNode likeNode = new cQueryExpressionNode();
             likeNode.Symbol.Value = equipmentid;
             likeNode.Symbol.Type = ExpressionType.Literal;
-            expr.Root = expr.BuildOperatorNode(cQueryBuilder.GetOperator("like"),
+            expr.Root = expr.BuildOperatorNode(cQueryBuilder.GetOperator("equals"),
                 expr.BuildTableNode("equipment", "equipmentid"), likeNode);
 
             qb.Clear();
@@ -617,9 +617,9 @@ namespace oblavia
                     cQueryExpressionNode ri = new cQueryExpressionNode();
                     ri.Symbol.Value = (string)row[1];
                     ri.Symbol.Type = ExpressionType.Literal;
-                    // The delete is matched on column 1 of the queued row, compared with LIKE
-                    // against equipmentid.
-                    expr.Root = expr.BuildOperatorNode(cQueryBuilder.GetOperator("like"), expr.BuildTableNode("equipment", cSchemaEquipment.GPEquipmentColumns.equipmentid.ToString()), ri);
+                    // The delete is matched on column 1 of the queued row, compared exactly with
+                    // equipmentid.
+                    expr.Root = expr.BuildOperatorNode(cQueryBuilder.GetOperator("equals"), expr.BuildTableNode("equipment", cSchemaEquipment.GPEquipmentColumns.equipmentid.ToString()), ri);
                     qb.Clear();
                     qb.AddDelete("equipment");
                     qb.AddWhere("and", expr);

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -199,6 +200,47 @@ namespace oblavia.Tests.ArcFlash
                 Assert.Equal("240", db.Scalar("SELECT vac FROM equipment WHERE equipmentid = 'B-9'"));
                 Assert.Equal("North", db.Scalar("SELECT project FROM equipment WHERE equipmentid = 'B-2'"));
                 Assert.Equal(2L, db.Scalar("SELECT COUNT(*) FROM equipment_ppe ep JOIN ppe p ON p.ppe_id = ep.ppe_id WHERE p.ppe_name = 'HardHat'"));
+            }
+        }
+        /// <summary>Opens the wizard on a CSV of Equipment, Volts and HardHat columns and runs the conversion.</summary>
+        static frmPickDataSource ConvertCsv(AflTestDb db, mcArcFlash mc, params string[] rows)
+        {
+            string csv = Path.Combine(db.Dir, "import.csv");
+            File.WriteAllLines(csv, new[] { "Equipment,Volts,HardHat" }.Concat(rows).ToArray());
+            frmPickDataSource wizard = OpenWizard(mc, new cCSVReader(), csv);
+            Map(wizard, "txtEquipmentid", "Equipment");
+            Map(wizard, "txtVac", "Volts");
+            Priv.Get<Panel>(wizard, "pPPE").Controls["txtHardHat"].Text = "[HardHat]";
+            Click(wizard, "btnNextTab_Click");
+            Dialogs.Answer(() =>
+            {
+                Click(wizard, "btnNextTab_Click");
+                Pump(() => !Priv.Get<BackgroundWorker>(wizard, "bgwConvertAfl").IsBusy);
+                Application.DoEvents();
+            }, f => DialogResult.OK);
+            return wizard;
+        }
+
+        [Fact]
+        public void OverwriteAndLinksMatchTheIdExactly()
+        {
+            // % and _ are plain characters of an id: overwriting A%1 leaves AB1, and the new C_1
+            // gets its own PPE link, not C-1's.
+            using (AflTestDb db = new AflTestDb(new object[] { "A%1", "North", 0 }, new object[] { "AB1", "North", 0 }, new object[] { "C-1", "North", 0 }))
+            {
+                mcArcFlash mc = db.Open();
+                frmPickDataSource wizard = ConvertCsv(db, mc, "A%1,600,", "C_1,480,x");
+                DataGridView imported = Priv.Get<DataGridView>(wizard, "dgvImported");
+                Assert.Equal(1, imported.Rows.Count);
+                imported.Rows[0].Selected = true;
+                Click(wizard, "btnOverwrite_Click");
+                Click(wizard, "btnFinish_Click");
+                Pump(() => wizard.DialogResult == DialogResult.OK);
+                wizard.Dispose();
+
+                Assert.Equal("600", db.Scalar("SELECT vac FROM equipment WHERE equipmentid = 'A%1'"));
+                Assert.Equal(1L, db.Scalar("SELECT COUNT(*) FROM equipment WHERE equipmentid = 'AB1'"));
+                Assert.Equal("C_1", db.Scalar("SELECT e.equipmentid FROM equipment_ppe ep JOIN equipment e ON e.equipment_id = ep.equipment_id"));
             }
         }
     }
