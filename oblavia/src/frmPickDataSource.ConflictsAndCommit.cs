@@ -552,7 +552,9 @@ namespace oblavia
             if (e.Error != null)
             {
                 tsslSteps.Text = "Commit failed: " + e.Error.Message;
-                // The transaction was not committed, so no record was saved.
+                // The transaction was not committed; disconnecting disposes it, which rolls it
+                // back, so no record was saved.
+                m_MainControl.AflDataManager.Disconnect();
                 m_CommitRecordCount = 0;
                 MessageBox.Show(e.Error.Message, "Commit failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 DialogResult = DialogResult.Cancel;

@@ -243,5 +243,28 @@ namespace oblavia.Tests.ArcFlash
                 Assert.Equal("C_1", db.Scalar("SELECT e.equipmentid FROM equipment_ppe ep JOIN equipment e ON e.equipment_id = ep.equipment_id"));
             }
         }
+        [Fact]
+        public void FailedCommitLeavesTheDatabaseAsItWas()
+        {
+            using (AflTestDb db = new AflTestDb(new object[] { "A-1", "North", 0 }))
+            {
+                mcArcFlash mc = db.Open();
+                frmPickDataSource wizard = ConvertCsv(db, mc, "IMP-1,480,", "IMP-2,208,");
+                // Another user adds IMP-2 before the commit, so its insert fails after IMP-1's.
+                db.Scalar("INSERT INTO equipment (equipmentid) VALUES ('IMP-2')");
+                Dialogs.Answer(() =>
+                {
+                    Click(wizard, "btnFinish_Click");
+                    Pump(() => wizard.DialogResult == DialogResult.Cancel);
+                }, f => DialogResult.OK);
+                Assert.Equal(0, wizard.CommitRecordCount);
+                wizard.Dispose();
+
+                // The module's own connection sees no IMP-1 either, and its next write is saved.
+                Assert.Equal(0L, mc.AflDataManager.ScalarQuery("SELECT COUNT(*) FROM equipment WHERE equipmentid = 'IMP-1'"));
+                mc.AflDataManager.NonQuery("UPDATE equipment SET vac = '600' WHERE equipmentid = 'A-1'");
+                Assert.Equal("600", db.Scalar("SELECT vac FROM equipment WHERE equipmentid = 'A-1'"));
+            }
+        }
     }
 }
