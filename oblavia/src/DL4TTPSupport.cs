@@ -40,9 +40,9 @@ namespace oblavia
                         // The structure copy, strings included, is made before the unmanaged buffer is
                         // released.
                         Marshal.FreeHGlobal(phPrinterInfo);
-                        // Substring match, case-sensitive. Any driver name containing this text
-                        // counts, including a 4000 driver name.
-                        if (sPrinterInfo.pDriverName.Contains("JallaVo DuraLabel 4"))
+                        // Substring match, case-sensitive, on the 4TTP model name, so a 4000
+                        // driver name does not count.
+                        if (sPrinterInfo.pDriverName.Contains("JallaVo DuraLabel 4TTP"))
                             return true;
                         else
                             return false;
