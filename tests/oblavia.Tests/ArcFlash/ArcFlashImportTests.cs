@@ -202,6 +202,7 @@ namespace oblavia.Tests.ArcFlash
                 Assert.Equal(2L, db.Scalar("SELECT COUNT(*) FROM equipment_ppe ep JOIN ppe p ON p.ppe_id = ep.ppe_id WHERE p.ppe_name = 'HardHat'"));
             }
         }
+
         /// <summary>Opens the wizard on a CSV of Equipment, Volts and HardHat columns and runs the conversion.</summary>
         static frmPickDataSource ConvertCsv(AflTestDb db, mcArcFlash mc, params string[] rows)
         {
@@ -243,6 +244,7 @@ namespace oblavia.Tests.ArcFlash
                 Assert.Equal("C_1", db.Scalar("SELECT e.equipmentid FROM equipment_ppe ep JOIN equipment e ON e.equipment_id = ep.equipment_id"));
             }
         }
+
         [Fact]
         public void FailedCommitLeavesTheDatabaseAsItWas()
         {
