@@ -471,7 +471,7 @@ namespace oblavia
             {
                 foreach (DataRow row in m_EquipmentIds.Rows)
                 {
-                    // Each label is looked up by Equipment ID with LIKE and printed using the
+                    // Each label is looked up by its exact Equipment ID and printed using the
                     // current label's layout as a template.
                     m_Form.Print(getLabel(row[m_AflDataManager.equipmentid] as string));
                 }
@@ -776,7 +776,7 @@ namespace oblavia
             Hashtable record = m_AflDataManager.SingleRowQueryHT(
                 m_AflDataManager.equipment,
                 m_AflDataManager.equipmentid,
-                "like",
+                "equals",
                 name);
             if (record != null)
             {
@@ -1158,7 +1158,7 @@ namespace oblavia
 						Hashtable record = m_AflDataManager.SingleRowQueryHT(
 							m_AflDataManager.equipment,
 							m_AflDataManager.equipmentid,
-							"like",
+							"equals",
 							this.m_EquipmentIds.DefaultView[this.m_EquipmentIds.DefaultView.Count - 1][m_AflDataManager.equipmentid]);
 						if (record != null)
 						{

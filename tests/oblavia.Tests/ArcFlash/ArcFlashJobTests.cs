@@ -251,6 +251,21 @@ namespace oblavia.Tests.ArcFlash
         }
 
         [Fact]
+        public void PrintAllPrintsEachLabelByItsExactId()
+        {
+            // _ is a plain character of an id: A_1 prints its own label, not AB1's.
+            using (AflTestDb db = new AflTestDb(new object[] { "AB1", "North", 0 }, new object[] { "A_1", "South", 1 }))
+            {
+                mcArcFlash mc = db.Open();
+                var printed = new System.Collections.Generic.List<string>();
+                PrintDocument doc = PreviewDocument();
+                doc.PrintPage += (s, e) => printed.Add(((ArcFlashLabel)Priv.Get<ArcFlashLabel>(mcAfl.m_Form, "printLabel")).EquipmentID);
+                Dialogs.Answer(() => mc.PrintAll(), f => DialogResult.Yes);
+                Assert.Equal(new[] { "AB1", "A_1" }, printed);
+            }
+        }
+
+        [Fact]
         public void PrintsDieCutSheetRecords()
         {
             using (AflTestDb db = new AflTestDb(ThreeRecords))
