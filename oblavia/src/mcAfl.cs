@@ -158,7 +158,13 @@ namespace oblavia
 			try
 			{
 				this.setDbPath(file);
+				iAflDatabaseManager previous = this.m_AflDataManager;
 				this.openConnection(file);
+				// Declining to look for a missing file leaves the previous database open.
+				if (this.m_AflDataManager == previous)
+				{
+					throw new DataException();
+				}
 				this.m_AflDataManager.CreateCategories();
 				m_Form.setMode(DisplayMode.Display);
 				m_Form.RefreshForm();

@@ -53,6 +53,9 @@ namespace oblavia.Tests.ArcFlash
                 string refused = System.IO.Path.Combine(db.Dir, "notes.db");
                 System.IO.File.WriteAllText(refused, "not a database");
                 Assert.False(Dialogs.Answer(() => mc.SetDatabaseFile(refused), f => DialogResult.OK));
+                // So does a missing file that the user declines to look for.
+                Assert.False(Dialogs.Answer(() => mc.SetDatabaseFile(System.IO.Path.Combine(db.Dir, "moved.db")), f => DialogResult.No));
+                Assert.Equal(db.Path, mc.DatabaseFile);
                 mc.GoToNextRecord();
                 mc.GoToFirstRecord();
                 Assert.True(Control<ListView>("listViewPPE").Items[0].Checked);
